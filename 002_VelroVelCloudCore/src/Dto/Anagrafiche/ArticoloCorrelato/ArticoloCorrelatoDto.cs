@@ -1,0 +1,18 @@
+using VelroVel.Cloud.Core.Dto.Base;
+using FwkEnumeratori;
+
+namespace VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloCorrelato
+{
+    /// <summary>
+    /// Read row pairing an item with a related item.
+    /// </summary>
+    public class ArticoloCorrelatoDto : BaseAziendaEntityDto
+    {
+
+        public long ArticoloId { get; set; }
+
+        public long ArticoloCorrelatoId { get; set; }
+
+
+    }
+}

@@ -1,0 +1,31 @@
+using VelroVel.Cloud.Core.Dto.Base.DtoSave;
+using System;
+
+namespace VelroVel.Cloud.Core.Dto.Documenti.PreventivoTrasporto
+{
+    /// <summary>
+    /// Transport details for a single save of a quote; ids only, since descriptions are resolved
+    /// when read back.
+    /// </summary>
+    public class PreventivoTrasportoDtoSave : BaseEntityDtoSave
+    {
+        public long? AspettoBeneId { get; set; }
+        public long? CuraTrasportoId { get; set; }
+        public long? SoggettoVettoreId { get; set; }
+        public DateTime? DataOraPartenza { get; set; }
+        /// <summary>
+        /// A weight or volume without its unit id cannot be read correctly.
+        /// </summary>
+        public decimal? PesoLordo { get; set; }
+        public long? UnitaMisuraPesoLordoId { get; set; }
+        public decimal? PesoNetto { get; set; }
+        public long? UnitaMisuraPesoNettoId { get; set; }
+        public decimal? Volume { get; set; }
+        public long? UnitaMisuraVolumeId { get; set; }
+        public decimal? NumeroColli { get; set; }
+        public long? UnitaMisuraNumeroColliId { get; set; }
+        public string NotePerVettore { get; set; }
+        public long? PortoSpedizioneId { get; set; }
+        public string NoteTrasporto { get; set; }
+    }
+}

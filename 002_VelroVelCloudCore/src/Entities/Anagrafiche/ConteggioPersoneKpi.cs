@@ -1,0 +1,22 @@
+using VelroVel.Cloud.Core.Entities.Base;
+using static FwkEnumeratori;
+
+namespace VelroVel.Cloud.Core.Entities.Anagrafiche
+{
+    public partial class ConteggioPersoneKpi : BaseAziendaAnagraficaEntity
+    {
+
+        //virtual UnitaMisura
+        public virtual UnitaMisura UnitaMisura { get; set; }
+        //NOT required
+        public long? UnitaMisuraId { get; set; }
+
+
+
+
+
+        //required
+        public ConteggioPersoneKpiType ConteggioPersoneKpiType { get; set; }
+
+    }
+}

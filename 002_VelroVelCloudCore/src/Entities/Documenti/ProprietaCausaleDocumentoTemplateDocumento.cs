@@ -1,0 +1,15 @@
+using VelroVel.Cloud.Core.Entities.Base;
+using FwkEnumeratori;
+
+namespace VelroVel.Cloud.Core.Entities.Documenti
+{
+    /// <summary>
+    /// Document templates to which a reason property applies.
+    /// </summary>
+    public class ProprietaCausaleDocumentoTemplateDocumento : BaseAziendaCodiceEntity
+    {
+        public virtual ProprietaCausaleDocumento ProprietaCausaleDocumento { get; set; }
+        public long ProprietaCausaleDocumentoId { get; set; }
+        public TemplateDocumentoType TemplateDocumentoType { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using VelroVel.Cloud.Core.Entities.Base;
+using FwkEnumeratori;
+
+namespace VelroVel.Cloud.Core.Entities.Documenti
+{
+    /// <summary>
+    /// Document type built on a template.
+    /// </summary>
+    public class TipoDocumento : BaseAziendaAnagraficaEntity
+    {
+        public TemplateDocumentoType TemplateDocumentoType { get; set; }
+    }
+}

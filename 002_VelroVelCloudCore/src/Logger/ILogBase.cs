@@ -1,0 +1,7 @@
+namespace VelroVel.Cloud.Core.Logger
+{
+    public interface ILogBase
+    {
+        void Log(LogEntry entry);
+    }
+}

@@ -1,0 +1,34 @@
+namespace VelroVel.Cloud.Core.Object.Coupon
+{
+    /// <summary>
+    /// Bring-a-friend issuing outcome; IsSoggettoPortatoreDiAmico tells whether the subject is the
+    /// one who brought the friend.
+    /// </summary>
+    public class CouponEmettibiliPortaUnAmicoReturnObject
+    {
+        #region >> [REGION PROPRIETA']
+
+        public Entities.Coupon.CouponRegola CouponRegola { get; set; }
+
+        public long CouponRegolaId { get; set; }
+
+        public FwkEnumeratori.TipoTransazioneEmissioneCouponType TipoTransazioneEmissioneCouponType { get; set; }
+
+        public long? SoggettoId { get; set; }
+        public long? SoggettoAmicoId { get; set; }
+        public bool IsSoggettoPortatoreDiAmico { get; set; }
+        public string CouponRegolaJson { get; set; }
+        public string InputObjectJson { get; set; }
+
+        public string Log { get; set; }
+
+        public FwkEnumeratori.TipoScontoCouponType TipoScontoCouponType { get; set; }
+
+        public decimal? ScontoPercentuale { get; set; }
+
+        public decimal? ScontoAValore { get; set; }
+
+        public long? ValutaScontoAValoreId { get; set; }
+        #endregion
+    }
+}

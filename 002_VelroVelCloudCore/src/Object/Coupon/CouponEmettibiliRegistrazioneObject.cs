@@ -1,0 +1,21 @@
+using FwkEnumeratori;
+using Microsoft.Build.Framework;
+
+namespace VelroVel.Cloud.Core.Object.Coupon
+{
+    /// <summary>
+    /// Request to issue a sign-up coupon for a subject on a platform.
+    /// </summary>
+    public class CouponEmettibiliRegistrazioneObject
+    {
+        #region >> [REGION PROPRIETA']
+
+        [Required]
+        public PiattaformaEmissioneCouponType? PiattaformaEmissioneCouponType { get; set; }
+
+        [Required]
+        public long? SoggettoId { get; set; }
+
+        #endregion
+    }
+}

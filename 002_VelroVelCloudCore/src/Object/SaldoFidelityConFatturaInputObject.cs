@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+
+namespace VelroVel.Cloud.Core.Object {
+    /// <summary>
+    /// Fidelity balance request computed against an invoice. Only the card code is required; a null
+    /// Fattura or null id lists pass validation. The two flags widen the card search to inactive or
+    /// expired cards.
+    /// </summary>
+    public class SaldoFidelityConFatturaInputObject {
+        /// <summary>
+        /// Codice della tessera fidelity
+        /// </summary>
+        [Required]
+        public String CodiceTesseraFidelity { get; set; }
+
+        /// <summary>
+        /// Indica se vanno considerate anche le tessere non attive
+        /// </summary>
+        public Boolean IsConsideraAncheTessereNonAttive { get; set; }
+
+        /// <summary>
+        /// Indica se vanno considerate anche le tessere scadute
+        /// </summary>
+        public Boolean IsConsideraAncheTessereScadute { get; set; }
+
+        /// <summary>
+        /// Fattura
+        /// </summary>
+        public DocumentoSaldoFidelityObject Fattura { get; set; }
+
+        /// <summary>
+        /// Ids degli articoli premio
+        /// </summary>
+        public List<Int64> ArticoliPremioIds { get; set; }
+
+        /// <summary>
+        /// Ids delle regole premio del coupon
+        /// </summary>
+        public List<Int64> CouponRegolePremioIds { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Porting.Init
+{
+    public partial class InizializzazioneService
+    {
+    }
+}

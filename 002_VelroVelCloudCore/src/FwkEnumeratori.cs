@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using VelroVel.Cloud.Core.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Enumeratori;
-using EnumResources = VelroVel.Cloud.Core.Core.LocalizedDescription.EnumResources;
 
 namespace VelroVel.Cloud.Core
 {
@@ -632,6 +630,14 @@ namespace VelroVel.Cloud.Core
         NONE = 17,
         MetadatiInvioFattura = 18
     }
+    /// <summary>
+    /// Values of the options Fidelity_MotoreCalcoloOnline and Coupon_MotoreCalcoloOnline.
+    /// </summary>
+    public enum FidelityMotoreCalcoloOnlineOptionType
+    {
+        MotoreInLocale = 0,
+        MotoreOnlineInZefiro = 1,
+    }
     public enum FidelityTipoBonusType
     {
                 [LocalizedDescription("FidelityTipoBonusType_MaggioreDiSogliaBonus", typeof(EnumResources))]
@@ -776,6 +782,8 @@ namespace VelroVel.Cloud.Core
         ImmagineCopertina = 1,
         [LocalizedDescription("ImmagineGenerica", typeof(EnumResources))]
         ImmagineGenerica = 2,
+        [LocalizedDescription("Non_Definita", typeof(EnumResources))]
+        Non_Definita = 0,
     }
     /// <summary>
     /// The "Fast" variants are separate codes rather than flags. Tutto is 0 and TuttoFast is 2, so
@@ -1876,7 +1884,8 @@ namespace VelroVel.Cloud.Core
     {
                 NienteTest = 0, //Settato per non testare.
         RandomInsUpdDel = 1, //Classico stile inserimento e modifica a seconda della presenza nel db.
-        DeleteBackgroud = 2
+        DeleteBackgroud = 2,
+        DELETE100IdCloudNull = 3
     }
         #endregion
     }

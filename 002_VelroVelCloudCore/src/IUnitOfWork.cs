@@ -1,6 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
-using VelroVel.Cloud.Core.Entities.Anagrafiche.ChiaveCorrispondenza;
 using VelroVel.Cloud.Core.Entities.Anagrafiche.Giacenza;
 using VelroVel.Cloud.Core.Entities.Anagrafiche.Opzione;
 using VelroVel.Cloud.Core.Entities.Chiusura;

@@ -10,11 +10,11 @@ namespace VelroVel.Cloud.Core.Logger
         /// <summary>
         /// Fields are readonly, so an entry cannot change once it has been built.
         /// </summary>
-        public readonly Exception Exception;
+        public readonly System.Exception Exception;
         public readonly string Message;
         public readonly FwkEnumeratori.LoggingEventType Severity;
 
-        public LogEntry(FwkEnumeratori.LoggingEventType severity, string message, Exception exception = null)
+        public LogEntry(FwkEnumeratori.LoggingEventType severity, string message, System.Exception exception = null)
         {
             // Null and empty messages throw different exceptions; a whitespace-only message is
             // accepted.

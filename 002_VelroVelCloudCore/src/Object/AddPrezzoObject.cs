@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
-using VelroVel.Cloud.Core.Entities.Listini;
 using System;
 
 namespace VelroVel.Cloud.Core.Object

@@ -1,14 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
-using VelroVel.Cloud.Core.Entities.AppBancoCassa.MiniComanda;
-using VelroVel.Cloud.Core.Entities.AppBancoCassa.Preconto;
-using VelroVel.Cloud.Core.Entities.AppBancoCassa.Ricevuta;
-using VelroVel.Cloud.Core.Entities.AppBancoCassa.Scontrino;
-using VelroVel.Cloud.Core.Entities.AppBancoCassa.ScontrinoNonFiscale;
-using VelroVel.Cloud.Core.Entities.Documenti.Ddt;
 using VelroVel.Cloud.Core.Entities.Documenti.Fattura;
-using VelroVel.Cloud.Core.Entities.Documenti.Sollecito;
-using VelroVel.Cloud.Core.Entities.Documenti.StampeFiscali;
-using VelroVel.Cloud.Core.Entities.Vendite.Ordini;
 using System;
 using System.Collections.Generic;
 

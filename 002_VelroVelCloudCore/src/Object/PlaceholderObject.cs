@@ -110,7 +110,7 @@ namespace VelroVel.Cloud.Core.Object {
         /// <summary>
         /// Coupon
         /// </summary>
-        public Coupon Coupon { get; set; }
+        public Entities.Coupon.Coupon Coupon { get; set; }
 
         /// <summary>
         /// Id del coupon

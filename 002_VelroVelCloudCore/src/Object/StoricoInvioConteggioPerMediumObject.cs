@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Logic;
 using System;
 
 namespace VelroVel.Cloud.Core.Object

@@ -8,7 +8,7 @@ using VelroVel.Cloud.Core.Object;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap;
+using VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap;
 using VelroVel.Cloud.Core.Entities.Documenti;
 using VelroVel.Cloud.Core.Entities.Licenze;
 using VelroVel.Cloud.Core.Entities.Licenze.AttivazioneSoftware;

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Data.Repositories.Licenze;
 using VelroVel.Cloud.Core.Dto.Licenze;
 using VelroVel.Cloud.Core.Dto.Objects;
 using VelroVel.Cloud.Core.Entities.Licenze;

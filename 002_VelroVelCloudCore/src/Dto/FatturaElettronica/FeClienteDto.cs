@@ -1,6 +1,6 @@
 namespace VelroVel.Cloud.Core.Dto.FatturaElettronica
 {
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Invoice customer data in flat form, read when filling the receiver section of the XML.

@@ -1,6 +1,6 @@
 namespace VelroVel.Cloud.Core.Dto.FatturaElettronica
 {
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System;
 
     /// <summary>

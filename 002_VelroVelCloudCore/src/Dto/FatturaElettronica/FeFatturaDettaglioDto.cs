@@ -1,6 +1,6 @@
 namespace VelroVel.Cloud.Core.Dto.FatturaElettronica
 {
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// One invoice line, with amounts stored without tax.

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Entities.Checkin;
 using System.Collections.Generic;
 
 namespace VelroVel.Cloud.Core.Dto.MenuEngineering

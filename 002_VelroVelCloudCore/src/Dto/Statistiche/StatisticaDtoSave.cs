@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
-using FwkEnumeratori = VelroVel.Cloud.Core.Enumeratori.EnumeratoriConstant;
+using FwkEnumeratori = VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Statistiche
 {

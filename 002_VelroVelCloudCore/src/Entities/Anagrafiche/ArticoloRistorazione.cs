@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche;
 

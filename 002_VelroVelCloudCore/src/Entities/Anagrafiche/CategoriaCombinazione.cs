@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core.Entities.Base;
-using VelroVel.Cloud.Core.UtilityConst;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche

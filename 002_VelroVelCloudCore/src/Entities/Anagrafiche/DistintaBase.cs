@@ -1,6 +1,5 @@
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.Collections.Generic;
-using Pluralize.NET;
 using System.ComponentModel.DataAnnotations.Schema;
 
 using VelroVel.Cloud.Core.Entities.Base;

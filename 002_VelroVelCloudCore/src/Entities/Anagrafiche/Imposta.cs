@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche
 {
     using VelroVel.Cloud.Core.Entities.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Rappresenta l'entità Imposta.

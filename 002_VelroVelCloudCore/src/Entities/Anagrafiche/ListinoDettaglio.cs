@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Base;
-using VelroVel.Cloud.Core.UtilityConst;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche

@@ -1,7 +1,5 @@
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.Collections.Generic;
-using Pluralize.NET;
-using FwkLibrary;
 
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Abilitazione;

@@ -1,6 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
-using FwkLibrary;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 

@@ -3,7 +3,7 @@ namespace VelroVel.Cloud.Core.Entities.Anagrafiche
     using System;
     using System.ComponentModel.DataAnnotations.Schema;
     using VelroVel.Cloud.Core.Entities.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Rappresenta l'entità Posizione.

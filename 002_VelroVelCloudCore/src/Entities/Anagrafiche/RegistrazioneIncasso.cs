@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Base;
 using System;
-using static FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche
 {

@@ -6,7 +6,7 @@ namespace VelroVel.Cloud.Core.Entities.Anagrafiche
     using VelroVel.Cloud.Core.Entities.Abilitazione;
     using VelroVel.Cloud.Core.Entities.Base;
     using VelroVel.Cloud.Core.Entities.Pagamenti;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Rappresenta l'entità Soggetto.

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Login;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 
 namespace VelroVel.Cloud.Core.Entities.Anagrafiche

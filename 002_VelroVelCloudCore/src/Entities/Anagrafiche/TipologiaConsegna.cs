@@ -1,5 +1,4 @@
-using FwkEnumeratori;
-using Pluralize.NET;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Abilitazione;

@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Fidelity;
 using System;
 using System.Collections.Generic;
-using static FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Coupon
 {

@@ -5,7 +5,7 @@ using VelroVel.Cloud.Core.Entities.Documenti.Preconto;
 using VelroVel.Cloud.Core.Entities.Documenti.Ricevuta;
 using VelroVel.Cloud.Core.Entities.Documenti.Scontrino;
 using VelroVel.Cloud.Core.Entities.Documenti.ScontrinoNonFiscale;
-using static FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Coupon
 {

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti
 {

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.Collections.Generic;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti

@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Coupon;
 using VelroVel.Cloud.Core.Entities.Fidelity;
 using VelroVel.Cloud.Core.Entities.Pagamenti;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -2,7 +2,7 @@ using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Coupon;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 
 namespace VelroVel.Cloud.Core.Entities.Fidelity

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Fidelity;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 
 namespace VelroVel.Cloud.Core.Entities.Fidelity

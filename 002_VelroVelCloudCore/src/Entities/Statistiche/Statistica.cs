@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Controllers;
 using VelroVel.Cloud.Core.Entities.Base;
 using System;
 using System.Collections.Generic;

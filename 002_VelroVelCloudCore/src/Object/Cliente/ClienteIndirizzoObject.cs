@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Core;
 using System;
 
 namespace VelroVel.Cloud.Core.Object.Cliente

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Core;
 using System;
 using System.ComponentModel.DataAnnotations;
 

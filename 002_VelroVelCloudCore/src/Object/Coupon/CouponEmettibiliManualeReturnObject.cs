@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Coupon;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

@@ -1,6 +1,6 @@
 using System;
-using FwkEnumeratori;
-using Microsoft.Build.Framework;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
+using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

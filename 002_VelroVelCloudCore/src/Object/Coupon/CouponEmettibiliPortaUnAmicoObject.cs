@@ -1,5 +1,5 @@
-using FwkEnumeratori;
-using Microsoft.Build.Framework;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
+using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

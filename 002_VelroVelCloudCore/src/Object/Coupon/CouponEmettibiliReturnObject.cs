@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Entities.Coupon;
-using Microsoft.Build.Framework;
+using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

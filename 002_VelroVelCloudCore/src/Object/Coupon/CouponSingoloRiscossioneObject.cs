@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Coupon;
-using Microsoft.Build.Framework;
+using System.ComponentModel.DataAnnotations;
 
 namespace VelroVel.Cloud.Core.Object.Coupon
 {

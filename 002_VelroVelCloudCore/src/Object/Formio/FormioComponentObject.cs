@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using Newtonsoft.Json;
 
 namespace VelroVel.Cloud.Core.Object.Formio

@@ -1,5 +1,5 @@
 using System;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Object.NotificheApp
 {

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Data.Repositories.Base;
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap;
 using VelroVel.Cloud.Core.Entities.Abilitazione.UtenteInfo;

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Data.Repositories.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Services.Base;

@@ -1,11 +1,10 @@
-using VelroVel.Cloud.Core.Data.Repositories.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Licenze;
 using VelroVel.Cloud.Core.Entities.Login;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Services.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

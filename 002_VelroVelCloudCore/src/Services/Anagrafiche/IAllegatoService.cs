@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Data.Repositories.Anagrafiche;
 using VelroVel.Cloud.Core.Dto.Objects.FileServer;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;

@@ -1,4 +1,3 @@
-using VelroVel.Cloud.Core.Data.Repositories.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Services.Base;

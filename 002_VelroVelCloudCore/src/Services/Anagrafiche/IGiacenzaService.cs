@@ -15,7 +15,7 @@ using VelroVel.Cloud.Core.Entities.Documenti.ScontrinoNonFiscale;
 using VelroVel.Cloud.Core.Entities.Documenti.Sospeso;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Services.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

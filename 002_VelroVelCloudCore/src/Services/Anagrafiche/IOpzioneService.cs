@@ -13,7 +13,7 @@ using VelroVel.Cloud.Core.Object.Sms;
 using VelroVel.Cloud.Core.Services.Base;
 using VelroVel.Cloud.Core.Services.Importo;
 
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Services.Anagrafiche
 {

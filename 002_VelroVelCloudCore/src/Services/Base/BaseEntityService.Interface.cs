@@ -4,7 +4,7 @@ namespace VelroVel.Cloud.Core.Services.Base
     using VelroVel.Cloud.Core.Entities.Base;
     using VelroVel.Cloud.Core.Entities.Licenze.Permesso;
     using VelroVel.Cloud.Core.Object;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System;
     using System.Collections.Generic;
     using System.Linq.Expressions;

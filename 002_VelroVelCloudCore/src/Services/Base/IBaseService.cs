@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Services.Base
 {
 #pragma warning disable 1591 // Disable warning CS1591 when generating swagger api
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System.Text;
 
     /// <summary>

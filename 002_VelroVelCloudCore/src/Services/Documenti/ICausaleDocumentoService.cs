@@ -4,7 +4,7 @@ namespace VelroVel.Cloud.Core.Services.Documenti
     using VelroVel.Cloud.Core.Entities.Documenti;
     using VelroVel.Cloud.Core.Object;
     using VelroVel.Cloud.Core.Services.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System.Threading.Tasks;
 
     /// <summary>

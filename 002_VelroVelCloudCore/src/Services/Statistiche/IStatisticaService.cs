@@ -6,7 +6,6 @@ using VelroVel.Cloud.Core.Dto.Statistiche.WidgetVenditeProdotto;
 using VelroVel.Cloud.Core.Dto.Statistiche.WidgetVenditeCategorie;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Statistiche;
-using VelroVel.Cloud.Core.Enum;
 using VelroVel.Cloud.Core.Services.Base;
 using System;
 using System.Collections.Generic;

@@ -23,7 +23,7 @@ namespace VelroVel.Cloud.Core.Services.UnitTest
         Task<Categoria> GetCategoriaFromCodiceAsync(string codiceCategoria);
         Task<FidelityIniziativa> GetFidelityIniziativaFromCodiceAsync(string codiceIniziativa);
         Task<FidelityTipoTransazione> GetFidelityTipoTransazioneFromCodiceAsync(string codiceTipoTransazione);
-        Task<Fidelity> GetFidelityFromCodiceAsync(string codiceFidelity);
+        Task<Entities.Fidelity.Fidelity> GetFidelityFromCodiceAsync(string codiceFidelity);
         Task<Magazzino> GetMagazzinoFromCodiceAsync(string codiceMagazzino);
 
         Task<FidelityRegola> GetFidelityRegolaFromCodiceAsync(string codiceFidelityRegola);

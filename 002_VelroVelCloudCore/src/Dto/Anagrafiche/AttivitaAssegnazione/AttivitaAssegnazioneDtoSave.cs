@@ -21,7 +21,7 @@ namespace VelroVel.Cloud.Core.Dto.Anagrafiche.AttivitaAssegnazione
         /// A full entity navigation sits on a save payload beside UnitaMisuraQuantitaId; the id is
         /// the field that matches the read model.
         /// </summary>
-        public virtual UnitaMisura UnitaMisuraQuantita { get; set; }
+        public virtual Entities.Anagrafiche.UnitaMisura UnitaMisuraQuantita { get; set; }
         public long? UnitaMisuraQuantitaId { get; set; }
         public FwkEnumeratori.AttivitaAssegnazioneStatoType AttivitaAssegnazioneStatoType { get; set; }
 

@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Framework.GlobalFramework.Services;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppoArticolo
 {

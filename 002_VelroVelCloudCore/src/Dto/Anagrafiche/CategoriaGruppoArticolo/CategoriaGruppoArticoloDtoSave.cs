@@ -1,8 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Entities;
-using VelroVel.Cloud.Core.Utils;
-using VelroVel.Framework.GlobalFramework;
-using VelroVel.Framework.Repository;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppoArticolo{
     /// <summary>

@@ -1,9 +1,7 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Entities;
-using VelroVel.Framework.GlobalFramework;
-using VelroVel.Framework.Repository;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.Giacenza
 {

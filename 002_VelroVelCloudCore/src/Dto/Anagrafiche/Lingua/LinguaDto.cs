@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.Lingua
 {

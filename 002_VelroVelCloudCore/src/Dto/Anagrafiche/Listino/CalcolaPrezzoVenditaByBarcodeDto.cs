@@ -3,9 +3,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Entity;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ProdottoBarcode;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.Extensions;
 using VelroVel.Cloud.Core.Object;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.Listino
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Object;
-using FwkUtility.Linq.Queryable.DynamicQuery.Helper;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.ProdottoBarcode
 {

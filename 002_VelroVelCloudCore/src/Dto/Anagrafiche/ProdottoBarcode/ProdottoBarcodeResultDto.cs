@@ -3,7 +3,7 @@ using System.Data.Entity;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Object;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.ProdottoBarcode
 {

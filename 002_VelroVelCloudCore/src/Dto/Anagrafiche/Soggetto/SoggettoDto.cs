@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
 using VelroVel.Cloud.Core.Dto.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto
 {

@@ -1,7 +1,7 @@
 using System;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo
 {

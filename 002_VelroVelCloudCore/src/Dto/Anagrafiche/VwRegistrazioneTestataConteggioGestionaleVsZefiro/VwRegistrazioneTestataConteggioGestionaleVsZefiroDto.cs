@@ -1,6 +1,6 @@
 using System;
 using VelroVel.Cloud.Core.Dto.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Anagrafiche.VwRegistrazioneTestataConteggioGestionaleVsZefiro
 {

@@ -1,12 +1,12 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.CausaleDocumento
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Save payload for a document reason and its template.
     /// </summary>
-    public class CausaleDocumentoDtoSave : DtoSave.BaseCodiceDescrizioneDtoSave
+    public class CausaleDocumentoDtoSave : Base.DtoSave.BaseCodiceDescrizioneDtoSave
     {
         public TemplateDocumentoType TemplateDocumentoType { get; set; }
     }

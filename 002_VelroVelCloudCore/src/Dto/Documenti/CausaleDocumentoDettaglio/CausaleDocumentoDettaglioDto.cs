@@ -5,7 +5,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.CausaleDocumentoDettaglio
     /// <summary>
     /// Save payload for one property value on a document reason.
     /// </summary>
-    public class CausaleDocumentoDettaglioDtoSave : DtoSave.BaseCodiceDtoSave
+    public class CausaleDocumentoDettaglioDtoSave : Base.DtoSave.BaseCodiceDtoSave
     {
         public long ProprietaCausaleDocumentoDettaglioId { get; set; }
         public long CausaleDocumentoId { get; set; }

@@ -14,7 +14,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.DichiarazioneIntento
     /// <summary>
     /// Adds nothing to the base save payload.
     /// </summary>
-    public class DichiarazioneIntentoDtoSave : DtoSave.BaseCodiceDescrizioneDtoSave
+    public class DichiarazioneIntentoDtoSave : Base.DtoSave.BaseCodiceDescrizioneDtoSave
     {
 
     }

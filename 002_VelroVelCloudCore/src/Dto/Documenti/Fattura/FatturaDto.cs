@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaPubblicaAmministrazione;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaTrasporto;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 

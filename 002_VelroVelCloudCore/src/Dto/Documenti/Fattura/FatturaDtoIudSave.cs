@@ -2,7 +2,7 @@ using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaTrasporto;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -27,7 +27,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.FatturaIncasso
     /// <summary>
     /// Save payload matching FatturaIncassoDto.
     /// </summary>
-    public class FatturaIncassoDtoSave : DtoSave.BaseEntityDtoSave
+    public class FatturaIncassoDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo fattura

@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.FatturaSpesa
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// A charge on an invoice, stored without tax with its tax id.
@@ -32,7 +32,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.FatturaSpesa
     /// <summary>
     /// Save payload matching FatturaSpesaDto.
     /// </summary>
-    public class FatturaSpesaDtoSave : DtoSave.BaseEntityDtoSave
+    public class FatturaSpesaDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo fattura

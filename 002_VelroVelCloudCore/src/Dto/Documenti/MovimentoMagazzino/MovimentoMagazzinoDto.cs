@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using VelroVel.Cloud.Core.Convert;
-using VelroVel.Cloud.Core.Data;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoTrasporto;
-using EntityFramework.IdDynamicFilter.Utility;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
-using VelroVel.Cloud.Core.Auth;
-using VelroVel.Cloud.Core.Convert;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoDettaglio;
-using VelroVel.Cloud.Core.Exceptions;
-using VelroVel.Cloud.Core.Job;
-using VelroVel.Cloud.Core.Report;
 using Hangfire;
 using System.Data.Entity;
-using VelroVel.Cloud.Core.Dto.Base.DtoCommon;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoTrasporto;
-using VelroVel.Cloud.Core.Data;
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
-using FwkEnumeratori;
-using VelroVel.Cloud.Core.Linq;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino
 {

@@ -1,6 +1,5 @@
 using System;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.Convert;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoTrasporto
 {

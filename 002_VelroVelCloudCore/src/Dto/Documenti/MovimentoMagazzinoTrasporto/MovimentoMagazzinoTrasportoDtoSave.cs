@@ -1,7 +1,6 @@
 using System;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
-using VelroVel.Cloud.Core.Dto.Base.DtoCommon;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoTrasporto
 {

@@ -5,7 +5,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.OrdineCliente
     using VelroVel.Cloud.Core.Dto.Base.DtoSave;
     using VelroVel.Cloud.Core.Dto.Documenti.OrdineClienteDettaglio;
     using VelroVel.Cloud.Core.Dto.Documenti.OrdineClienteTrasporto;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;

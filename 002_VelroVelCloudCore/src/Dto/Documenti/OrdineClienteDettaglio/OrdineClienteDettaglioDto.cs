@@ -3,7 +3,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.OrdineClienteDettaglio
     using VelroVel.Cloud.Core.Dto.Base;
     using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
     using VelroVel.Cloud.Core.Dto.Base.DtoSave;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using System;
     using System.ComponentModel.DataAnnotations;
 

@@ -1,9 +1,7 @@
 using System;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
-using VelroVel.Cloud.Core.Dto.IvaEsenzioneIva;
-using VelroVel.Cloud.Core.Dto.Provvisorio.IvaEsenzioneIva;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.OrdineClienteTrasporto
 {

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
 using VelroVel.Cloud.Core.Dto.Documenti.OrdineFornitoreDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.OrdineFornitoreTrasporto;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

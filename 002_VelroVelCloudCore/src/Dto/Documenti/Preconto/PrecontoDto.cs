@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 

@@ -4,8 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoDettaglio;
-using VelroVel.Cloud.Core.Dto.PosOperatore;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.Preconto
 {

@@ -1,7 +1,6 @@
 using System;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
-using VelroVel.Cloud.Core.Dto.Pagamenti.Buono;
 
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Dto.Documenti.PreventivoDettaglio;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -6,7 +6,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumento
     /// Save payload for a reason property; the three flags say which kind of value a detail of this
     /// property fills in.
     /// </summary>
-    public class ProprietaCausaleDocumentoDtoSave : DtoSave.BaseCodiceDescrizioneDtoSave
+    public class ProprietaCausaleDocumentoDtoSave : Base.DtoSave.BaseCodiceDescrizioneDtoSave
     {
         /// <summary>
         /// IsValorizzaValore, IsValorizzaTipoDocumentoCausaleDocumento and IsValorizzaMagazzino

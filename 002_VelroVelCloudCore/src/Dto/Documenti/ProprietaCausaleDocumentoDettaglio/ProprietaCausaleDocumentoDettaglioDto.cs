@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumentoDettaglio
 {
@@ -39,7 +39,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumentoDettaglio
     /// Save payload for a property detail; the value fields are nullable and filled as the property
     /// flags say.
     /// </summary>
-    public class ProprietaCausaleDocumentoDettaglioDtoSave : DtoSave.BaseCodiceDescrizioneDtoSave
+    public class ProprietaCausaleDocumentoDettaglioDtoSave : Base.DtoSave.BaseCodiceDescrizioneDtoSave
     {
         public long ProprietaCausaleDocumentoId { get; set; }
         public string? Valore { get; set; }

@@ -1,12 +1,12 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumentoTemplateDocumento
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Save payload tying a reason property to a document template.
     /// </summary>
-    public class ProprietaCausaleDocumentoTemplateDocumentoDtoSave : DtoSave.BaseCodiceDtoSave
+    public class ProprietaCausaleDocumentoTemplateDocumentoDtoSave : Base.DtoSave.BaseCodiceDtoSave
     {
         public long ProprietaCausaleDocumentoId { get; set; }
         public TemplateDocumentoType TemplateDocumentoType { get; set; }

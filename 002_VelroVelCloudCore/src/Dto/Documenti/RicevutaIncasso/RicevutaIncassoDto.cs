@@ -27,7 +27,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.RicevutaIncasso
     /// <summary>
     /// Save payload matching RicevutaIncassoDto.
     /// </summary>
-    public class RicevutaIncassoDtoSave : DtoSave.BaseEntityDtoSave
+    public class RicevutaIncassoDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo ricevuta

@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.RicevutaSpesa
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// A charge on a receipt document, stored without tax with its tax id.
@@ -32,7 +32,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.RicevutaSpesa
     /// <summary>
     /// Save payload matching RicevutaSpesaDto.
     /// </summary>
-    public class RicevutaSpesaDtoSave : DtoSave.BaseEntityDtoSave
+    public class RicevutaSpesaDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo ricevuta

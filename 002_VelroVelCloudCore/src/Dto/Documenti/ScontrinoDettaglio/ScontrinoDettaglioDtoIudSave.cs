@@ -1,4 +1,4 @@
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
 using System;
 

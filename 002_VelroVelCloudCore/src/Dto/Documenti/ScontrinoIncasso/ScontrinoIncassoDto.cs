@@ -28,7 +28,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoIncasso
     /// <summary>
     /// Save payload matching ScontrinoIncassoDto.
     /// </summary>
-    public class ScontrinoIncassoDtoSave : DtoSave.BaseEntityDtoSave
+    public class ScontrinoIncassoDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo scontrino

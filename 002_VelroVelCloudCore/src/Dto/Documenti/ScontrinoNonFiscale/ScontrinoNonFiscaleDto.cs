@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscalePagamento;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleDettaglio;

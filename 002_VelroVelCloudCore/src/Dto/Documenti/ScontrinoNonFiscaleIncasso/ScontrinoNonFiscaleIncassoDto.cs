@@ -27,7 +27,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleIncasso
     /// <summary>
     /// Save payload matching ScontrinoNonFiscaleIncassoDto.
     /// </summary>
-    public class ScontrinoNonFiscaleIncassoDtoSave : DtoSave.BaseEntityDtoSave
+    public class ScontrinoNonFiscaleIncassoDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo ScontrinoNonFiscale

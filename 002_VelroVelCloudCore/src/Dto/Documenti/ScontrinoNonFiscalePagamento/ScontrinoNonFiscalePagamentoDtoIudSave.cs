@@ -1,5 +1,5 @@
 using System;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Base.DtoIudSave;
 
 namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscalePagamento

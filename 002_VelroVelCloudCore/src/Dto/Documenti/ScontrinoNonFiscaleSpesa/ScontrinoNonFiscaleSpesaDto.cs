@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleSpesa
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// A charge on a non-fiscal receipt, stored without tax with its tax id.
@@ -32,7 +32,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleSpesa
     /// <summary>
     /// Save payload matching ScontrinoNonFiscaleSpesaDto.
     /// </summary>
-    public class ScontrinoNonFiscaleSpesaDtoSave : DtoSave.BaseEntityDtoSave
+    public class ScontrinoNonFiscaleSpesaDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo ScontrinoNonFiscale

@@ -1,7 +1,7 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoSpesa
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     /// <summary>
     /// A charge on a receipt, stored without tax with its tax id.
     /// </summary>
@@ -32,7 +32,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.ScontrinoSpesa
     /// <summary>
     /// Save payload matching ScontrinoSpesaDto.
     /// </summary>
-    public class ScontrinoSpesaDtoSave : DtoSave.BaseEntityDtoSave
+    public class ScontrinoSpesaDtoSave : Base.DtoSave.BaseEntityDtoSave
     {
         /// <summary>
         /// Identificativo scontrino

@@ -1,12 +1,12 @@
 namespace VelroVel.Cloud.Core.Dto.Documenti.TipoDocumento
 {
     using VelroVel.Cloud.Core.Dto.Base;
-    using FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
 
     /// <summary>
     /// Save payload for a document type, carrying its template.
     /// </summary>
-    public class TipoDocumentoDtoSave : DtoSave.BaseCodiceDescrizioneDtoSave
+    public class TipoDocumentoDtoSave : Base.DtoSave.BaseCodiceDescrizioneDtoSave
     {
         public TemplateDocumentoType TemplateDocumentoType { get; set; }
     }

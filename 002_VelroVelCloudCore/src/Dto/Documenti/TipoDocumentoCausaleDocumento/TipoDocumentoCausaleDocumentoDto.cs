@@ -6,7 +6,7 @@ namespace VelroVel.Cloud.Core.Dto.Documenti.TipoDocumentoCausaleDocumento
     /// Save payload linking a document type to a document reason; code and description are allowed
     /// to be empty here.
     /// </summary>
-    public class TipoDocumentoCausaleDocumentoDtoSave : DtoSave.BaseCodiceDescrizioneEmptyAllowedDtoSave
+    public class TipoDocumentoCausaleDocumentoDtoSave : Base.DtoSave.BaseCodiceDescrizioneEmptyAllowedDtoSave
     {
         public long TipoDocumentoId { get; set; }
         public long CausaleDocumentoId { get; set; }

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Dto.Licenze.LicenzaDettaglio;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.Collections.Generic;
 
 namespace VelroVel.Cloud.Core.Dto.Licenze.Licenza

@@ -1,5 +1,3 @@
-using VelroVel.Cloud.Core.Core;
-using VelroVel.Cloud.Core.Core.JsonConverters;
 using Newtonsoft.Json;
 using System;
 

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Statistiche.Query
 {

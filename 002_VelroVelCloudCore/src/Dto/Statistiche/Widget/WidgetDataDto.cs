@@ -1,4 +1,4 @@
-using FwkEnumeratori = VelroVel.Cloud.Core.Enumeratori.EnumeratoriConstant;
+using FwkEnumeratori = VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Statistiche.Widget
 {

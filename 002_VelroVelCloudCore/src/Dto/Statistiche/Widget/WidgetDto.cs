@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FwkEnumeratori = VelroVel.Cloud.Core.Enumeratori.EnumeratoriConstant;
+using FwkEnumeratori = VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Dto.Statistiche.Widget
 {

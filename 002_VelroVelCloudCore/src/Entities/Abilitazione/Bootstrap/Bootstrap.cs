@@ -1,5 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using FwkEnumeratori = VelroVel.Cloud.Core.Enumeratori.EnumeratoriConstant;
+using FwkEnumeratori = VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap
 {

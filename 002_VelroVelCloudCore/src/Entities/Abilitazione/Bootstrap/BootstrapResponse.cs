@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Object.EmailAutomazione;
 using VelroVel.Cloud.Core.Object.Sms;
-using FwkEnumeratori = VelroVel.Cloud.Core.Enumeratori.EnumeratoriConstant;
+using FwkEnumeratori = VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap
 {

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Entities.Abilitazione;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using Newtonsoft.Json;

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using Newtonsoft.Json;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti.Base

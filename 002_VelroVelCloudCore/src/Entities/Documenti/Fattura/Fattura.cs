@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
-using VelroVel.Cloud.Common;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Entities.MiniComanda;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti.Fattura
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations.Schema;
-using VelroVel.Cloud.Common;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;

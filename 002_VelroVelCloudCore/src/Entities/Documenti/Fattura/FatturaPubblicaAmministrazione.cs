@@ -1,10 +1,8 @@
 using System;
-using VelroVel.Cloud.Common;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;
-using VelroVel.Cloud.Core.Entities.FrontOffice;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti.Fattura
 {

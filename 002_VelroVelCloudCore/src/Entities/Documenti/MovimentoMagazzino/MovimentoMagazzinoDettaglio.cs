@@ -2,7 +2,7 @@ using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;
 using System.ComponentModel.DataAnnotations.Schema;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti.MovimentoMagazzino
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
-using FwkEnumeratori;
-using VelroVel.Cloud.Common;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;

@@ -1,6 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;
-using VelroVel.Cloud.Common;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace VelroVel.Cloud.Core.Entities.Documenti.Preventivo

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
 using VelroVel.Cloud.Core.Entities.Documenti.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System.ComponentModel.DataAnnotations.Schema;
 using Newtonsoft.Json;
 

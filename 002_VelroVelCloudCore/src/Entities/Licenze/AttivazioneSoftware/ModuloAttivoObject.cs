@@ -1,4 +1,4 @@
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 
 namespace VelroVel.Cloud.Core.Entities.Licenze.AttivazioneSoftware

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using System;
 
 namespace VelroVel.Cloud.Core.Entities.Licenze.AttivazioneSoftware

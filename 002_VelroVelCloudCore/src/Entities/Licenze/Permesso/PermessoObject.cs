@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Entities.Licenze.Abilitazione;
 using System.ComponentModel.DataAnnotations.Schema;
-using static FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Licenze.Permesso
 {

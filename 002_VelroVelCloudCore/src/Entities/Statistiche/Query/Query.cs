@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Entities.Base;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Entities.Statistiche.Query
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Microsoft.Build.Framework;
+using System.ComponentModel.DataAnnotations;
 using VelroVel.Cloud.Core.Dto.Statistiche.Widget;
 
 namespace VelroVel.Cloud.Core.Entities.Statistiche.Query

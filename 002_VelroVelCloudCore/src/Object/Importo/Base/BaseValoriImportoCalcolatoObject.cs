@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Core.Object.Importo.Base
 {

@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Cache
+{
+    public class CacheValueObject
+    {
+    }
+}

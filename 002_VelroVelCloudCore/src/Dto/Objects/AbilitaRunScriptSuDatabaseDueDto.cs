@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Dto.Objects
+{
+    public class AbilitaRunScriptSuDatabaseDueDto
+    {
+    }
+}

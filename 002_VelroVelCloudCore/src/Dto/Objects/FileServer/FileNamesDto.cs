@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Dto.Objects.FileServer
+{
+    public class FileNamesDto
+    {
+    }
+}

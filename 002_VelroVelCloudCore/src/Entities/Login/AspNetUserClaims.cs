@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Entities.Login
+{
+    public class AspNetUserClaims
+    {
+    }
+}

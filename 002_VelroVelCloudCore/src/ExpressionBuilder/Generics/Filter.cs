@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.ExpressionBuilder.Generics
+{
+    public class Filter<T> where T : class
+    {
+    }
+}

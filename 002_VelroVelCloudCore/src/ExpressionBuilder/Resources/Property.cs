@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.ExpressionBuilder.Resources
+{
+    public class Property
+    {
+    }
+}

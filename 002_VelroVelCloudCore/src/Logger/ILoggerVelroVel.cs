@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Logger
+{
+    public interface ILoggerVelroVel
+    {
+    }
+}

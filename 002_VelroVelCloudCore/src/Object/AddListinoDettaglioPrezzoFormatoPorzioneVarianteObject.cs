@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Object
+{
+    public class AddListinoDettaglioPrezzoFormatoPorzioneVarianteObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Object.Coupon
+{
+    public class DeleteInsertCouponRegolaFiltroEmissioneObject
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Services.Csv
+{
+    public interface ICsvService
+    {
+    }
+}

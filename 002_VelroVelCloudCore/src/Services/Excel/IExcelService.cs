@@ -1,0 +1,6 @@
+namespace VelroVel.Cloud.Core.Services.Excel
+{
+    public interface IExcelService
+    {
+    }
+}

@@ -23,7 +23,7 @@ using VelroVel.Cloud.Core.Dto.Registrazione.SottoMenu;
 using VelroVel.Cloud.Core.Dto.SezioneAnalitica;
 using VelroVel.Cloud.Core.Dto.Synchronization;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Util;
 using VelroVel.Cloud.Core.Util.Cloud;
 using VelroVel.Cloud.Porting.Services;

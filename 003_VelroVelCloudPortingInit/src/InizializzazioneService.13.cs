@@ -5,7 +5,7 @@ namespace VelroVel.Cloud.Porting.Init
     using VelroVel.Cloud.Core;
     using VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap;
     using VelroVel.Cloud.Core.Entities.CloudPorting;
-    using VelroVel.Cloud.Core.FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using VelroVel.Cloud.Porting.Services;
     using VelroVel.Cloud.Porting.Services.Base;
     using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -100,7 +100,7 @@ namespace VelroVel.Cloud.Porting.Init
                         // type.
                         if (this.OptionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.IsRistorazioneDbForzato == true)
                         {
-                            forceDbRistorazione = SoftwareType.DueHotelRistorante;
+                            forceDbRistorazione = SoftwareType.Ristorazione;
                         }
 
                         // AziendaIngressoId and GruppoAbilitativoId must have values here. Calling
@@ -151,7 +151,7 @@ namespace VelroVel.Cloud.Porting.Init
                         SoftwareType? forceDbRistorazione = null;
                         if (this.OptionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.IsRistorazioneDbForzato == true)
                         {
-                            forceDbRistorazione = SoftwareType.DueHotelRistorante;
+                            forceDbRistorazione = SoftwareType.Ristorazione;
                         }
 
                         CommonContext.BootstrapResponse = this._bootstrapPortingDownloadRestService.Bootstrap(new Bootstrap()

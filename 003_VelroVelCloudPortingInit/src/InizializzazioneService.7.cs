@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services.Base;
 using Newtonsoft.Json;
@@ -196,7 +196,7 @@ namespace VelroVel.Cloud.Porting.Init
             // before they are sent.
             switch (importaOpzioniInputObject.TabOpzioniTipoEsportazioneType)
             {
-                case TabOpzioniTipoEsportazioneType.Negozio: RipristinaNegozio(importaOpzioniInputObject); break;
+                case TabOpzioniTipoEsportazioneType.RipristinaNegozio: RipristinaNegozio(importaOpzioniInputObject); break;
                 case TabOpzioniTipoEsportazioneType.ClonaNegozio: ClonaNegozio(importaOpzioniInputObject); break;
                 case TabOpzioniTipoEsportazioneType.ClonaPostazione: ClonaPostazione(importaOpzioniInputObject); break;
                 case TabOpzioniTipoEsportazioneType.ClonaUtente: ClonaUtente(importaOpzioniInputObject); break;

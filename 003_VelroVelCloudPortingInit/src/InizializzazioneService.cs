@@ -16,7 +16,7 @@ using VelroVel.Cloud.Core.Common.Logging;
 using VelroVel.Cloud.Core.Configurations;
 using VelroVel.Cloud.Core.Entities;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -581,7 +581,7 @@ namespace VelroVel.Cloud.Porting.Init
                             DataOraRilevazione = DateTime.Now,
                             RecordSincronizzatiCount = changeTrackingRecordSincronizzati?.RecordSincronizzatiCount ?? 0,
                             CadenzaInMillisecondi = changeTrackingRecordSincronizzati?.CadenzaInMillisecondi,
-                            StatoSincronizzazioneType = changeTrackingRecordSincronizzati?.StatoSincronizzazioneType ?? StatoSincronizzazioneType.None,
+                            StatoSincronizzazioneType = changeTrackingRecordSincronizzati?.StatoSincronizzazioneType ?? StatoSincronizzazioneType.DaSincronizzare,
                             ProssimoControlloDateTime = changeTrackingRecordSincronizzati?.ProssimoControlloDateTime,
                         });
                     }

@@ -13,7 +13,7 @@ using System.Text;
 using VelroVel.Cloud.Core.Dto.Abilitazione.GruppoAbilitativo;
 using VelroVel.Cloud.Core.Dto.Abilitazione.GruppoAbilitativoDettaglio;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Notifications;
 using VelroVel.Cloud.Core.Utilities.LogHelper;
 using VelroVel.Cloud.Porting.RestClient.Base;

@@ -79,7 +79,7 @@ namespace VelroVel.Cloud.Porting.RestClient
             new PortingDatiStoriciObject() { TabellaDue = "tabInfoDDT", ChiaveTabellaDue = "idTestata", ChiaveMagazzinoDue = "idMagazzinoPartenza", TabellaTestata = "tabTestateMagazzino", WhereDataCreaz = $"dataAgg < '{DateTime.Now.AddDays(-6)}'" }
         };
 
-        public ChangeTrackingUpload(InizializzazioneService inizializzazioneServiceInstance, OptionManagerIdentifier optionManagerIdentifier, CloudPortingType cloudPortingType = CloudPortingType.ClientToWebApi)
+        public ChangeTrackingUpload(InizializzazioneService inizializzazioneServiceInstance, OptionManagerIdentifier optionManagerIdentifier, CloudPortingType cloudPortingType = CloudPortingType.ChangeTracking)
         {
             _inizializzazioneServiceInstance = inizializzazioneServiceInstance;
             _optionManagerIdentifier = optionManagerIdentifier;
@@ -100,7 +100,7 @@ namespace VelroVel.Cloud.Porting.RestClient
         {
             // Set before the test-mode check, so the thread type is Migration even when test mode
             // takes over the run.
-            _optionManagerIdentifier.CtThreadType = CtThreadType.Migration;
+            _optionManagerIdentifier.CtThreadType = CtThreadType.CtUp;
 
             // In test mode the normal upload never runs and no change-tracking version is read or
             // saved.
@@ -724,7 +724,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                 ChangeTrackingRecordSincronizzati? dr = _inizializzazioneServiceInstance.ChangeTrackingRecordSincronizzati.FirstOrDefault(x => x.NomeTabellaDue == changededTableResult);
                 if (dr != null)
                 {
-                    dr.StatoSincronizzazioneType = StatoSincronizzazioneType.SINCRONIZZATO;
+                    dr.StatoSincronizzazioneType = StatoSincronizzazioneType.Sincronizzato;
                     dr.ProssimoControlloDateTime = null;
                 }
             }
@@ -736,9 +736,9 @@ namespace VelroVel.Cloud.Porting.RestClient
                 _bootstrapPortingUploadRestService.VelroVelCloudPortingChangeTrackingUploadStatus(null);
             }
 
-            // Versions are persisted only for client-to-web-API porting. Other porting types leave
+            // Versions are persisted only for change-tracking porting. Other porting types leave
             // the stored versions unchanged.
-            if (_cloudPortingType == CloudPortingType.ClientToWebApi)
+            if (_cloudPortingType == CloudPortingType.ChangeTracking)
             {
                 // Reached only when every table finished without an exception. The per-entity
                 // resume map is then emptied, so the next pass starts from the global version. If
@@ -1118,7 +1118,7 @@ namespace VelroVel.Cloud.Porting.RestClient
 
                 switch (_zefiroTestModeType)
                 {
-                    case ZefiroTestModeType.INSERT100:
+                    case ZefiroTestModeType.RandomInsUpdDel:
                         // Each iteration sends one new document with three rows. For example,
                         // NumeroIterazioni = 5 creates 5 documents and 15 rows. All ids are fixed,
                         // so they must exist on the target environment.
@@ -1127,7 +1127,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                             WriteDoubleLogInfo($"{prefix}Iterazione n°{i + 1}");
                             _bootstrapPortingUploadRestService.MovimentoMagazzinoinsUpdDel(new MovimentoMagazzinoDtoIudSave
                             {
-                                IudOperationType = IudOperationType.Save,
+                                IudOperationType = IudOperationType.Insert,
                                 Id = -1, //non necessario in caso di insert
                                 NumeroDocumento = -1, //non obbligatorio
                                 TipoDocumentoCausaleDocumentoId = (long)TipoDocumentoCausaleDocumentoType.DDT,
@@ -1137,19 +1137,19 @@ namespace VelroVel.Cloud.Porting.RestClient
                                 SezionaleId = 373,
                                 ValutaId = 1,//l'id della valuta utilizzato per i calcoli di testata in valuta di stampa e per la valutaOrigine di tutti gli importi di riga
                                 ValutaGiornaleId = 1, //la stessa di ValutaId
-                                RecuperoPrezzoListinoType = RecuperoPrezzoListinoType.Prima,
-                                RecuperoPrezzoType = RecuperoPrezzoType.Listino,
+                                RecuperoPrezzoListinoType = RecuperoPrezzoListinoType.ListinoVendita,
+                                RecuperoPrezzoType = RecuperoPrezzoType.CondizioniDocumento,
                                 DataOraDocumento = DateTime.Now,
                                 MovimentoMagazzinoDettagliDtoSave = new List<MovimentoMagazzinoDettaglioDtoIudSave>
                                 {
-                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Save, ProdottoId =  634741,  UnitaMisuraId = 23, Quantita = 1, ImpostaId = 4, DescrizioneArticolo = "A" },
-                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Save, ProdottoId =  634667,  UnitaMisuraId = 23, Quantita = 2, ImpostaId = 4, DescrizioneArticolo = "B" },
-                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Save, ProdottoId =  634672,  UnitaMisuraId = 23, Quantita = 3, ImpostaId = 4, DescrizioneArticolo = "C" }
+                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Insert, ProdottoId =  634741,  UnitaMisuraId = 23, Quantita = 1, ImpostaId = 4, DescrizioneArticolo = "A" },
+                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Insert, ProdottoId =  634667,  UnitaMisuraId = 23, Quantita = 2, ImpostaId = 4, DescrizioneArticolo = "B" },
+                                    new MovimentoMagazzinoDettaglioDtoIudSave(){ IudOperationType = IudOperationType.Insert, ProdottoId =  634672,  UnitaMisuraId = 23, Quantita = 3, ImpostaId = 4, DescrizioneArticolo = "C" }
                                 }
                             });
                         }
                         break;
-                    case ZefiroTestModeType.DELETE100IdNull:
+                    case ZefiroTestModeType.DeleteBackgroud:
                         break;
                     case ZefiroTestModeType.DELETE100IdCloudNull:
                         break;

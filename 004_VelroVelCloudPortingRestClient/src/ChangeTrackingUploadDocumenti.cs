@@ -8,7 +8,7 @@ using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.ORM;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestClient {
 	/// <summary>
@@ -23,7 +23,7 @@ namespace VelroVel.Cloud.Porting.RestClient {
 		private readonly ChangeTrackingPortingService _changeTrackingPortingService;
 		private readonly BootstrapPortingUploadRestService _bootstrapPortingUploadRestService;
 
-		public ChangeTrackingUploadDocumenti(InizializzazioneService inizializzazioneServiceInstance, OptionManagerIdentifier optionManagerIdentifier, CloudPortingType cloudPortingType = CloudPortingType.Documenti) {
+		public ChangeTrackingUploadDocumenti(InizializzazioneService inizializzazioneServiceInstance, OptionManagerIdentifier optionManagerIdentifier, CloudPortingType cloudPortingType = CloudPortingType.ChangeTrackingDocumenti) {
 			this._inizializzazioneServiceInstance = inizializzazioneServiceInstance;
 			this._optionManagerIdentifier = optionManagerIdentifier;
 			this._cloudPortingType = cloudPortingType;
@@ -35,7 +35,7 @@ namespace VelroVel.Cloud.Porting.RestClient {
 
 			// Set first, because the identifier is shared with the services created below, which
 			// read it.
-			_optionManagerIdentifier.CtThreadType = CtThreadType.UploadDocumenti;
+			_optionManagerIdentifier.CtThreadType = CtThreadType.CtUpDocumenti;
 
 			//Option Manager Identifier
 			this._optionManagerIdentifier.ChangeTrackingCurrentVersion = null;

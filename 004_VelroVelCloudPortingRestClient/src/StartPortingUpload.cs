@@ -1,4 +1,4 @@
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -47,15 +47,15 @@ namespace VelroVel.Cloud.Porting.RestClient
                 switch (InizializzazioneServiceInstance.CloudPortingType)
                 {
                     //Completo, Eliminazioni  
-                    case CloudPortingType.Easy:
+                    case CloudPortingType.ChangeTracking:
                         new ChangeTrackingUpload(InizializzazioneServiceInstance,
                                 InizializzazioneServiceInstance.OptionManagerIdentifier,
                                 InizializzazioneServiceInstance.CloudPortingType)
                             .Execute();
                         break;
                     //Raccolte Dati, Tabelle Storiche
-                    case CloudPortingType.EasyHistorical:
-                    case CloudPortingType.EasyHistoricalSnapshot:
+                    case CloudPortingType.AllTablesSql:
+                    case CloudPortingType.AllTablesSqlUpdate:
 
                         // GruppoAbilitativoId.Value throws if the id is null, so the historical
                         // types depend on initialisation having set it.
@@ -69,14 +69,14 @@ namespace VelroVel.Cloud.Porting.RestClient
                             .Execute(InizializzazioneServiceInstance.CloudPortingType); //Tabelle Storiche Easy
                         break;
                     //Tabelle Unbound
-                    case CloudPortingType.Unbound:
+                    case CloudPortingType.AllTables:
                         new ChangeTrackingUpload(InizializzazioneServiceInstance,
                                 InizializzazioneServiceInstance.OptionManagerIdentifier,
                                 InizializzazioneServiceInstance.CloudPortingType)
                             .Execute();
                         break;
                     //da DataStore a DatiSnapshot
-                    case CloudPortingType.Offloading:
+                    case CloudPortingType.AllTablesJson:
                         new ChangeTrackingUpload(InizializzazioneServiceInstance,
                                 InizializzazioneServiceInstance.OptionManagerIdentifier,
                                 InizializzazioneServiceInstance.CloudPortingType)

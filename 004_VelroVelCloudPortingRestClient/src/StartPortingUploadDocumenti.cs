@@ -38,7 +38,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                 InizializzazioneServiceInstance.IsProgramRestarted = false;
 
                 new ChangeTrackingUploadDocumenti(InizializzazioneServiceInstance, InizializzazioneServiceInstance.OptionManagerIdentifier,
-                        Core.FwkEnumeratori.CloudPortingType.VeryEasyDescriptiveAttachment)
+                        Core.FwkEnumeratori.CloudPortingType.ChangeTrackingDocumenti)
                     .Execute();
 
                 InizializzazioneServiceInstance.SyncronizationSuccess();

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.AreaCompetenzaAssociazione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -28,7 +28,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Sincronizzazione:
+                case CloudPortingType.ChangeTracking:
                     // Each changed row becomes one action with its ID as the only key; the count
                     // feeds ChangeTrackingTotaleModificheEntita.
                     var listaChangedTracking = ChangeTrackingPortingService.GetChangededTable<PIZAreeCompetenzaPerEntitaChangeTracking>(tabellaDue, cloudPortingType);
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return listaChangedTracking;
 
-                case CloudPortingType.PrimoCarico:
+                case CloudPortingType.AllTables:
                     // First load creates a separate service instance instead of using the readonly
                     // field set in the constructor.
                     PIZAreeCompetenzaPerEntitaPortingService pizAreeCompetenzaPerEntitaPortingService = new PIZAreeCompetenzaPerEntitaPortingService(_optionManagerIdentifier);

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppoArticolo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -45,7 +45,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     result.ForEach(item => ExecuteAction(tabellaDue, item, new DueKeyWrapper { IntKeys = new Int32[] { item.idPietanza, item.idGruppoVariazione } }));
                     return result;
 
-                case CloudPortingType.Integral:
+                case CloudPortingType.AllTables:
                     PIZTabAssociazioneGruppiVariazioniPortingService tabellaPortingService = new PIZTabAssociazioneGruppiVariazioniPortingService(_optionManagerIdentifier);
                     // A missing config entry gives a null query, and that null goes straight to
                     // GetAllId.

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaPietanzaCategoriaVariazione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -41,7 +41,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     result.ForEach(item => ExecuteAction(tabellaDue, item, new DueKeyWrapper { IntKeys = new int[] { item.idRiga } }));
                     return result;
 
-                case CloudPortingType.Integral:
+                case CloudPortingType.AllTables:
                     PIZTabAssociazioneVariazioniPortingService tabellaPortingService = new PIZTabAssociazioneVariazioniPortingService(_optionManagerIdentifier);
                     var porting = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 

@@ -4,7 +4,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Buono;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -34,11 +34,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.CHANGE_TRACKING:
+                case CloudPortingType.ChangeTracking:
                     //Metodo Generico
                     List<PIZTabBuoniChangeTracking> allChangeTracking =
                         ChangeTrackingPortingService.GetChangededTable
-                            <PIZTabBuoniChangeTracking>(tabellaDue, CloudPortingType.CHANGE_TRACKING);
+                            <PIZTabBuoniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The count is taken before processing, so it includes changes whose action
                     // later fails.
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Only change tracking returns the processed list; a total load returns null.
                     return allChangeTracking;
 
-                case CloudPortingType.TOTAL_LOAD:
+                case CloudPortingType.AllTables:
                     // A new service is created for the total load instead of reusing the field,
                     // with the same option manager identifier.
                     PIZTabBuoniPortingService pizTabBuoniPortingService =
@@ -221,7 +221,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     buonoDtoSaves.OggettoGraficoDtoSave.RecordId = buonoDtoRitorno.Id.Value;
                     // DispositivoType is set to Web here, while the lookup above filters on
                     // DispositivoType 0.
-                    buonoDtoSaves.OggettoGraficoDtoSave.DispositivoType = DispositivoType.Web;
+                    buonoDtoSaves.OggettoGraficoDtoSave.DispositivoType = DispositivoType.SelfOrderApp;
                     buonoDtoSaves.OggettoGraficoDtoSave.EntitaId =
                         _optionManagerIdentifier.EntitaDto.FirstOrDefault(x => x.Codice == "Buono").Id ??
                         throw new FwkException("-1000", "id entità non trovato per l'entità Buono.");

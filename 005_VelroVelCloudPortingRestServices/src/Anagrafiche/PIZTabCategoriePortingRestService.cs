@@ -4,7 +4,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaRistorazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Query;
 using VelroVel.Cloud.Porting.Init;
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return categorieList;
 
-                case CloudPortingType.New:
+                case CloudPortingType.AllTables:
                     var pizTabCategoriePortingService = new PIZTabCategoriePortingService(_optionManagerIdentifier);
                     // The query configured for this table limits which ids are sent. If no
                     // configuration matches, a null query is passed.
@@ -263,7 +263,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Display2; or, for Display, the local image DTO came back with EntitaId 0,
                     // RecordId 0 and type FotoInserimentoPca; or the same holds for the Totem DTO
                     // on a Totem device. Every other device type is written.
-                    if (!(oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display2 || oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display1 || (getPortingSave.ImmagineDtoSave.EntitaId == 0 && getPortingSave.ImmagineDtoSave.RecordId == 0 && getPortingSave.ImmagineDtoSave.ImmagineType == ImmagineType.FotoInserimentoPca && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display) || (getPortingSave.ImmagineTotemDtoSave.EntitaId == 0 && getPortingSave.ImmagineTotemDtoSave.RecordId == 0 && getPortingSave.ImmagineTotemDtoSave.ImmagineType == ImmagineType.FotoInserimentoPca && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem)))
+                    if (!(oggettiGraficiDispositivoType.DispositivoType == DispositivoType.SelfOrderApp || oggettiGraficiDispositivoType.DispositivoType == DispositivoType.EasyPosMobileApp || (getPortingSave.ImmagineDtoSave.EntitaId == 0 && getPortingSave.ImmagineDtoSave.RecordId == 0 && getPortingSave.ImmagineDtoSave.ImmagineType == ImmagineType.Non_Definita && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.PuntoCassa) || (getPortingSave.ImmagineTotemDtoSave.EntitaId == 0 && getPortingSave.ImmagineTotemDtoSave.RecordId == 0 && getPortingSave.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Non_Definita && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem)))
                     {
                         // Each image is linked to its display object, not to the category. The
                         // entity is "OggettoGrafico" and the record is the display object's cloud
@@ -304,8 +304,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     var getPortingSave = _pizTabCategoriePortingService?.FromDbToDtoUpdateAlternative(dueKeyWrapper);
                     // Same skip rule as in the update branch. It is evaluated on DTOs built
                     // without any online image data.
-                    if (!(oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display2 || oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display1 || getPortingSave.ImmagineDtoSave.EntitaId == 0 && getPortingSave.ImmagineDtoSave.RecordId == 0 && getPortingSave.ImmagineDtoSave.ImmagineType == ImmagineType.FotoInserimentoPca && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Display ||
-                        getPortingSave.ImmagineTotemDtoSave.EntitaId == 0 && getPortingSave.ImmagineTotemDtoSave.RecordId == 0 && getPortingSave.ImmagineTotemDtoSave.ImmagineType == ImmagineType.FotoInserimentoPca && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem))
+                    if (!(oggettiGraficiDispositivoType.DispositivoType == DispositivoType.SelfOrderApp || oggettiGraficiDispositivoType.DispositivoType == DispositivoType.EasyPosMobileApp || getPortingSave.ImmagineDtoSave.EntitaId == 0 && getPortingSave.ImmagineDtoSave.RecordId == 0 && getPortingSave.ImmagineDtoSave.ImmagineType == ImmagineType.Non_Definita && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.PuntoCassa ||
+                        getPortingSave.ImmagineTotemDtoSave.EntitaId == 0 && getPortingSave.ImmagineTotemDtoSave.RecordId == 0 && getPortingSave.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Non_Definita && oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem))
                     {
                         if (oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Totem)
                         {

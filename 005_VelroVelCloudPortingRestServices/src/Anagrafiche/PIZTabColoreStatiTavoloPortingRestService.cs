@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.StatoTavolo;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -133,7 +133,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             request.AddOrUpdateParameter("$filter",
                                          $"RecordId EqualTo ('{idCloud}') " +
                                          $"And EntitaId EqualTo ('{entita.Id}') " +
-                                         $"And DispositivoType EqualTo ('{(int)DispositivoType.Android}')",
+                                         $"And DispositivoType EqualTo ('{(int)DispositivoType.EasyPosMobileApp}')",
                                          ParameterType.QueryString);
             // Only the first match is used. Page 1 with size 20 is enough because one record is
             // expected.
@@ -171,7 +171,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     dtoSave.OggettoGraficoDtoSave.RecordId = dtoResult.Id.Value;
                     // Android is set explicitly so the filter above finds this record on the next
                     // update.
-                    dtoSave.OggettoGraficoDtoSave.DispositivoType = DispositivoType.Android;
+                    dtoSave.OggettoGraficoDtoSave.DispositivoType = DispositivoType.EasyPosMobileApp;
                     dtoSave.OggettoGraficoDtoSave.EntitaId = (this._optionManagerIdentifier.EntitaDto.FirstOrDefault(x => x.Codice == "StatoTavolo").Id) ?? throw new FwkException("-1000", "id entità non trovato per l'entità StatoTavolo.");
 
                     request.AddJsonBody(dtoSave.OggettoGraficoDtoSave);
@@ -225,8 +225,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.UpdateChangedAsync:
-                    var changed = ChangeTrackingPortingService.GetChangededTable<PIZTabColoreStatiTavoloChangeTracking>(tabellaDue, CloudPortingType.UpdateChangedAsync);
+                case CloudPortingType.ChangeTracking:
+                    var changed = ChangeTrackingPortingService.GetChangededTable<PIZTabColoreStatiTavoloChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Total recorded before processing, so progress can be measured against it.
                     ChangeTrackingTotaleModificheEntita = changed.Count;
 
@@ -239,7 +239,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return changed;
 
-                case CloudPortingType.UpdateAllAsync:
+                case CloudPortingType.AllTables:
                     var portingService = new PIZTabColoreStatiTavoloPortingService(this._optionManagerIdentifier);
 
                     var query = this._optionManagerIdentifier

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppoArticolo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -30,9 +30,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Sincronizza:
+                case CloudPortingType.ChangeTracking:
                     // Only rows changed since the last sync, each keyed by its single integer id.
-                    var listaDaModificarePortare = base.ChangeTrackingPortingService.GetChangededTable<PIZTabDettagliGruppiVariazioniChangeTracking>(tabellaDue, CloudPortingType.Sincronizza);
+                    var listaDaModificarePortare = base.ChangeTrackingPortingService.GetChangededTable<PIZTabDettagliGruppiVariazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Exposed as a count of tracked changes for this run.
                     this.ChangeTrackingTotaleModificheEntita = listaDaModificarePortare.Count;
                     foreach (var pizTabDettagliGruppiVariazioniChangeTracking in listaDaModificarePortare)
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         this.ExecuteAction(tabellaDue, pizTabDettagliGruppiVariazioniChangeTracking, new DueKeyWrapper { IntKeys = new int[] { pizTabDettagliGruppiVariazioniChangeTracking.id } });
                     }
                     return listaDaModificarePortare;
-                case CloudPortingType.Entrambi:
+                case CloudPortingType.AllTables:
                     var pizTabDettagliGruppiVariazioniPortingService = new PIZTabDettagliGruppiVariazioniPortingService(this._optionManagerIdentifier);
                     // Full push: every local id from the configured query goes through the update
                     // path, which falls back to create when the remote record is missing. Throws

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -37,7 +37,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changeTracking;
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     var pizTabDettaglioStampaMenuPortingService = new PIZTabDettaglioStampaMenuPortingService(_optionManagerIdentifier);
 
                     // If no table configuration matches, the query is null and GetAllId is called

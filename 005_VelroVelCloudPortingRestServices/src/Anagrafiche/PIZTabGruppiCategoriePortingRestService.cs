@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppo;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -163,7 +163,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 // Rechecks every record selected by the table's configured query, treating each
                 // one as an update so it is pushed whatever its tracked state.
-                case CloudPortingType.VerificaSituazione:
+                case CloudPortingType.AllTables:
                     {
                         PIZTabGruppiCategoriePortingService pizTabGruppiCategoriePortingService = new PIZTabGruppiCategoriePortingService(_optionManagerIdentifier);
                         // FirstOrDefault throws a NullReferenceException on .Query when no

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -201,11 +201,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             {
                 // Delta mode sends only the rows reported by change tracking, one action per
                 // changed row with its operation, and returns the changed set.
-                case CloudPortingType.Delta:
+                case CloudPortingType.ChangeTracking:
                 {
                     var pizTabGruppiVariazioniChangeTracking = ChangeTrackingPortingService
                         .GetChangededTable<PIZTabGruppiVariazioniChangeTracking>(tabellaDue,
-                            CloudPortingType.Delta);
+                            CloudPortingType.ChangeTracking);
                     // The count is recorded before processing so the total of changes is known up
                     // front.
                     ChangeTrackingTotaleModificheEntita = pizTabGruppiVariazioniChangeTracking.Count;
@@ -224,7 +224,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 }
                 // Full mode re-sends every row from the configured query as an update, which
                 // creates any row missing in the cloud through the update path; it returns null.
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                 {
                     var pizTabGruppiVariazioniPortingService =
                         new PIZTabGruppiVariazioniPortingService(_optionManagerIdentifier);

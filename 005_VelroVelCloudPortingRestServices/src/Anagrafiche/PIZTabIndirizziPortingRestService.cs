@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Indirizzario;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -33,8 +33,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Tracciamento:
-                    var pizTabIndirizziChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabIndirizziChangeTracking>(tabellaDue, CloudPortingType.Tracciamento);
+                case CloudPortingType.ChangeTracking:
+                    var pizTabIndirizziChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabIndirizziChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = pizTabIndirizziChangeTracking.Count;
 
                     foreach (var tab in pizTabIndirizziChangeTracking)
@@ -43,7 +43,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return pizTabIndirizziChangeTracking;
 
-                case CloudPortingType.Sync:
+                case CloudPortingType.AllTables:
                     var pizTabIndirizziPortingService = new PIZTabIndirizziPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, reading Query on the null result
                     // throws. Only a missing option manager or table config yields a null query.

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBaseDettaglio;
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -29,8 +29,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Tracciamento:
-                    var pizTabIngredientiChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabIngredientiChangeTracking>(tabellaDue, CloudPortingType.Tracciamento);
+                case CloudPortingType.ChangeTracking:
+                    var pizTabIngredientiChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabIngredientiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = pizTabIngredientiChangeTracking.Count;
 
                     foreach (var tab in pizTabIngredientiChangeTracking)
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return pizTabIngredientiChangeTracking;
 
-                case CloudPortingType.Sync:
+                case CloudPortingType.AllTables:
                     var pizTabIngredientiPortingService = new PIZTabIngredientiPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
                     var keys = pizTabIngredientiPortingService.GetAllId(query);

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Entities.Anagrafiche;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -162,16 +162,16 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // does any other type.
             switch (cloudPortingType)
             {
-                case CloudPortingType.UploadChangeTrackingInsert:
+                case CloudPortingType.ChangeTracking:
                     // Each changed row is keyed by its idRiga alone. The total is stored before
                     // the loop so progress can be reported against it.
-                    var data = ChangeTrackingPortingService.GetChangededTable<PIZTabIngredientiVariazioniChangeTracking>(tabellaDue, CloudPortingType.Download);
+                    var data = ChangeTrackingPortingService.GetChangededTable<PIZTabIngredientiVariazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = data.Count;
                     foreach (var item in data)
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper { IntKeys = new[] { item.idRiga } });
                     return data;
 
-                case CloudPortingType.UploadAll:
+                case CloudPortingType.AllTables:
                     var articoloPortingService = new PIZTabIngredientiVariazioniPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, a null query is passed to GetAllId.
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables

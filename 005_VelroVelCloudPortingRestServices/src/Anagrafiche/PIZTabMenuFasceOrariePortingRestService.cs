@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.MenuRistorazioneFasciaOraria;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -29,10 +29,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // Any other porting type falls through and returns null without sending anything.
             switch (cloudPortingType)
             {
-                case CloudPortingType.ConChangeTracking:
+                case CloudPortingType.ChangeTracking:
                     // Each change-log row is keyed by its single int id, and ExecuteAction picks
                     // post, put or delete from the row's operation.
-                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabMenuFasceOrarieChangeTracking>(tabellaDue, CloudPortingType.ConChangeTracking);
+                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabMenuFasceOrarieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changeTrackingList.Count;
                     foreach (var item in changeTrackingList)
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper() { IntKeys = new int[] { item.id } });
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // path returns null.
                     return changeTrackingList;
 
-                case CloudPortingType.SenzaChangeTracking:
+                case CloudPortingType.AllTables:
 
                     var onDemandPortingService = new PIZTabMenuFasceOrariePortingService(_optionManagerIdentifier);
                     // FirstOrDefault yields null when no configured table matches tabellaDue, and

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.MenuRistorazione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -29,10 +29,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // Any other porting type falls through and returns null without sending anything.
             switch (cloudPortingType)
             {
-                case CloudPortingType.ConChangeTracking:
+                case CloudPortingType.ChangeTracking:
                     // Change-log rows here are keyed by idMenuFisso, which becomes the only int
                     // key.
-                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabMenuFissoChangeTracking>(tabellaDue, CloudPortingType.ConChangeTracking);
+                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabMenuFissoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changeTrackingList.Count;
                     foreach (var item in changeTrackingList)
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper() { IntKeys = new int[] { item.idMenuFisso } });
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // path returns null.
                     return changeTrackingList;
 
-                case CloudPortingType.SenzaChangeTracking:
+                case CloudPortingType.AllTables:
 
                     var onDemandPortingService = new PIZTabMenuFissoPortingService(_optionManagerIdentifier);
                     // FirstOrDefault yields null when no configured table matches tabellaDue, and

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Sherlock.SherlockDettaglio;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -34,9 +34,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Export:
+                case CloudPortingType.ChangeTracking:
                     {
-                        var datiExport = ChangeTrackingPortingService.GetChangededTable<PIZTabModificheComandaChangeTracking>(tabellaDue, CloudPortingType.Export);
+                        var datiExport = ChangeTrackingPortingService.GetChangededTable<PIZTabModificheComandaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                         ChangeTrackingTotaleModificheEntita = datiExport.Count;
                         foreach (var item in datiExport)
@@ -46,7 +46,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                         return datiExport;
                     }
-                case CloudPortingType.Import:
+                case CloudPortingType.AllTables:
                     {
                         var service = new PIZTabModificheComandaService(_optionManagerIdentifier);
                         // Throws if no porting table matches tabellaDue, because FirstOrDefault

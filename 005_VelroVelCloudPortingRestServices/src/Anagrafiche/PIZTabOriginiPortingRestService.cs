@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Origine;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using RestSharp;
@@ -131,9 +131,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Export:
+                case CloudPortingType.ChangeTracking:
                     {
-                        var datiExport = ChangeTrackingPortingService.GetChangededTable<PIZTabOriginiChangeTracking>(tabellaDue, CloudPortingType.Export);
+                        var datiExport = ChangeTrackingPortingService.GetChangededTable<PIZTabOriginiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         ChangeTrackingTotaleModificheEntita = datiExport.Count;
                         foreach (var item in datiExport)
                         {
@@ -143,7 +143,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                         return datiExport;
                     }
-                case CloudPortingType.Import:
+                case CloudPortingType.AllTables:
                     {
                         var service = new PIZTabOriginiPortingService(_optionManagerIdentifier);
                         // Throws if no porting table matches tabellaDue, because FirstOrDefault

@@ -5,7 +5,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloRistorazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -515,15 +515,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // skipped when the built DTO for the device's slot still has EntitaId 0,
                     // RecordId 0 and type Immagine, which is what an unfilled DTO looks like.
                     // ListView is checked on ImmagineDtoSave and Totem on ImmagineTotemDtoSave.
-                    if (oggettoGraficoDispositivoType.DispositivoType != DispositivoType.Web &&
-                        oggettoGraficoDispositivoType.DispositivoType != DispositivoType.Mobile &&
+                    if (oggettoGraficoDispositivoType.DispositivoType != DispositivoType.SelfOrderApp &&
+                        oggettoGraficoDispositivoType.DispositivoType != DispositivoType.EasyPosMobileApp &&
                         !(saveImmagine.ImmagineDtoSave.EntitaId == 0 &&
                           saveImmagine.ImmagineDtoSave.RecordId == 0 &&
-                          saveImmagine.ImmagineDtoSave.ImmagineType == ImmagineType.Immagine &&
-                          oggettoGraficoDispositivoType.DispositivoType == DispositivoType.ListView) &&
+                          saveImmagine.ImmagineDtoSave.ImmagineType == ImmagineType.Non_Definita &&
+                          oggettoGraficoDispositivoType.DispositivoType == DispositivoType.PuntoCassa) &&
                         !(saveImmagine.ImmagineTotemDtoSave.EntitaId == 0 &&
                           saveImmagine.ImmagineTotemDtoSave.RecordId == 0 &&
-                          saveImmagine.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Immagine &&
+                          saveImmagine.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Non_Definita &&
                           oggettoGraficoDispositivoType.DispositivoType == DispositivoType.Totem))
                     {
                         
@@ -563,15 +563,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                             null);
                     // Same device and empty-DTO gate as the update branch, applied to the DTO
                     // built with no cloud image as its base.
-                    if (oggettoGraficoDispositivoType.DispositivoType != DispositivoType.Web &&
-                        oggettoGraficoDispositivoType.DispositivoType != DispositivoType.Mobile &&
+                    if (oggettoGraficoDispositivoType.DispositivoType != DispositivoType.SelfOrderApp &&
+                        oggettoGraficoDispositivoType.DispositivoType != DispositivoType.EasyPosMobileApp &&
                         !(saveImmagine.ImmagineDtoSave.EntitaId == 0 &&
                           saveImmagine.ImmagineDtoSave.RecordId == 0 &&
-                          saveImmagine.ImmagineDtoSave.ImmagineType == ImmagineType.Immagine &&
-                          oggettoGraficoDispositivoType.DispositivoType == DispositivoType.ListView) &&
+                          saveImmagine.ImmagineDtoSave.ImmagineType == ImmagineType.Non_Definita &&
+                          oggettoGraficoDispositivoType.DispositivoType == DispositivoType.PuntoCassa) &&
                         !(saveImmagine.ImmagineTotemDtoSave.EntitaId == 0 &&
                           saveImmagine.ImmagineTotemDtoSave.RecordId == 0 &&
-                          saveImmagine.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Immagine &&
+                          saveImmagine.ImmagineTotemDtoSave.ImmagineType == ImmagineType.Non_Definita &&
                           oggettoGraficoDispositivoType.DispositivoType == DispositivoType.Totem))
                     {
                         if (oggettoGraficoDispositivoType.DispositivoType == DispositivoType.Totem)
@@ -631,7 +631,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 
                     return changeTrackingItems;
                 }
-                case (CloudPortingType.Update):
+                case (CloudPortingType.AllTables):
                 {
                     var pizTabPietanzeDefaUpdate = new PIZTabPietanzePortingService(_optionManagerIdentifier);
                     // When there is no configured query for the table, a null query is passed to

@@ -5,7 +5,7 @@ using VelroVel.Cloud.Core.Base;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Fattorino;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Init;
@@ -48,14 +48,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
         public override bool ExecutePost(DueKeyWrapper dueKeyWrapper)
         {
-            // The customer is always created as SoggettoType.Cliente; the mapping fills the rest
+            // The customer is always created as SoggettoType.PersonaFisica; the mapping fills the rest
             // from the local row.
             var soggettoCloud = _pizTabPonyPortingService?.FromDbToDtoInsertAlternative(dueKeyWrapper, new SoggettoPorting
             {
                 
                 SoggettoDto = new SoggettoDto
                 {
-                    SoggettoType = SoggettoType.Cliente
+                    SoggettoType = SoggettoType.PersonaFisica
                 }
             });
             var request = new RestRequest("/api/Soggetti/Clienti", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120000, JsonSerializer = Services.Base.Rest.NewtonsoftJsonSerializer.Default };
@@ -156,7 +156,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Incrementale:
+                case CloudPortingType.ChangeTracking:
                     var changeTrackingTable =
                         ChangeTrackingPortingService.GetChangededTable<PIZTabPonyChangeTracking>(tabellaDue,
                             cloudPortingType);
@@ -173,7 +173,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changeTrackingTable;
-                case CloudPortingType.Verifica:
+                case CloudPortingType.AllTables:
                     // Verification treats every existing row as an update ("U"), so each one goes
                     // through the put path, which posts anything missing.
                     var servizio =  new PIZTabPonyPortingService(_optionManagerIdentifier);

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.MenuRistorazioneRegola;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Init;
@@ -32,7 +32,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Incrementale:
+                case CloudPortingType.ChangeTracking:
                     var changeTrackingTable =
                         ChangeTrackingPortingService.GetChangededTable<PIZTabRegoleMenuChangeTracking>(tabellaDue,
                           cloudPortingType);
@@ -49,7 +49,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changeTrackingTable;
-                case CloudPortingType.Verifica:
+                case CloudPortingType.AllTables:
                     var servizio = new PIZTabRegoleMenuPortingService(_optionManagerIdentifier);
                     var table = _optionManagerIdentifier
                         ?.TableConfig

@@ -11,7 +11,7 @@ using RestSharp;
 using RestSharp.Serializers;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
@@ -119,20 +119,20 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Upload_Modify:
+                case CloudPortingType.ChangeTracking:
 
                     var data = ChangeTrackingPortingService.GetChangededTable<PIZTabSaleChangeTracking>(
-                    tabellaDue, CloudPortingType.Upload_Modify);
+                    tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The total is set before the loop so progress can be reported against the
                     // full count of changed rows.
                     ChangeTrackingTotaleModificheEntita = data.Count;
                     foreach (var p in data)
                     {
-                        ExecuteAction(tabellaDue, p, new DueKeyWrapper { IntKeys = new[] { p.idSala }, CloudPortingType = CloudPortingType.Upload_Modify });
+                        ExecuteAction(tabellaDue, p, new DueKeyWrapper { IntKeys = new[] { p.idSala }, CloudPortingType = CloudPortingType.ChangeTracking });
                     }
                     return data;
-                case CloudPortingType.Upload_NewFromDue:
+                case CloudPortingType.AllTables:
 
                     PIZTabSalePortingService t = new PIZTabSalePortingService(_optionManagerIdentifier);
                     string? query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Posizione;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -124,11 +124,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Export:
+                case CloudPortingType.ChangeTracking:
                 {
                     var changeTrackingResult = ChangeTrackingPortingService.
                         GetChangededTable<PIZTabTavoliChangeTracking>(tabellaDue,
-                            CloudPortingType.Export);
+                            CloudPortingType.ChangeTracking);
                     // The count is set before the loop so progress can be measured against the
                     // total number of tracked changes.
                     ChangeTrackingTotaleModificheEntita = changeTrackingResult.Count;
@@ -138,14 +138,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         {
                             IntKeys = new int[] {riga.idTavolo
                     },
-                            CloudPortingType = CloudPortingType.Export
+                            CloudPortingType = CloudPortingType.ChangeTracking
                         });
                     }
 
                     // Export returns the tracked rows it processed; Import returns null.
                     return changeTrackingResult;
                 }
-                case CloudPortingType.Import:
+                case CloudPortingType.AllTables:
                 {
                     var pizTabTavoliPortingService =
                         new PIZTabTavoliPortingService(_optionManagerIdentifier);

@@ -2,7 +2,7 @@ using RestSharp;
 using VelroVel.Cloud.Core.Dto.Abilitazione.Entita;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.MenuRistorazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -34,7 +34,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.IMPORT:
+                case CloudPortingType.ChangeTracking:
                     // Only the changed records are sent. The returned list is also the method's
                     // result, and its count becomes the total of modified entities.
                     var changededTableIDL = ChangeTrackingPortingService.GetChangededTable<PIZTabTestateStampaMenuChangeTracking>(tabellaDue);
@@ -48,7 +48,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changededTableIDL;
-                case CloudPortingType.UPLOAD_FULL:
+                case CloudPortingType.AllTables:
                     var pizTabTestateStampaMenuPortingService = new PIZTabTestateStampaMenuPortingService(_optionManagerIdentifier);
 
                     // The query is taken from the table configuration entry whose TabellaDUE
@@ -188,7 +188,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // chosen code is absent, entitaDto is null and the cast on EntitaId below throws.
             var entitaDto = _optionManagerIdentifier?.EntitaDto?.FirstOrDefault(x => x.Codice == "MenuRistorazioneDelGiorno");
 
-            if (menuRistorazionePrezzoType == MenuRistorazionePrezzoType.PER_PAGINA)
+            if (menuRistorazionePrezzoType == MenuRistorazionePrezzoType.MenuPagina)
             {
                 entitaDto = _optionManagerIdentifier?.EntitaDto?.FirstOrDefault(x => x.Codice == "MenuRistorazionePagina");
             }

@@ -3,7 +3,7 @@ using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaRistorazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Dto.Abilitazione.Entita;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Categoria;
@@ -410,7 +410,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     // Retail and Ristorazione objects never get an image from here, even when an
                     // image record already exists for them.
-                    if (item.DispositivoType != DispositivoType.Retail && item.DispositivoType != DispositivoType.Ristorazione)
+                    if (item.DispositivoType != DispositivoType.EasyPosMobileApp && item.DispositivoType != DispositivoType.SelfOrderApp)
                     {
                         // The DTO for the device type is sent only when the other DTO is not
                         // completely empty. For example, for a Totem item the first group passes
@@ -418,11 +418,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         // EntitaId or RecordId or a type other than None in the totem DTO.
                         if ((categoriaPortingSave.ImmagineDtoSave.EntitaId != 0 ||
                             categoriaPortingSave.ImmagineDtoSave.RecordId != 0 ||
-                            categoriaPortingSave.ImmagineDtoSave.ImmagineType != ImmagineType.None ||
-                            item.DispositivoType != DispositivoType.None)
+                            categoriaPortingSave.ImmagineDtoSave.ImmagineType != ImmagineType.Non_Definita ||
+                            item.DispositivoType != DispositivoType.PuntoCassa)
                             && (categoriaPortingSave.ImmagineTotemDtoSave.EntitaId != 0 ||
                             categoriaPortingSave.ImmagineTotemDtoSave.RecordId != 0 ||
-                            categoriaPortingSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.None ||
+                            categoriaPortingSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Non_Definita ||
                             item.DispositivoType != DispositivoType.Totem))
                         {
                             // Entity and record are set again here, so the image points at the
@@ -469,15 +469,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         null
                     );
 
-                    if (item.DispositivoType != DispositivoType.Retail && item.DispositivoType != DispositivoType.Ristorazione)
+                    if (item.DispositivoType != DispositivoType.EasyPosMobileApp && item.DispositivoType != DispositivoType.SelfOrderApp)
                     {
                         if ((categoriaPortingSave.ImmagineDtoSave.EntitaId != 0 ||
                             categoriaPortingSave.ImmagineDtoSave.RecordId != 0 ||
-                            categoriaPortingSave.ImmagineDtoSave.ImmagineType != ImmagineType.None ||
-                            item.DispositivoType != DispositivoType.None)
+                            categoriaPortingSave.ImmagineDtoSave.ImmagineType != ImmagineType.Non_Definita ||
+                            item.DispositivoType != DispositivoType.PuntoCassa)
                             && (categoriaPortingSave.ImmagineTotemDtoSave.EntitaId != 0 ||
                             categoriaPortingSave.ImmagineTotemDtoSave.RecordId != 0 ||
-                            categoriaPortingSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.None ||
+                            categoriaPortingSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Non_Definita ||
                             item.DispositivoType != DispositivoType.Totem))
                         {
                             if (item.DispositivoType == DispositivoType.Totem)
@@ -523,8 +523,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Insert:
-                    var lstChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabTipoVariazioniChangeTracking>(tabellaDue, CloudPortingType.Insert);
+                case CloudPortingType.ChangeTracking:
+                    var lstChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabTipoVariazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The count is set before the loop so that progress can be measured against
                     // the full total.
                     ChangeTrackingTotaleModificheEntita = lstChangeTracking.Count;
@@ -533,7 +533,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper() { IntKeys = new int[] { item.idTipoVariazione } });
                     }
                     return lstChangeTracking;
-                case CloudPortingType.Update:
+                case CloudPortingType.AllTables:
                     var maxBrowse = new PIZTabTipoVariazioniPortingService(_optionManagerIdentifier);
 
                     // FirstOrDefault is followed by .Query, so the table must be present in the

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.TipologiaConsegna;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -145,8 +145,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Changed:
-                    var changedList = ChangeTrackingPortingService.GetChangededTable<PIZTabTipologieConsegnaChangeTracking>(tabellaDue, CloudPortingType.Changed);
+                case CloudPortingType.ChangeTracking:
+                    var changedList = ChangeTrackingPortingService.GetChangededTable<PIZTabTipologieConsegnaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changedList.LongCount();
                     foreach (var changed in changedList)
                     {
@@ -156,7 +156,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         });
                     }
                     return changedList;
-                case CloudPortingType.All:
+                case CloudPortingType.AllTables:
                     var pizTabTipologieConsegnaPortingService = new PIZTabTipologieConsegnaPortingService(_optionManagerIdentifier);
                     // FirstOrDefault on the configured tables: when no entry matches tabellaDue,
                     // reading Query throws.

@@ -8,7 +8,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -606,15 +606,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         // Besides the Palmare and Tablet exclusion, both images must differ from
                         // an all-default value: a field set, or a device type not equal to that
                         // image's own default type. A mapping with nothing set is not sent.
-                        if ((oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Palmare &&
-                             oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Tablet) &&
+                        if ((oggettiGraficiDispositivoType.DispositivoType != DispositivoType.EasyPosMobileApp &&
+                             oggettiGraficiDispositivoType.DispositivoType != DispositivoType.SelfOrderApp) &&
                             ((articoloRistorazioneDtoSave.ImmagineDtoSave.EntitaId != 0
                               || articoloRistorazioneDtoSave.ImmagineDtoSave.RecordId != 0 ||
-                              articoloRistorazioneDtoSave.ImmagineDtoSave.ImmagineType != ImmagineType.Default ||
-                              oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Default) &&
+                              articoloRistorazioneDtoSave.ImmagineDtoSave.ImmagineType != ImmagineType.Non_Definita ||
+                              oggettiGraficiDispositivoType.DispositivoType != DispositivoType.PuntoCassa) &&
                              (articoloRistorazioneDtoSave.ImmagineTotemDtoSave.EntitaId != 0
                               || articoloRistorazioneDtoSave.ImmagineTotemDtoSave.RecordId != 0 ||
-                              articoloRistorazioneDtoSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Default ||
+                              articoloRistorazioneDtoSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Non_Definita ||
                               oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Totem)))
                         {
                             if (oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem)
@@ -653,15 +653,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         var articoloRistorazioneDtoSave = _pizTabVariazioniPortingService?.FromDbToDtoUpdateAlternative(dueKeyWrapper);
                         articoloRistorazioneDtoSave.ArticoloRetailDtoSave.ArticoloId =
                             oggettiGraficiDispositivoType.OggettoGraficoId;
-                        if ((oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Palmare &&
-                             oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Tablet) &&
+                        if ((oggettiGraficiDispositivoType.DispositivoType != DispositivoType.EasyPosMobileApp &&
+                             oggettiGraficiDispositivoType.DispositivoType != DispositivoType.SelfOrderApp) &&
                             ((articoloRistorazioneDtoSave.ImmagineDtoSave.EntitaId != 0
                               || articoloRistorazioneDtoSave.ImmagineDtoSave.RecordId != 0 ||
-                              articoloRistorazioneDtoSave.ImmagineDtoSave.ImmagineType != ImmagineType.Default ||
-                              oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Default) &&
+                              articoloRistorazioneDtoSave.ImmagineDtoSave.ImmagineType != ImmagineType.Non_Definita ||
+                              oggettiGraficiDispositivoType.DispositivoType != DispositivoType.PuntoCassa) &&
                              (articoloRistorazioneDtoSave.ImmagineTotemDtoSave.EntitaId != 0
                               || articoloRistorazioneDtoSave.ImmagineTotemDtoSave.RecordId != 0 ||
-                              articoloRistorazioneDtoSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Default ||
+                              articoloRistorazioneDtoSave.ImmagineTotemDtoSave.ImmagineType != ImmagineType.Non_Definita ||
                               oggettiGraficiDispositivoType.DispositivoType != DispositivoType.Totem)))
                         {
                             if (oggettiGraficiDispositivoType.DispositivoType == DispositivoType.Totem)
@@ -719,7 +719,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return tableChangeTrackingList;
-                case CloudPortingType.Migration:
+                case CloudPortingType.AllTables:
                     var instance = new PIZTabVariazioniPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
 

@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -98,7 +98,7 @@ public class PIZTabVariazioniPrezziExtraPortingRestService : PortingUploadRestSe
                 }
 
                 return changectTrackingRecords;
-            case CloudPortingType.FullPorting:
+            case CloudPortingType.AllTables:
                 var articoloPortingService = new PIZTabVariazioniPrezziExtraPortingService(_optionManagerIdentifier);
                 // When the table has no configured query, null is passed on to GetAllId.
                 var query = OptionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;

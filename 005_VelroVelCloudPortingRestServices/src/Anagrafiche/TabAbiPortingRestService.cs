@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaAbi;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Base;
@@ -32,9 +32,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             {
                 // Tracked changes only: each changed row is dispatched by its change operation,
                 // and the count is kept for progress reporting.
-                case CloudPortingType.ForUpdate:
+                case CloudPortingType.ChangeTracking:
 
-                    var result = ChangeTrackingPortingService.GetChangededTable<TabAbiChangeTracking>(tabellaDue, CloudPortingType.ForUpdate);
+                    var result = ChangeTrackingPortingService.GetChangededTable<TabAbiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = result.Count;
                     foreach (var entity in result)
                         ExecuteAction(tabellaDue, entity, new DueKeyWrapper() { IntKeys = new[] { entity.idAbi } });
@@ -43,7 +43,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 // Full resync: every id from the configured query is pushed as an update, so
                 // missing remote records fall back to a create inside ExecutePut.
-                case CloudPortingType.DefaultUpdate:
+                case CloudPortingType.AllTables:
 
                     var tabAbiService = new TabAbiPortingService(_optionManagerIdentifier);
                     // FirstOrDefault is not null-guarded, so a table name absent from the

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Imposta;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Base;
@@ -32,8 +32,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             {
                 // Each tracked change is dispatched by its string code; the change count is kept
                 // for progress reporting.
-                case CloudPortingType.ForUpdate:
-                    var result = ChangeTrackingPortingService.GetChangededTable<TabAliquoteIvaChangeTracking>(tabellaDue, CloudPortingType.ForUpdate);
+                case CloudPortingType.ChangeTracking:
+                    var result = ChangeTrackingPortingService.GetChangededTable<TabAliquoteIvaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = result.Count;
                     foreach (var entity in result)
                         ExecuteAction(tabellaDue, entity, new DueKeyWrapper() { StringKey = entity.Codice });
@@ -41,7 +41,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     return result;
                 // Full resync: every configured id is sent as an update; ExecutePut creates any
                 // record the service does not have.
-                case CloudPortingType.DefaultUpdate:
+                case CloudPortingType.AllTables:
 
                     var tabAliquoteIvaService = new TabAliquoteIvaPortingService(_optionManagerIdentifier);
                     // FirstOrDefault is not null-guarded, so a table name missing from the

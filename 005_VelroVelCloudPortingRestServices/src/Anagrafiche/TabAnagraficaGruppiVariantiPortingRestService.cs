@@ -117,10 +117,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.Deleted:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     // Deleted rows come from change tracking; each one holds only its local ID, so
                     // the wrapper is built with that single integer key.
-                    var deletedItems = ChangeTrackingPortingService.GetChangededTable<TabAnagraficaGruppiVariantiChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.Deleted);
+                    var deletedItems = ChangeTrackingPortingService.GetChangededTable<TabAnagraficaGruppiVariantiChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = deletedItems.Count;
                     foreach (var deletedItem in deletedItems)
                     {
@@ -129,7 +129,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Returns the tracked deleted rows so the caller can see what was processed;
                     // every other branch returns null.
                     return deletedItems;
-                case Core.FwkEnumeratori.CloudPortingType.ForcedUpload:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     var service = new TabAnagraficaGruppiVariantiPortingService(_optionManagerIdentifier);
                     // The id query comes from the table configuration entry matching tabellaDue;
                     // when no entry matches, null is passed on.

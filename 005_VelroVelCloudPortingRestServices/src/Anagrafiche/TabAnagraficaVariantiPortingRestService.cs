@@ -130,17 +130,17 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.Deleted:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     // Change tracking supplies the deleted local IDs, and their count is recorded
                     // as the total of changed entities.
-                    var deletedItems = ChangeTrackingPortingService.GetChangededTable<TabAnagraficaVariantiChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.Deleted);
+                    var deletedItems = ChangeTrackingPortingService.GetChangededTable<TabAnagraficaVariantiChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = deletedItems.Count;
                     foreach (var deletedItem in deletedItems)
                     {
                         ExecuteAction(tabellaDue, deletedItem, new DueKeyWrapper { IntKeys = new int[] { deletedItem.ID } });
                     }
                     return deletedItems;
-                case Core.FwkEnumeratori.CloudPortingType.ForcedUpload:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     var service = new TabAnagraficaVariantiPortingService(_optionManagerIdentifier);
                     // When no configured table matches tabellaDue, the query passed to GetAllId is
                     // null.

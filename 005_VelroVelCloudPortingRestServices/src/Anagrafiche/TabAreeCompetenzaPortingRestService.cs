@@ -2,7 +2,7 @@ using System.Linq;
 using System;
 using AutoMapper;
 using RestSharp;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Ubicazioni;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UdM;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -40,8 +40,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.All:
-                    var lsptAreeCompetenza = ChangeTrackingPortingService.GetChangededTable<TabAreeCompetenzaChangeTracking>(tabellaDue, CloudPortingType.All);
+                case CloudPortingType.ChangeTracking:
+                    var lsptAreeCompetenza = ChangeTrackingPortingService.GetChangededTable<TabAreeCompetenzaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = lsptAreeCompetenza.Count;
                     foreach (var item in lsptAreeCompetenza)
                     {
@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper { IntKeys = new int[] { item.id } });
                     }
                     return lsptAreeCompetenza;
-                case CloudPortingType.Sync:
+                case CloudPortingType.AllTables:
                     var areeCompetenze = new TabAreeCompetenzaPortingService(_optionManagerIdentifier);
                     var queryAreeCompetenza = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     foreach (var item in areeCompetenze.GetAllId(queryAreeCompetenza))

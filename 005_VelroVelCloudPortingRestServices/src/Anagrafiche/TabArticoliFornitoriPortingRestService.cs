@@ -4,7 +4,7 @@ using AutoMapper;
 using RestSharp;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Ubicazioni;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UdM;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -41,8 +41,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.All:
-                    var lsptTabArticoliFornitori = ChangeTrackingPortingService.GetChangededTable<TabArticoliFornitoriChangeTracking>(tabellaDue, CloudPortingType.All);
+                case CloudPortingType.ChangeTracking:
+                    var lsptTabArticoliFornitori = ChangeTrackingPortingService.GetChangededTable<TabArticoliFornitoriChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = lsptTabArticoliFornitori.Count;
                     foreach (var item in lsptTabArticoliFornitori)
                     {
@@ -51,7 +51,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper { StringKey = item.CodiceArticoloFornitore, IntKeys = new int[] { item.IdArticolo, item.IdFornitore } });
                     }
                     return lsptTabArticoliFornitori;
-                case CloudPortingType.Sync:
+                case CloudPortingType.AllTables:
                     var tabArticoliFornitori = new TabArticoliFornitoriPortingService(_optionManagerIdentifier);
                     var queryTabArticoliFornitori = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     foreach (var item in tabArticoliFornitori.GetAllId(queryTabArticoliFornitori))

@@ -6,7 +6,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Barcode;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisuraConversione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -492,9 +492,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 		{
 			switch (cloudPortingType)
 			{
-			case CloudPortingType.Modifiche:
+			case CloudPortingType.ChangeTracking:
 			{
-				List<TabArticoliChangeTracking> changededTable = ChangeTrackingPortingService.GetChangededTable<TabArticoliChangeTracking>(tabellaDue, CloudPortingType.Modifiche);
+				List<TabArticoliChangeTracking> changededTable = ChangeTrackingPortingService.GetChangededTable<TabArticoliChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 				ChangeTrackingTotaleModificheEntita = changededTable.Count;
 				foreach (TabArticoliChangeTracking tabArticoliChangeTracking in changededTable)
 				{
@@ -505,7 +505,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 				}
 				return changededTable;
 			}
-			case CloudPortingType.Totale:
+			case CloudPortingType.AllTables:
 			{
 				TabArticoliPortingService tabArticoliPortingService = new TabArticoliPortingService(_optionManagerIdentifier);
 				string queryInterrogazioneTotale = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault((PortingTableDue x) => x.TabellaDUE == tabellaDue).Query;

@@ -7,7 +7,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Enumeratori;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Interfaces.Anagrafiche;
 using VelroVel.Cloud.Core.Interfaces.Anagrafiche.Prodotti;
 using VelroVel.Cloud.Porting.Init;
@@ -217,7 +217,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.PortingIncrementale:
+                case CloudPortingType.ChangeTracking:
                     // Incremental mode sends only the rows returned by change tracking and returns
                     // them to the caller.
                     List<TabArticoliVariantiChangeTracking> tabArticoliVariantiChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabArticoliVariantiChangeTracking>(tabellaDue);
@@ -238,7 +238,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 // Realign mode replays every key as an update, which ends in ExecutePost and
                 // creates whatever cloud ids are still missing.
-                case CloudPortingType.PortingRiallineaPerchiave:
+                case CloudPortingType.AllTables:
                     TabArticoliVariantiPortingService tabArticoliVariantiPortingService = new TabArticoliVariantiPortingService(_optionManagerIdentifier);
                     // If no configured table matches tabellaDue, FirstOrDefault returns null and
                     // reading Query throws.

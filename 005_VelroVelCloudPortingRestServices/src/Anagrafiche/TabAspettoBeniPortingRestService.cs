@@ -6,7 +6,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Enumeratori;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Interfaces.Anagrafiche;
 using VelroVel.Cloud.Core.Interfaces.Anagrafiche.Prodotti;
 using VelroVel.Cloud.Porting.Init;
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.PortingIncrementale:
+                case CloudPortingType.ChangeTracking:
                     List<TabAspettoBeniChangeTracking> tabAspettoBeniChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabAspettoBeniChangeTracking>(tabellaDue);
                     ChangeTrackingTotaleModificheEntita = tabAspettoBeniChangeTrackings.Count;
                     foreach (TabAspettoBeniChangeTracking tabAspettoBeniChangeTracking in tabAspettoBeniChangeTrackings)
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return tabAspettoBeniChangeTrackings;
 
-                case CloudPortingType.PortingRiallineaPerchiave:
+                case CloudPortingType.AllTables:
                     TabAspettoBeniPortingService tabAspettoBeniPortingService = new TabAspettoBeniPortingService(_optionManagerIdentifier);
                     // Throws when tabellaDue has no configured table, since .Query is read from a
                     // null result.

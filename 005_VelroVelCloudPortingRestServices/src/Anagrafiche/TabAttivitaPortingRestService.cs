@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SettoreAttivita;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -29,8 +29,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DELTA:
-                    var rrr1 = ChangeTrackingPortingService.GetChangededTable<TabAttivitaChangeTracking>(tabellaDue, CloudPortingType.DELTA);
+                case CloudPortingType.ChangeTracking:
+                    var rrr1 = ChangeTrackingPortingService.GetChangededTable<TabAttivitaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Recorded before the loop so the total reflects all tracked changes, even if
                     // an action later fails.
                     this.ChangeTrackingTotaleModificheEntita = rrr1.Count;
@@ -43,7 +43,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return rrr1;
 
-                case CloudPortingType.FULL:
+                case CloudPortingType.AllTables:
                     var rrr2 = new TabAttivitaPortingService(this._optionManagerIdentifier);
 
                     // FirstOrDefault returns null when no porting table matches tabellaDue, so

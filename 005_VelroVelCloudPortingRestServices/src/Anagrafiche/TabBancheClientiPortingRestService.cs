@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoBanca;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -51,7 +51,7 @@ public class TabBancheClientiPortingRestService : PortingUploadRestService
                 }
 
                 return changectTrackingRecords;
-            case CloudPortingType.FullPorting:
+            case CloudPortingType.AllTables:
                 var tabBancheClientiPortingService = new TabBancheClientiPortingService(_optionManagerIdentifier);
                 var query = OptionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 

@@ -4,7 +4,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ProdottoBarcode;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -277,8 +277,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.IMPORTAZIONE:
-                    List<TabBarcodeChangeTracking> listChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabBarcodeChangeTracking>(tabellaDue, CloudPortingType.IMPORTAZIONE);
+                case CloudPortingType.ChangeTracking:
+                    List<TabBarcodeChangeTracking> listChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabBarcodeChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The total is set before processing so progress can be measured against it.
                     ChangeTrackingTotaleModificheEntita = listChangeTracking.Count;
                     foreach (var item in listChangeTracking)
@@ -286,7 +286,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, item, new DueKeyWrapper { StringKey = item.BarCode });
                     }
                     return listChangeTracking;
-                case CloudPortingType.RIALLINEA_ONLINE:
+                case CloudPortingType.AllTables:
                     TabBarcodePortingService tabBarcodePortingService = new TabBarcodePortingService(_optionManagerIdentifier);
                     // The key list query comes from the table configuration entry matching this
                     // table; when none matches, the query passed on is null.

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Sezionale;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -141,8 +141,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Delta:
-                    var toUpdate = ChangeTrackingPortingService.GetChangededTable<TabBollettariChangeTracking>(tabellaDue, CloudPortingType.Delta);
+                case CloudPortingType.ChangeTracking:
+                    var toUpdate = ChangeTrackingPortingService.GetChangededTable<TabBollettariChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = toUpdate.Count;
                     foreach (var entita in toUpdate)
                     {
@@ -153,13 +153,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                       new DueKeyWrapper
                                       {
                                           IntKeys = [entita.ID],
-                                          CloudPortingType = Core.FwkEnumeratori.CloudPortingType.Delta
+                                          CloudPortingType = Core.FwkEnumeratori.CloudPortingType.ChangeTracking
                                       });
                     }
 
                     return toUpdate;
 
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     var portingService = new TabBollettariPortingService(_optionManagerIdentifier);
                     // Throws if no configured table has TabellaDUE equal to tabellaDue, because
                     // .Query is read on a null result.

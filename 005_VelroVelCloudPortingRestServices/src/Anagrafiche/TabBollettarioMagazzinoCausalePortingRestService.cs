@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.TipoDocumentoCausaleDocumentoMagazzinoSezionale;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -31,10 +31,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Delta:
+                case CloudPortingType.ChangeTracking:
                     // Delta mode sends only the rows reported by change tracking. The list is
                     // returned so the caller can see what was processed.
-                    var toUpdate = ChangeTrackingPortingService.GetChangededTable<TabBollettarioMagazzinoCausaleChangeTracking>(tabellaDue, CloudPortingType.Delta);
+                    var toUpdate = ChangeTrackingPortingService.GetChangededTable<TabBollettarioMagazzinoCausaleChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = toUpdate.Count;
                     foreach (var entita in toUpdate)
                     {
@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return toUpdate;
 
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     var portingService = new TabBollettarioMagazzinoCausalePortingService(_optionManagerIdentifier);
                     // If no configured table matches tabellaDue, FirstOrDefault returns null and
                     // reading .Query throws. Only a missing TableConfig or list is absorbed by the

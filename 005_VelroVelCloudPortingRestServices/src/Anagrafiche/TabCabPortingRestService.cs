@@ -1,6 +1,6 @@
 using RestSharp;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaCab;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.JsonSerializer;
@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                             ExecuteAction(tabellaDue, cchh, new DueKeyWrapper { IntKeys = new[] { cchh.idAbiCab } });
                         return ct;
                     }
-                case CloudPortingType.Total:
+                case CloudPortingType.AllTables:
                     {
                         var total = new TabCabPortingService(_optionManagerIdentifier);
                         // A null query is passed on to GetAllId when no table config entry matches

@@ -147,7 +147,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return listaModifiche1;
 
-                case Core.FwkEnumeratori.CloudPortingType.Migration:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     // Migration builds a fresh service instead of the field, and returns null
                     // instead of the processed list.
                     var logic2 = new TabCashMachineLivelliPerCassaPortingService(_optionManagerIdentifier);

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Cassa;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -38,7 +38,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.GetChangedEntity:
+                case CloudPortingType.ChangeTracking:
 
                     var changeTrackingEntityItems = ChangeTrackingPortingService.GetChangededTable<TabCasseChangeTracking>(tabellaDue);
                     ChangeTrackingTotaleModificheEntita = changeTrackingEntityItems.Count;
@@ -51,7 +51,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, entity, new DueKeyWrapper { IntKeys = new[] { entity.IdCassa } });
                     }
                     return changeTrackingEntityItems;
-                case CloudPortingType.GetAllEntity:
+                case CloudPortingType.AllTables:
                     {
                         var allKeys = new TabCassePortingService(_optionManagerIdentifier).GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query);
 
@@ -62,7 +62,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     break;
 
-                case CloudPortingType.InizializzaContestoLocale:
+                case CloudPortingType.AllTablesSql:
                     {
                         // The shared list of cash register save DTOs is replaced with an empty one
                         // before it is filled. The insert mapping is called with only the porting

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -30,10 +30,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Upload:
+                case CloudPortingType.ChangeTracking:
                     // Only the rows that change tracking reports for this table are sent in an
                     // incremental upload.
-                    var upload = ChangeTrackingPortingService.GetChangededTable<TabCategorieAttivitaChangeTracking>(tabellaDue, CloudPortingType.Upload);
+                    var upload = ChangeTrackingPortingService.GetChangededTable<TabCategorieAttivitaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The total is set before the loop so progress counts can be measured against
                     // it while each row is sent.
                     ChangeTrackingTotaleModificheEntita = upload.Count;
@@ -41,7 +41,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     foreach (var categorieAttivita in upload)
                         ExecuteAction(tabellaDue, categorieAttivita, new DueKeyWrapper { IntKeys = new int[] { categorieAttivita.IdCategoriaAttivita } });
                     return upload;
-                case CloudPortingType.UploadForzato:
+                case CloudPortingType.AllTables:
                     // A forced upload ignores change tracking and takes every id returned by the
                     // query configured for this table.
                     var tutti = new TabCassePortingService(_optionManagerIdentifier).GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query);

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Categoria;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -105,15 +105,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Upload:
-                    var upload = ChangeTrackingPortingService.GetChangededTable<TabCategorieChangeTracking>(tabellaDue, CloudPortingType.Upload);
+                case CloudPortingType.ChangeTracking:
+                    var upload = ChangeTrackingPortingService.GetChangededTable<TabCategorieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The total is recorded before any row is sent.
                     ChangeTrackingTotaleModificheEntita = upload.Count;
 
                     foreach (var tabCategorieChangeTracking in upload)
                         ExecuteAction(tabellaDue, tabCategorieChangeTracking, new DueKeyWrapper { IntKeys = new int[] { tabCategorieChangeTracking.idCategoria } });
                     return upload;
-                case CloudPortingType.UploadForzato:
+                case CloudPortingType.AllTables:
                     // A forced upload takes every id from the query configured for this table and
                     // ignores change tracking.
                     var tutti = new TabCategoriePortingService(_optionManagerIdentifier).GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query);

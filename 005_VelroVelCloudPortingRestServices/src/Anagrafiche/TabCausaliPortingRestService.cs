@@ -3,7 +3,7 @@ using System.Linq;
 using RestSharp;
 using AutoMapper;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Dto.Documenti.TipoDocumento;
 using VelroVel.Cloud.Core.Dto.Documenti.CausaleDocumento;
 using VelroVel.Cloud.Core.Dto.Base;
@@ -669,7 +669,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
 
             switch (cloudPortingType)
             {   
-                case CloudPortingType.PostSingleEntity:
+                case CloudPortingType.ChangeTracking:
                     // Sends every change-tracked row as its own action keyed by IdCausale. The row
                     // count is kept in ChangeTrackingTotaleModificheEntita, and the rows are
                     // returned to the caller.
@@ -677,7 +677,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
                     ChangeTrackingTotaleModificheEntita = postPortingData.Count;
                     foreach (var newData in postPortingData) ExecuteAction(tabellaDue, newData, new DueKeyWrapper{IntKeys = new []{newData.IdCausale}});
                     return postPortingData;
-                case CloudPortingType.PutSingleEntity:
+                case CloudPortingType.AllTables:
                     // Re-sends every Id returned by the query configured for this legacy table,
                     // each as an update ("U"). This branch returns null.
                     var tabCausaliPortingService = new TabCausaliPortingService(_optionManagerIdentifier);
@@ -722,7 +722,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
                 Codice = causaleDue.Causale,
                 Descrizione = causaleDue.TipoCausale,
                 ChiaveRaccordo = string.Format(_causalePortingService.ChiaveRaccordo, causaleDue?.IdCausale),
-                TemplateDocumentoType = TemplateDocumentoType.TravasoDaCaricoAScarico
+                TemplateDocumentoType = TemplateDocumentoType.MovimentoMagazzino
             });
             return SendRequest<CausaleDocumentoDto>(restRequest);
         }

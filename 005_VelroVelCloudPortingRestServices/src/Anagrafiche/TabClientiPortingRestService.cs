@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoLegame;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -114,7 +114,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 //Eseggo il porting di tutti i dati.
                 //Recupero i codici da tabella
-                case CloudPortingType.AllData:
+                case CloudPortingType.AllTables:
                     var tabClientiPortingService = new TabClientiPortingService(base._optionManagerIdentifier);
                     // The query that lists every key comes from the table configuration entry
                     // matching this table name; with no matching entry, FirstOrDefault returns

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Comune;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Log;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -193,10 +193,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Delta:
+                case CloudPortingType.ChangeTracking:
                     // Delta mode handles only the rows reported by change tracking, each keyed by
                     // its local id.
-                    var listaAggiornare = ChangeTrackingPortingService.GetChangededTable<TabComuniChangeTracking>(tabellaDue, CloudPortingType.Delta);
+                    var listaAggiornare = ChangeTrackingPortingService.GetChangededTable<TabComuniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // Records the number of changes before processing, so the total counts rows
                     // that fail too.
@@ -208,7 +208,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     // Delta mode returns the processed list; Base mode returns null.
                     return listaAggiornare;
-                case CloudPortingType.Base:
+                case CloudPortingType.AllTables:
                 default:
                     var pService = new TabComuniPortingService(this._optionManagerIdentifier);
 

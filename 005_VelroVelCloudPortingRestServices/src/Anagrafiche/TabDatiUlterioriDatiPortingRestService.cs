@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.DatoUlteriore.DatoUlterioreValore;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Log;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -29,8 +29,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Delta:
-                    var listaAggiornare = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDatiChangeTracking>(tabellaDue, CloudPortingType.Delta);
+                case CloudPortingType.ChangeTracking:
+                    var listaAggiornare = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDatiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     this.ChangeTrackingTotaleModificheEntita = listaAggiornare.Count;
 
@@ -42,7 +42,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return listaAggiornare;
-                case CloudPortingType.Base:
+                case CloudPortingType.AllTables:
                 default:
                     var pService = new TabDatiUlterioriDatiPortingService(this._optionManagerIdentifier);
 

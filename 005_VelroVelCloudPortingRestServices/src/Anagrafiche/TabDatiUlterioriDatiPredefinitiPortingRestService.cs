@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.DatoUlteriore.DatoUlterioreValorePredefinito;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -29,10 +29,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Incrementale:
+                case CloudPortingType.ChangeTracking:
                     // Incremental mode works only on rows reported by change tracking; each row's
                     // id becomes the single integer key for the action.
-                    var dbResult = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDatiPredefinitiChangeTracking>(tabellaDue, CloudPortingType.Incrementale);
+                    var dbResult = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDatiPredefinitiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = dbResult.Count;
                     foreach (TabDatiUlterioriDatiPredefinitiChangeTracking item in dbResult)
                     {
@@ -42,7 +42,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // The change-tracked rows are returned to the caller, while complete mode
                     // falls through and returns null.
                     return dbResult;
-                case CloudPortingType.Completo:
+                case CloudPortingType.AllTables:
                     var tabDatiUlterioriDatiPredefinitiPortingService = new TabDatiUlterioriDatiPredefinitiPortingService(_optionManagerIdentifier);
                     // FirstOrDefault followed by .Query throws if no porting table matches
                     // tabellaDue, because the null-conditional stops before the lambda result.

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.DatoUlteriore.DatoUlteriore;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -28,10 +28,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Incrementale:
+                case CloudPortingType.ChangeTracking:
                     // Only change-tracked rows are sent; the count is recorded before processing
                     // so progress can be measured against it.
-                    var dbResult = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDefinizioneDatiChangeTracking>(tabellaDue, CloudPortingType.Incrementale);
+                    var dbResult = ChangeTrackingPortingService.GetChangededTable<TabDatiUlterioriDefinizioneDatiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = dbResult.Count;
                     foreach (TabDatiUlterioriDefinizioneDatiChangeTracking item in dbResult)
                     {
@@ -39,7 +39,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return dbResult;
-                case CloudPortingType.Completo:
+                case CloudPortingType.AllTables:
                     var tabDatiUlterioriDefinizioneDatiPortingService = new TabDatiUlterioriDefinizioneDatiPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, FirstOrDefault returns null and
                     // reading .Query throws.

@@ -1,7 +1,7 @@
 using AutoMapper;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.DatoUlteriore.DatoUlterioreGruppo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -51,7 +51,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Change tracking returns the rows it processed; bulk mode and any other
                     // porting type return null.
                     return values;
-                case CloudPortingType.Massiva:
+                case CloudPortingType.AllTables:
                     TabDatiUlterioriGruppiPortingService tabDatiUlterioriGruppiPortingService = new TabDatiUlterioriGruppiPortingService(_optionManagerIdentifier);
                     // Bulk mode reads every id using the query configured for this table in the
                     // porting table settings.

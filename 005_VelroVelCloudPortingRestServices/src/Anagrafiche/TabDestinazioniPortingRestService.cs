@@ -2,7 +2,7 @@ using RestSharp;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Destinazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -33,13 +33,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.InsertChangeTracking:
+                case CloudPortingType.ChangeTracking:
                     // Only records that changed since the last run are processed; each is
                     // dispatched by its own tracked operation.
                     List<TabDestinazioniChangeTracking> tabDestinazioniChangeTrackingList = 
                         ChangeTrackingPortingService
                         .GetChangededTable<TabDestinazioniChangeTracking>(
-                            tabellaDue, CloudPortingType.InsertChangeTracking);
+                            tabellaDue, CloudPortingType.ChangeTracking);
                     // The count is stored before processing so progress can be reported against
                     // the total.
                     ChangeTrackingTotaleModificheEntita = tabDestinazioniChangeTrackingList.Count;
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // The change list goes back to the caller, which needs it to move the tracking
                     // state forward; the full load returns null.
                     return tabDestinazioniChangeTrackingList;
-                case CloudPortingType.InsertAll:
+                case CloudPortingType.AllTables:
                     // A separate service instance is used here, with the porting query configured
                     // for this table name; with no matching entry the query passed is null.
                     TabDestinazioniPortingService tabDestinazioniPortingService = new TabDestinazioniPortingService(_optionManagerIdentifier);                    

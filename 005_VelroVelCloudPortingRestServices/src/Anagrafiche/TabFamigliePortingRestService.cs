@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Reparto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -134,9 +134,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             #region Init
             switch (cloudPortingType)
             {
-                case CloudPortingType.DueToCloud:
+                case CloudPortingType.ChangeTracking:
                     #region DueToCloud
-                    var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabFamiglieChangeTracking>(tabellaDue, CloudPortingType.DueToCloud);
+                    var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabFamiglieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Total count of tracked changes, set before processing so progress can be
                     // measured against it.
                     ChangeTrackingTotaleModificheEntita = changeTrackings.Count;
@@ -148,7 +148,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // DueToCloud returns the processed change list; CloudToDue returns null.
                     return changeTrackings;
                 #endregion
-                case CloudPortingType.CloudToDue:
+                case CloudPortingType.AllTables:
                     #region CloudToDue
                     var tabFamigliePortingService = new TabFamigliePortingService(_optionManagerIdentifier);
                     // FirstOrDefault followed by .Query throws if no porting table matches

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityTipo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -39,9 +39,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             #region Init
             switch (cloudPortingType)
             {
-                case CloudPortingType.DueToCloud:
+                case CloudPortingType.ChangeTracking:
                     #region DueToCloud
-                    var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabFidelityModelloTesseraChangeTracking>(tabellaDue, CloudPortingType.DueToCloud);
+                    var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabFidelityModelloTesseraChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changeTrackings.Count;
 
                     foreach (var changeTracking in changeTrackings)
@@ -52,7 +52,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return changeTrackings;
                 #endregion
-                case CloudPortingType.CloudToDue:
+                case CloudPortingType.AllTables:
                     #region CloudToDue
                     var tabFidelityModelloTesseraPortingService = new TabFidelityModelloTesseraPortingService(_optionManagerIdentifier);
                     // FirstOrDefault followed by .Query throws if no porting table matches

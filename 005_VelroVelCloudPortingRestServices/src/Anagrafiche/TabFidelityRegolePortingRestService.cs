@@ -2,7 +2,7 @@ using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityRegola;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityRegolaDettaglio;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityRegolaEscludiModalitaIncasso;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -46,11 +46,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             }
             switch (cloudPortingType)
             {
-                case CloudPortingType.INSERT_UPDATE:
+                case CloudPortingType.ChangeTracking:
                     {
                         // In INSERT_UPDATE mode only tracked changes are sent, each keyed by its
                         // integer ID, and the changed list is returned to the caller.
-                        List<TabFidelityRegoleChangeTracking> tabRegoleCambiate = ChangeTrackingPortingService.GetChangededTable<TabFidelityRegoleChangeTracking>(tabellaDue, CloudPortingType.INSERT_UPDATE);
+                        List<TabFidelityRegoleChangeTracking> tabRegoleCambiate = ChangeTrackingPortingService.GetChangededTable<TabFidelityRegoleChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         ChangeTrackingTotaleModificheEntita = tabRegoleCambiate.Count;
                         foreach (TabFidelityRegoleChangeTracking regolaTesseraChangeTracking in tabRegoleCambiate)
                         {
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         }
                         return tabRegoleCambiate;
                     }
-                case CloudPortingType.ALL:
+                case CloudPortingType.AllTables:
 
                     TabFidelityRegolePortingService tabFidelityRegolePortingService = new TabFidelityRegolePortingService(_optionManagerIdentifier);
                     // In ALL mode the id query comes from the porting table configuration entry

@@ -9,7 +9,7 @@ using VelroVel.Cloud.Core.Dto.Fidelity.FidelityRicarica;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using RestSharp;
 using Newtonsoft.Json;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Services.Upload;
 using VelroVel.Cloud.Core.Services.Base;
 
@@ -38,7 +38,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             switch (cloudPortingType)
             {
-                case CloudPortingType.WARM:
+                case CloudPortingType.ChangeTracking:
                     // carico tutto il changeTracking
                     var tabFidelityRicaricaChangeTrackingList = ChangeTrackingPortingService.GetChangededTable<TabFidelityRicaricaChangeTracking>(tabellaDue, cloudPortingType);
                     // The total is set before the loop so progress can be measured against the
@@ -54,7 +54,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // null.
                     return tabFidelityRicaricaChangeTrackingList;
 
-                case CloudPortingType.COLD:
+                case CloudPortingType.AllTables:
                     var tabFidelityRicaricaPortingService = new TabFidelityRicaricaPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, FirstOrDefault yields null and
                     // reading Query throws; a null TableConfig instead passes a null query.

@@ -4,7 +4,7 @@ using VelroVel.Cloud.Core.Dto.Fidelity.FidelityCampagna;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityIniziativa;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityMontante;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityTipoMontante;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -42,10 +42,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             switch (cloudPortingType)
             {
-                case CloudPortingType.Cs:
+                case CloudPortingType.ChangeTracking:
                     {
                         List<TabFidelityTessereChangeTracking> fidelityTessereChangedChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabFidelityTessereChangeTracking>(tabellaDue,
-                                                                                     CloudPortingType.Cs);
+                                                                                     CloudPortingType.ChangeTracking);
                         // The total is recorded before any action runs, so progress can be
                         // reported against it.
                         ChangeTrackingTotaleModificheEntita = fidelityTessereChangedChangeTracking.Count;
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
 
-                case CloudPortingType.Bulk:
+                case CloudPortingType.AllTables:
                     {
                         TabFidelityTesserePortingService fidelityPortingService = new TabFidelityTesserePortingService(_optionManagerIdentifier);
 

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityTipoTransazione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -145,8 +145,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             switch (cloudPortingType)
             {
-                case CloudPortingType.Changed:
-                    var dataSetChangeTrackingDatiStandard = ChangeTrackingPortingService.GetChangededTable<TabFidelityTipoTransazioneChangeTracking>(tabellaDue, CloudPortingType.Changed);
+                case CloudPortingType.ChangeTracking:
+                    var dataSetChangeTrackingDatiStandard = ChangeTrackingPortingService.GetChangededTable<TabFidelityTipoTransazioneChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The total is set before the loop so progress can be reported against the
                     // full count of changed rows.
                     ChangeTrackingTotaleModificheEntita = dataSetChangeTrackingDatiStandard.Count;
@@ -157,12 +157,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         var row = datiStandard;
                         // Each changed row is wrapped with its ID as the only integer key. This
                         // matches the IntKeys[0] accesses in Put and Delete.
-                        var key = new DueKeyWrapper { IntKeys = new[] { datiStandard.ID }, CloudPortingType = CloudPortingType.Changed };
+                        var key = new DueKeyWrapper { IntKeys = new[] { datiStandard.ID }, CloudPortingType = CloudPortingType.ChangeTracking };
                         ExecuteAction(tipoTransazione, row, key);
                     }
 
                     return dataSetChangeTrackingDatiStandard;
-                case CloudPortingType.All:
+                case CloudPortingType.AllTables:
                     var datiStandardPortingService = new TabFidelityTipoTransazionePortingService(_optionManagerIdentifier);
                     // FirstOrDefault yields null when tabellaDue is not configured, and reading
                     // .Query then throws. The table must therefore be listed in

@@ -33,8 +33,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             switch (cloudPortingType)
             {
                 #region UPDATE
-                case Core.FwkEnumeratori.CloudPortingType.Update:
-                    var changes = ChangeTrackingPortingService.GetChangededTable<TabFidelityTransazioniChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.Update);
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
+                    var changes = ChangeTrackingPortingService.GetChangededTable<TabFidelityTransazioniChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
                     // Records the number of tracked changes for this run before any of them is
                     // sent.
                     ChangeTrackingTotaleModificheEntita = Convert.ToInt64(changes.Count);
@@ -49,7 +49,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 #endregion
                 #region INSERT
 
-                case Core.FwkEnumeratori.CloudPortingType.Insert:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     TabFidelityTransazioniPortingService tabFidelityTransazioniPortingService = new TabFidelityTransazioniPortingService(_optionManagerIdentifier);
                     // Insert reads every id selected by the query configured for this table, not
                     // only tracked changes.

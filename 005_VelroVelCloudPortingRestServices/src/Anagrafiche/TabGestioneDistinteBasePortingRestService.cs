@@ -3,7 +3,7 @@ using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBase;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBaseDettaglio;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Anagrafiche;
@@ -35,7 +35,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Modified:
+                case CloudPortingType.ChangeTracking:
                     // Each tracked change is dispatched with its local id as the only int key;
                     // ExecuteAction picks post, put or delete from the change record.
                     var changedEntities =
@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changedEntities;
-                case CloudPortingType.FirstLoad:
+                case CloudPortingType.AllTables:
                     var tabGestioneDistinteBasePortingService =
                         new TabGestioneDistinteBasePortingService(_optionManagerIdentifier);
 

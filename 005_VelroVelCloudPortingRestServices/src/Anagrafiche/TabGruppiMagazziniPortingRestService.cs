@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaAzienda;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return entityChanges;
                 // Viene forzato l'aggiornamento della totalità delle categorie aziende
-                case CloudPortingType.ForzaAggiornamento:
+                case CloudPortingType.AllTables:
                     // A forced update replays every id returned by the configured query as an
                     // update. ExecutePut then inserts any record it cannot find a cloud id for.
                     var tabGruppiMagazziniPortingService = new TabGruppiMagazziniPortingService(_optionManagerIdentifier);

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -29,10 +29,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.ChangeTrack:
+                case CloudPortingType.ChangeTracking:
                     // Each change-tracked row is keyed only by idImmagine, so IntKeys always holds
                     // exactly one element here.
-                    var TabImmaginiProdotti = ChangeTrackingPortingService.GetChangededTable<TabImmaginiProdottiChangeTracking>(tabellaDue, CloudPortingType.ChangeTrack);
+                    var TabImmaginiProdotti = ChangeTrackingPortingService.GetChangededTable<TabImmaginiProdottiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = TabImmaginiProdotti.Count;
                     foreach (var x in TabImmaginiProdotti)
                     {
@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Only the change-track branch returns the processed rows; full upload falls
                     // through and returns null.
                     return TabImmaginiProdotti;
-                case CloudPortingType.FullUpload:
+                case CloudPortingType.AllTables:
                     var tabImmaginiProdottiPortingService = new TabImmaginiProdottiPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     // Full upload sends every ID as an "U" operation, so each record goes through

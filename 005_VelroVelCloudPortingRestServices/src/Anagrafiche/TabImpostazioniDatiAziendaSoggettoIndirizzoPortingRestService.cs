@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Abilitazione.Azienda;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;

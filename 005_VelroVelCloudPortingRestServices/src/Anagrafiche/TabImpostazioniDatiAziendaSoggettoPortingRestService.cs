@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Abilitazione.Azienda;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -187,9 +187,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Integrazione:
+                case CloudPortingType.ChangeTracking:
                     List<TabImpostazioniChangeTracking> listChangeTracking
-                        = ChangeTrackingPortingService.GetChangededTable<TabImpostazioniChangeTracking>(tabellaDue, CloudPortingType.Integrazione);
+                        = ChangeTrackingPortingService.GetChangededTable<TabImpostazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The count is set before the loop so it reflects every tracked change,
                     // including ones that are later skipped.
@@ -199,7 +199,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Only this branch returns the change list. Any unknown porting type returns
                     // null.
                     return listChangeTracking;
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     throw new NotImplementedException();
                 default:
                     return null;

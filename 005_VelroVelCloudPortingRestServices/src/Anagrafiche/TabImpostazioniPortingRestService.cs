@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Opzione;
 using VelroVel.Cloud.Core.Dto.Ordini.Input;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -146,8 +146,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.ChangeTrack:
-                    var tabImpostazioniPortingService = ChangeTrackingPortingService.GetChangededTable<TabImpostazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTrack);
+                case CloudPortingType.ChangeTracking:
+                    var tabImpostazioniPortingService = ChangeTrackingPortingService.GetChangededTable<TabImpostazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = tabImpostazioniPortingService.Count;
                     foreach (var x in tabImpostazioniPortingService)
                     {
@@ -163,7 +163,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                             });
                     }
                     return tabImpostazioniPortingService;
-                case CloudPortingType.FullUpload:
+                case CloudPortingType.AllTables:
                     var tabImpostazioniPortingService2 = new TabImpostazioniPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     foreach (var c in tabImpostazioniPortingService2.GetAllId(query))

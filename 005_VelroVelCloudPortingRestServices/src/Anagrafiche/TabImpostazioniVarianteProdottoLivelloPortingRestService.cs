@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.VarianteProdottoLivello;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -153,7 +153,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         });
                     }
                     return changeEntityTracking;
-                case CloudPortingType.FullProduction:
+                case CloudPortingType.AllTables:
                     var service = new TabImpostazioniVarianteProdottoLivelloPortingService(_optionManagerIdentifier);
 
                     // FirstOrDefault returns null for an unconfigured table, and reading Query

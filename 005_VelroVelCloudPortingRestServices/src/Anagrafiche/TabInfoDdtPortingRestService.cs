@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoTrasporto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         });
                     }
                     return changeEntityTracking;
-                case CloudPortingType.FullProduction:
+                case CloudPortingType.AllTables:
                     var service = new TabInfoDdtPortingService(_optionManagerIdentifier);
 
                     string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;

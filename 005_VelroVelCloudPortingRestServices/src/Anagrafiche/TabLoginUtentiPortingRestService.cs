@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.LoginUtenteDue;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -35,15 +35,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Integrazione:
+                case CloudPortingType.ChangeTracking:
                     List<TabLoginUtentiChangeTracking> listChangeTracking
-                        = ChangeTrackingPortingService.GetChangededTable<TabLoginUtentiChangeTracking>(tabellaDue, CloudPortingType.Integrazione);
+                        = ChangeTrackingPortingService.GetChangededTable<TabLoginUtentiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = listChangeTracking.LongCount();
                     foreach (var changeTracking in listChangeTracking)
                         ExecuteAction(tabellaDue, changeTracking, new DueKeyWrapper { IntKeys = new int[] { changeTracking.id } });
                     return listChangeTracking;
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     var tabLoginUtentiPortingService = new TabLoginUtentiPortingService(_optionManagerIdentifier);
                     // The reload query comes from the table configuration entry for this table. If
                     // no entry exists, FirstOrDefault returns null and reading Query throws.

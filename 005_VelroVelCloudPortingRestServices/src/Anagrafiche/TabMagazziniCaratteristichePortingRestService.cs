@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CaratteristicaMagazzino;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Magazzino;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // null.
                     return listaRiallineare;
 
-                case CloudPortingType.FullPorting:
+                case CloudPortingType.AllTables:
                     TabMagazziniCaratteristichePortingService tabMagazziniCaratteristichePortingService = new TabMagazziniCaratteristichePortingService(_optionManagerIdentifier);
                     // FirstOrDefault gives null when no porting table matches tabellaDue, and
                     // reading Query on it then throws.

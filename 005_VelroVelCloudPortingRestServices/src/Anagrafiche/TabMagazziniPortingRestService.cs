@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Abilitazione.Azienda;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Magazzino;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -142,7 +142,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     break;
 
-                case CloudPortingType.FullPorting:
+                case CloudPortingType.AllTables:
                     TabMagazziniPortingService tabMagazziniPortingService = new TabMagazziniPortingService(_optionManagerIdentifier);
                     // This throws if no porting table entry matches tabellaDue, because
                     // FirstOrDefault then gives null.

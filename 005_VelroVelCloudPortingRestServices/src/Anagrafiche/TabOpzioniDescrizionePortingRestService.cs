@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Due.TabOpzioniDescrizione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -46,7 +46,7 @@ public class TabOpzioniDescrizionePortingRestService : PortingUploadRestService
                 return changeTrackingList;
             }
 
-            case CloudPortingType.AllTableKeys:
+            case CloudPortingType.AllTables:
             {
                 var portingService = new TabOpzioniDescrizionePortingService(_optionManagerIdentifier);
                 // If no configured table matches tabellaDue, query is null and GetAllId receives

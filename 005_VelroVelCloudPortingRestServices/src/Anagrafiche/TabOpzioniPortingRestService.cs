@@ -17,7 +17,7 @@ using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Due.TabOpzioni;
 
 using VelroVel.Cloud.Core.Helper;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
     /// <summary>
@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, changedTable, new DueKeyWrapper { IntKeys = new int[] { changedTable.ID } });
 
                     return changedTables;
-                case CloudPortingType.Candidate:
+                case CloudPortingType.AllTables:
                     TabOpzioniPortingService tabOpzioniPortingService = new TabOpzioniPortingService(_optionManagerIdentifier);
                     // If no table config entry matches tabellaDue, the query is null and goes to
                     // GetAllId as it is.

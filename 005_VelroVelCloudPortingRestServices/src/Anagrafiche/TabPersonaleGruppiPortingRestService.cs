@@ -1,7 +1,7 @@
 using RestSharp;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.GruppoSoggetto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.JsonSerializer;
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                             ExecuteAction(tabellaDue, cchh, new DueKeyWrapper { IntKeys = new[] { cchh.idGruppo } });
                         return ct;
                     }
-                case CloudPortingType.Total:
+                case CloudPortingType.AllTables:
                     {
                         var total = new TabPersonaleGruppiPortingService(_optionManagerIdentifier);
                         // GetAllId receives a null query if tabellaDue has no entry in the porting

@@ -17,7 +17,7 @@ using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 
 using VelroVel.Cloud.Core.Helper;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
     /// <summary>
@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         ExecuteAction(tabellaDue, changedTable, new DueKeyWrapper { IntKeys = new int[] { changedTable.Id } });
 
                     return changedTables;
-                case CloudPortingType.Candidate:
+                case CloudPortingType.AllTables:
                     TabPersonalePortingService tabPersonalePortingService = new TabPersonalePortingService(_optionManagerIdentifier);
                     // If the config has no entry for tabellaDue, the query passed on is null.
                     string tableConfigQuery = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;

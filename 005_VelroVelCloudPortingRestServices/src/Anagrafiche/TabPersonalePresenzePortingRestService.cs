@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Presenze.Presenza;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -37,7 +37,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.GetChangedEntity:
+                case CloudPortingType.ChangeTracking:
 
                     var changeTrackingEntityItems = ChangeTrackingPortingService.GetChangededTable<TabPersonalePresenzeChangeTracking>(tabellaDue);
                     ChangeTrackingTotaleModificheEntita = changeTrackingEntityItems.Count;
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Only this branch returns the processed rows; the full load and any other
                     // porting type return null.
                     return changeTrackingEntityItems;
-                case CloudPortingType.GetAllEntity:
+                case CloudPortingType.AllTables:
                     {
                         // The query comes from the porting table entry whose TabellaDUE matches
                         // tabellaDue.

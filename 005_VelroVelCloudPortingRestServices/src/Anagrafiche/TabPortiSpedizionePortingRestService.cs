@@ -36,11 +36,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.Incrementale:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     List<TabPortiSpedizioneChangeTracking> dueChangedTableList = ChangeTrackingPortingService
                         .GetChangededTable<TabPortiSpedizioneChangeTracking>(
                             tabellaDue,
-                            Core.FwkEnumeratori.CloudPortingType.Incrementale);
+                            Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
                     
                     // Set before the loop so the total of changed entities is already known while
                     // each record is being sent.
@@ -52,7 +52,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         );
                     return dueChangedTableList;
                 
-                case Core.FwkEnumeratori.CloudPortingType.Aggiornamento:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     // Update mode resends every ID the configured query returns, each marked as
                     // "U", so every record goes through the update path.
                     var tabPortiSpedizionePortingServiceAggiorna = new TabPortiSpedizionePortingService(_optionManagerIdentifier);

@@ -37,10 +37,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.Incrementale:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     List<TabPostazioniChangeTracking> dueChangedTableList =
                         ChangeTrackingPortingService.GetChangededTable<TabPostazioniChangeTracking>(tabellaDue,
-                            Core.FwkEnumeratori.CloudPortingType.Incrementale);
+                            Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
                     // Set before the loop so the total of changed entities is already known while
                     // each record is being sent.
                     ChangeTrackingTotaleModificheEntita = dueChangedTableList.Count;
@@ -54,7 +54,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         );
                     return dueChangedTableList;
 
-                case Core.FwkEnumeratori.CloudPortingType.Aggiornamento:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     // Every ID from the configured query is sent as an update ("U"); records that
                     // do not exist remotely yet are created through ExecutePut falling back to
                     // POST.

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.PrezzoAcquisto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -33,11 +33,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.CHANGETRACKING:
+                case CloudPortingType.ChangeTracking:
                     // Change tracking sends only rows changed since the last run; the key is the
                     // supplier article code plus supplier and three variant ids, in the order
                     // ExecutePut and ExecuteDelete read them.
-                    List<TabPrezziAcquistoChangeTracking> changetrackedTable = ChangeTrackingPortingService.GetChangededTable<TabPrezziAcquistoChangeTracking>(tabellaDue, CloudPortingType.CHANGETRACKING);
+                    List<TabPrezziAcquistoChangeTracking> changetrackedTable = ChangeTrackingPortingService.GetChangededTable<TabPrezziAcquistoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changetrackedTable.Count;
                     changetrackedTable.ForEach(x => ExecuteAction(tabellaDue, x, new DueKeyWrapper()
                     {
@@ -46,7 +46,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }));
                     return changetrackedTable;
 
-                case CloudPortingType.SEEDING:
+                case CloudPortingType.AllTables:
                     // A fresh service is built here instead of reusing the field; both use the
                     // same option identifier.
                     TabPrezziAcquistoPortingService portingService = new TabPrezziAcquistoPortingService(_optionManagerIdentifier);

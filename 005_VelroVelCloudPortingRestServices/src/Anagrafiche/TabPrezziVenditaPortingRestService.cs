@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ListinoDettaglio;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -46,7 +46,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                 },
                 {
-                    CloudPortingType.FullLoad,
+                    CloudPortingType.AllTables,
                     () =>
                     {
                         var tabPrezziVenditaPortingService = new TabPrezziVenditaPortingService(_optionManagerIdentifier);
@@ -87,7 +87,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 WriteDoubleLogInfo("Record scartato perchè il prodotto non esiste.");
                 return false;
             }
-            var request = new RestRequest("/api/ListiniDettagli", Method.Post)
+            var request = new RestRequest("/api/ListiniDettagli", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -125,7 +125,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 _tabPrezziVenditaPortingService?.AggiornaIdCloudDue(dueKeyWrapper);
             }
 
-            var getRequest = new RestRequest(string.Format("/api/ListiniDettagli/{0}", idCloud), Method.Get)
+            var getRequest = new RestRequest(string.Format("/api/ListiniDettagli/{0}", idCloud), Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -139,7 +139,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 WriteDoubleLogInfo("Record scartato perchè il prodotto non esiste.");
                 return false;
             }
-            var putRequest = new RestRequest("/api/ListiniDettagli", Method.Put)
+            var putRequest = new RestRequest("/api/ListiniDettagli", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -162,7 +162,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             int idVariante2 = dueKeyWrapper.IntKeys[3];
             int idVariante3 = dueKeyWrapper.IntKeys[4];
 
-            var deleteRequest = new RestRequest("/api/ListiniDettagli", Method.Delete)
+            var deleteRequest = new RestRequest("/api/ListiniDettagli", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Produttore;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -31,7 +31,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             // Unlike the price list, a null DTO here is not checked and is still posted.
             var produttoreDtoSave = _produttorePortingService?.FromDbToDtoInsert(dueKeyWrapper, null);
-            var request = new RestRequest("/api/Produttori", Method.Post)
+            var request = new RestRequest("/api/Produttori", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -81,7 +81,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 _produttorePortingService?.AggiornaIdCloudDue(dueKeyWrapper);
             }
 
-            var getRequest = new RestRequest(string.Format("/api/Produttori/{0}", idCloud), Method.Get)
+            var getRequest = new RestRequest(string.Format("/api/Produttori/{0}", idCloud), Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -93,7 +93,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // current remote state; the result is not checked for null before the PUT.
             var produttoreDtoSave = _produttorePortingService?.FromDbToDtoUpdate(dueKeyWrapper, produttoreDtoCloud);
 
-            var putRequest = new RestRequest("/api/Produttori", Method.Put)
+            var putRequest = new RestRequest("/api/Produttori", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -112,7 +112,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // it alone.
             int idProduttore = dueKeyWrapper.IntKeys[0];
 
-            var deleteRequest = new RestRequest("/api/Produttori", Method.Delete)
+            var deleteRequest = new RestRequest("/api/Produttori", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -146,7 +146,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                 },
                 {
-                    CloudPortingType.FullLoad,
+                    CloudPortingType.AllTables,
                     () =>
                     {
                         var tabProduttoriPortingService = new TabProduttoriPortingService(_optionManagerIdentifier);

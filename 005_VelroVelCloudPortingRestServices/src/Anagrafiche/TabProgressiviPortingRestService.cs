@@ -36,9 +36,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.CloudPortingType_Full:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     var items = ChangeTrackingPortingService
-                        .GetChangededTable<Services.ChangeTracking.TabProgressiviChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.CloudPortingType_Full);
+                        .GetChangededTable<Services.ChangeTracking.TabProgressiviChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
 
                     // Set before the loop so the total of tracked changes is known before any of
                     // them is sent.
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return items;
 
-                case Core.FwkEnumeratori.CloudPortingType.CloudPortingType_DeltaOnly:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
 
                     var portingService = new TabProgressiviPortingService(_optionManagerIdentifier);
                     // Null when no porting table matches tabellaDue or the configuration is

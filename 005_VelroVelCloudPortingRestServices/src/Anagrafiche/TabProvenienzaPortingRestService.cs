@@ -30,9 +30,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case Core.FwkEnumeratori.CloudPortingType.CloudPortingType_Full:
+                case Core.FwkEnumeratori.CloudPortingType.ChangeTracking:
                     var items = ChangeTrackingPortingService
-                        .GetChangededTable<Services.ChangeTracking.TabProvenienzaChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.CloudPortingType_Full);
+                        .GetChangededTable<Services.ChangeTracking.TabProvenienzaChangeTracking>(tabellaDue, Core.FwkEnumeratori.CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = items.Count;
 
@@ -48,7 +48,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return items;
 
-                case Core.FwkEnumeratori.CloudPortingType.CloudPortingType_DeltaOnly:
+                case Core.FwkEnumeratori.CloudPortingType.AllTables:
 
                     var portingService = new TabProvenienzaPortingService(_optionManagerIdentifier);
                     var tableNameQuery = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Provincia;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Classi;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -34,7 +34,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         }
         public override void ExecuteGet(DueKeyWrapper dueKeyWrapper)
         {
-            RestRequest request = new RestRequest("/api/Province", Method.Get)
+            RestRequest request = new RestRequest("/api/Province", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -74,7 +74,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             ProvinciaDtoSave provinciaDtoSave = _provinciaPortingService.FromDbToDtoInsert(dueKeyWrapper);
 
-            RestRequest request = new RestRequest("/api/Province", Method.Post)
+            RestRequest request = new RestRequest("/api/Province", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -110,7 +110,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 return ExecutePost(dueKeyWrapper);
             }
 
-            RestRequest request = new RestRequest($"/api/Province/{idCloud}", Method.Get)
+            RestRequest request = new RestRequest($"/api/Province/{idCloud}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -123,7 +123,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             ProvinciaDtoSave provinciaDtoSave = _provinciaPortingService.FromDbToDtoUpdate(dueKeyWrapper, provinciaCloud!);
 
-            request = new RestRequest("/api/Province", Method.Put)
+            request = new RestRequest("/api/Province", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -143,7 +143,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // The local id from the first key is used directly as the cloud id in the route.
             int provinciaID = dueKeyWrapper.IntKeys[0];
 
-            RestRequest request = new RestRequest($"/api/Province/{provinciaID}", Method.Get)
+            RestRequest request = new RestRequest($"/api/Province/{provinciaID}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -152,7 +152,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             var provinciaCloud = SendRequest<ProvinciaDto>(request, dueKeyWrapper);
 
-            request = new RestRequest("/api/Province", Method.Delete)
+            request = new RestRequest("/api/Province", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -169,12 +169,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Schedulato:
+                case CloudPortingType.ChangeTracking:
 
 
                     // The total count is set before processing so progress can be measured against
                     // all tracked changes of this run.
-                    List<TabProvinceChangeTracking> listaModifiche = ChangeTrackingPortingService.GetChangededTable<TabProvinceChangeTracking>(tabellaDue, CloudPortingType.Schedulato);
+                    List<TabProvinceChangeTracking> listaModifiche = ChangeTrackingPortingService.GetChangededTable<TabProvinceChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = listaModifiche.Count;
 
@@ -185,7 +185,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return listaModifiche;
 
-                case CloudPortingType.Massivo:
+                case CloudPortingType.AllTables:
 
                     //recuperare le tabelle oggetto del porting
                     var provincePortingService = new TabProvincePortingService(_optionManagerIdentifier);

@@ -4,7 +4,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
     using System;
     using VelroVel.Cloud.Core.Dto.Anagrafiche.RegistrazioneIncasso;
-    using VelroVel.Cloud.Core.FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using VelroVel.Cloud.Porting.Init;
     using VelroVel.Cloud.Porting.RestServices.Base;
     using VelroVel.Cloud.Porting.Services.Base;
@@ -37,11 +37,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.ModificheRilevate:
+                case CloudPortingType.ChangeTracking:
                     {
                         // Only rows changed since the last run are returned; each change carries
                         // its own operation, which ExecuteAction uses to pick post, put or delete.
-                        var registeredTableChanges = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneIncassiChangeTracking>(tabellaDue, CloudPortingType.ModificheRilevate);
+                        var registeredTableChanges = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneIncassiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         // Set before the loop so the total is known while the changes are still
                         // being sent.
                         ChangeTrackingTotaleModificheEntita = registeredTableChanges.Count;
@@ -55,7 +55,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                         return registeredTableChanges;
                     }
-                case CloudPortingType.Completo:
+                case CloudPortingType.AllTables:
                     {
                         var tabRegistrazioneIncassiPortingService = new TabRegistrazioneIncassiPortingService(_optionManagerIdentifier);
                         // If no configured table matches tabellaDue, FirstOrDefault yields null

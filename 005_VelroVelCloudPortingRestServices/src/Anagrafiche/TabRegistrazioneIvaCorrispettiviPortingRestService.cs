@@ -4,7 +4,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
     using System;
     using VelroVel.Cloud.Core.Dto.Anagrafiche.RegistrazioneIvaCorrispettivo;
-    using VelroVel.Cloud.Core.FwkEnumeratori;
+    using static VelroVel.Cloud.Core.FwkEnumeratori;
     using VelroVel.Cloud.Porting.Init;
     using VelroVel.Cloud.Porting.RestServices.Base;
     using VelroVel.Cloud.Porting.Services.Base;
@@ -37,11 +37,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.ModificheRilevate:
+                case CloudPortingType.ChangeTracking:
                     {
                         // Only rows changed since the last run are returned; each change carries
                         // the operation that ExecuteAction maps to post, put or delete.
-                        var registeredTableChanges = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneIvaCorrispettiviChangeTracking>(tabellaDue, CloudPortingType.ModificheRilevate);
+                        var registeredTableChanges = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneIvaCorrispettiviChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         ChangeTrackingTotaleModificheEntita = registeredTableChanges.Count;
                         foreach (var change in registeredTableChanges)
                         {
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                         return registeredTableChanges;
                     }
-                case CloudPortingType.Completo:
+                case CloudPortingType.AllTables:
                     {
                         var tabRegistrazioneIvaCorrispettiviPortingService = new TabRegistrazioneIvaCorrispettiviPortingService(_optionManagerIdentifier);
                         // When no configured table has this TabellaDUE, FirstOrDefault gives null

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.RegistrazioneTestata;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -32,8 +32,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DELTA:
-                    var rrr1 = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneTestateChangeTracking>(tabellaDue, CloudPortingType.DELTA);
+                case CloudPortingType.ChangeTracking:
+                    var rrr1 = ChangeTrackingPortingService.GetChangededTable<TabRegistrazioneTestateChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Recorded before the loop so the total reflects all tracked changes, even if
                     // an action later fails.
                     this.ChangeTrackingTotaleModificheEntita = rrr1.Count;
@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return rrr1;
-                case CloudPortingType.FULL:
+                case CloudPortingType.AllTables:
 
                     var rrr2 = new TabRegistrazioneTestatePortingService(this._optionManagerIdentifier);
 

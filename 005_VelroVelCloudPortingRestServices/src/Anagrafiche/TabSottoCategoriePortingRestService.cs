@@ -13,7 +13,7 @@ using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.RestServices.Classi;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             CategoriaDtoSave categoriaDtoSave = _tabSottoCategoriePortingService.FromDbToDtoInsert(dueKeyWrapper);
 
-            RestRequest request = new RestRequest("/api/Categorie/Retail", Method.Post)
+            RestRequest request = new RestRequest("/api/Categorie/Retail", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -77,7 +77,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 return ExecutePost(dueKeyWrapper);
             }
 
-            RestRequest request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.Get)
+            RestRequest request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -91,7 +91,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             CategoriaDtoSave? categoriaDtoSave = _tabSottoCategoriePortingService?.FromDbToDtoUpdate(dueKeyWrapper, categoriaCloud!);
 
             // Unlike provinces, the id goes in the path of the update route.
-            request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.Put)
+            request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -110,7 +110,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             int idCategoria = dueKeyWrapper.IntKeys[0];
             int idSottoCategoria = dueKeyWrapper.IntKeys[1];
 
-            RestRequest request = new RestRequest("/api/Categorie/Retail", Method.Delete)
+            RestRequest request = new RestRequest("/api/Categorie/Retail", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json, 
                 Timeout = 120000,
@@ -127,10 +127,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         { 
             switch (cloudPortingType)
             {
-                case CloudPortingType.Schedulato:
+                case CloudPortingType.ChangeTracking:
 
 
-                    List<TabSottoCategorieChangeTracking> listaModifiche = ChangeTrackingPortingService.GetChangededTable<TabSottoCategorieChangeTracking>(tabellaDue, CloudPortingType.Schedulato);
+                    List<TabSottoCategorieChangeTracking> listaModifiche = ChangeTrackingPortingService.GetChangededTable<TabSottoCategorieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = listaModifiche.Count;
 
@@ -143,7 +143,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return listaModifiche;
 
-                case CloudPortingType.Massivo:
+                case CloudPortingType.AllTables:
 
                     //recuperare le tabelle oggetto del porting
                     var repartoPortingService = new TabSottoCategoriePortingService(_optionManagerIdentifier);

@@ -1,7 +1,7 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Reparto;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -126,8 +126,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.S:
-                    var allIdChangeTracking = GetChangededTable<TabSottoFamiglieChangeTracking>(tabellaDue, CloudPortingType.S);
+                case CloudPortingType.ChangeTracking:
+                    var allIdChangeTracking = GetChangededTable<TabSottoFamiglieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The count is set before sending so progress is measured against the full
                     // change set.
@@ -143,7 +143,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                         });
 
                     return allIdChangeTracking;
-                case CloudPortingType.T:
+                case CloudPortingType.AllTables:
                     var _tabellaLocale = new TabSottoFamigliePortingService(_optionManagerIdentifier);
                     // The row query comes from the table config entry matching tabellaDue; if no
                     // entry matches, a null query is passed.

@@ -1,7 +1,7 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.StagioneAnno;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -34,8 +34,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.S:
-                    var allIdChangeTracking = GetChangededTable<TabStagioneAnnoChangeTracking>(tabellaDue, CloudPortingType.S);
+                case CloudPortingType.ChangeTracking:
+                    var allIdChangeTracking = GetChangededTable<TabStagioneAnnoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = allIdChangeTracking.Count;
 
@@ -47,7 +47,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return allIdChangeTracking;
 
-                case CloudPortingType.T:
+                case CloudPortingType.AllTables:
 
                     var _tabellaLocale = new TabStagioneAnnoPortingService(_optionManagerIdentifier);
                     foreach (var allId in _tabellaLocale.GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query))

@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.StagionePeriodo;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -44,11 +44,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DA_DB_VERSO_CLOUD:
+                case CloudPortingType.ChangeTracking:
                     // Only rows tracked as changed are returned, so an untouched table sends
                     // nothing.
                     var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabStagionePeriodicitaChangeTracking>(
-                        tabellaDue, CloudPortingType.DA_DB_VERSO_CLOUD);
+                        tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = changeTrackings.Count;
 
@@ -62,7 +62,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     return changeTrackings;
 
                 // A fresh service is built here, yet every other method uses the field instance.
-                case CloudPortingType.DA_CLOUD_VERSO_DB:
+                case CloudPortingType.AllTables:
                     var api = new TabStagionePeriodicitaPortingService(_optionManagerIdentifier);
                     // Query is null when options, config or the matching table are missing, and it
                     // is still passed to GetAllId.

@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Stato;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -43,9 +43,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DA_DB_VERSO_CLOUD:
+                case CloudPortingType.ChangeTracking:
                     var changeTrackings = ChangeTrackingPortingService.GetChangededTable<TabStatiChangeTracking>(
-                        tabellaDue, CloudPortingType.DA_DB_VERSO_CLOUD);
+                        tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = changeTrackings.Count;
 
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return changeTrackings;
 
-                case CloudPortingType.DA_CLOUD_VERSO_DB:
+                case CloudPortingType.AllTables:
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?
                         .FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 

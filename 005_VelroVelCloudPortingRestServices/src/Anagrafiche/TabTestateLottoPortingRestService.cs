@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Porting.Services.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -45,7 +45,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return entityChanges;
                 // Viene forzato l'aggiornamento della totalità dei lotti
-                case CloudPortingType.ForzaAggiornamento:
+                case CloudPortingType.AllTables:
                     // In forced mode every id from the configured query is sent as an update "U".
                     // Records with no cloud id are inserted by ExecutePut.
                     var tabellaLottoPortingService = new TabTestateLottoPortingService(_optionManagerIdentifier);

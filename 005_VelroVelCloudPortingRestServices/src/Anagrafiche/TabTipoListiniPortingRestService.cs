@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Listino;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -121,8 +121,8 @@ public class TabTipoListiniPortingRestService : PortingUploadRestService
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Upload:
-                    var tabTipoListinoChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabTipoListiniChangeTracking>(tabellaDue, CloudPortingType.Upload);
+                case CloudPortingType.ChangeTracking:
+                    var tabTipoListinoChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabTipoListiniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // Records the total before the loop so progress can be measured against it.
                     ChangeTrackingTotaleModificheEntita = tabTipoListinoChangeTrackings.Count;
                     foreach (var tipriLucinoTr in tabTipoListinoChangeTrackings)
@@ -130,7 +130,7 @@ public class TabTipoListiniPortingRestService : PortingUploadRestService
                         ExecuteAction(tabellaDue, tipriLucinoTr, new DueKeyWrapper { IntKeys = new int[] { tipriLucinoTr.IdListino } });
                     }
                     return tabTipoListinoChangeTrackings;
-                case CloudPortingType.UploadAll:
+                case CloudPortingType.AllTables:
                     var tabTipoListinoPortingService = new TabTipoListiniPortingService(_optionManagerIdentifier);
                     // FirstOrDefault followed by .Query throws if no porting table matches
                     // tabellaDue.

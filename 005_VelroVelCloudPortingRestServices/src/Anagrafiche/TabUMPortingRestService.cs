@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisura;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -117,10 +117,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Update:
+                case CloudPortingType.ChangeTracking:
                     // Each changed row becomes one action keyed by its unit code; the list is
                     // returned so the caller can inspect what was processed.
-                    var changeList = ChangeTrackingPortingService.GetChangededTable<TabUMChangeTracking>(tabellaDue, CloudPortingType.Update);
+                    var changeList = ChangeTrackingPortingService.GetChangededTable<TabUMChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = changeList.Count;
                     foreach (var change in changeList)
                     {
@@ -131,7 +131,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changeList;
-                case CloudPortingType.FirstTime:
+                case CloudPortingType.AllTables:
                     var portingService = new TabUMPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables
                         .FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;

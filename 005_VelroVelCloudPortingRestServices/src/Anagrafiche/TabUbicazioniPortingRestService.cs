@@ -1,6 +1,6 @@
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Ubicazione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -32,9 +32,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Upload:
+                case CloudPortingType.ChangeTracking:
                     var tabTipoDatiPagamentoChangeTrackings =
-                        ChangeTrackingPortingService.GetChangededTable<TabUbicazioniChangeTracking>(tabellaDue, CloudPortingType.Upload);
+                        ChangeTrackingPortingService.GetChangededTable<TabUbicazioniChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = tabTipoDatiPagamentoChangeTrackings.Count;
                     foreach (var tipriLucinoTr in tabTipoDatiPagamentoChangeTrackings)
                     {
@@ -42,7 +42,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return tabTipoDatiPagamentoChangeTrackings;
 
-                case CloudPortingType.UploadAll:
+                case CloudPortingType.AllTables:
                     var tabTipoDatiPagamentoPortingService = new TabUbicazioniPortingService(_optionManagerIdentifier);
                     // Throws a NullReferenceException when no porting table matches tabellaDue,
                     // since FirstOrDefault then yields null.

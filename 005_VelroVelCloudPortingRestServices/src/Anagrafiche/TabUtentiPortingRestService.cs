@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Abilitazione.Utente;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -30,8 +30,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Update:
-                    var changeList = ChangeTrackingPortingService.GetChangededTable<TabUtentiChangeTracking>(tabellaDue, CloudPortingType.Update);
+                case CloudPortingType.ChangeTracking:
+                    var changeList = ChangeTrackingPortingService.GetChangededTable<TabUtentiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The change count is published before the loop so progress can be measured
                     // against it.
                     ChangeTrackingTotaleModificheEntita = changeList.Count;
@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
 
                     return changeList;
-                case CloudPortingType.FirstTime:
+                case CloudPortingType.AllTables:
                     var portingService = new TabUtentiPortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables
                         .FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;

@@ -1,7 +1,7 @@
 using AutoMapper;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ValutaGiornale;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ValutaGiornaleConversione;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Change tracking returns the processed change list. A full resend returns
                     // null.
                     return result;
-                case CloudPortingType.Full:
+                case CloudPortingType.AllTables:
                     var tabValuteCambiPortingService = new TabValuteCambiPortingService(_optionManagerIdentifier);
                     // The extraction query comes from the porting table configuration for this
                     // table. Any missing link in the chain yields a null query.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Valuta;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -25,8 +25,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Change:
-                    List<TabValuteChangeTracking> tabValuteChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabValuteChangeTracking>(tabellaDue, CloudPortingType.Change);
+                case CloudPortingType.ChangeTracking:
+                    List<TabValuteChangeTracking> tabValuteChangeTrackings = ChangeTrackingPortingService.GetChangededTable<TabValuteChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The count is taken before the loop, so it is the total of tracked changes,
                     // not of rows that succeeded.
@@ -41,7 +41,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // mode return null.
                     return tabValuteChangeTrackings;
 
-                case CloudPortingType.Init:
+                case CloudPortingType.AllTables:
                     TabValutePortingService tabValutePortingService = new TabValutePortingService(_optionManagerIdentifier);
 
                     string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -91,8 +91,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Changed:
-                    var allVettoreChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabVettoriChangeTracking>(tabellaDue, CloudPortingType.Changed);
+                case CloudPortingType.ChangeTracking:
+                    var allVettoreChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabVettoriChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The total is set before the loop so progress can be measured against it
                     // while the actions run.
@@ -108,7 +108,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                     return allVettoreChangeTracking;
 
-                case CloudPortingType.ExplicitFromTable:
+                case CloudPortingType.AllTables:
 
                     TabVettoriPortingService vettorePortingService = new TabVettoriPortingService(_optionManagerIdentifier);
                     // The query comes from the table configuration entry whose TabellaDUE matches.

@@ -7,7 +7,7 @@ using System;
 using VelroVel.Cloud.Porting.Init;
 using RestSharp;
 using System.Linq;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Core.Dto.Base;
 
@@ -26,9 +26,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.GET_CHANGED:
+                case CloudPortingType.ChangeTracking:
                     // Each tracked row carries the operation that ExecuteAction dispatches on.
-                    var listTabZoneChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabZoneChangeTracking>(tabellaDue, CloudPortingType.GET_CHANGED);
+                    var listTabZoneChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabZoneChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                     // The total is recorded before the loop so progress can be measured against
                     // it.
                     this.ChangeTrackingTotaleModificheEntita = listTabZoneChangeTracking.Count;
@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // Only the changed-rows path returns its list; the full upload ends in null.
                     return listTabZoneChangeTracking;
 
-                case CloudPortingType.GET_ALL:
+                case CloudPortingType.AllTables:
                     var tabZonePortingService = new TabZonePortingService(_optionManagerIdentifier);
                     // Any missing link in the configuration chain gives a null query, which is
                     // passed on to GetAllId unchanged.

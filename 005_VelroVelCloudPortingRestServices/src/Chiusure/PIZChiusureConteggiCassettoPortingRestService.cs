@@ -10,7 +10,7 @@ using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Chiusure;
 using RestSharp;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
 {
@@ -40,9 +40,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Analysis:
+                case CloudPortingType.ChangeTracking:
                     {
-                        var changededTable = ChangeTrackingPortingService.GetChangededTable<PIZChiusureConteggiCassettoChangeTracking>(tabellaDue, CloudPortingType.Analysis);
+                        var changededTable = ChangeTrackingPortingService.GetChangededTable<PIZChiusureConteggiCassettoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         ChangeTrackingTotaleModificheEntita = changededTable.Count;
 
                         foreach (var row in changededTable)
@@ -53,7 +53,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                         }
                         return changededTable;
                     }
-                case CloudPortingType.Execution:
+                case CloudPortingType.AllTables:
                     {
                         // This local instance shadows the field of the same name and is the one
                         // used for the full resend.

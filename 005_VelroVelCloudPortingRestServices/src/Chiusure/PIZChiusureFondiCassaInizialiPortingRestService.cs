@@ -11,7 +11,7 @@ using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Chiusure;
 using RestSharp;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
 {
@@ -41,9 +41,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Analysis:
+                case CloudPortingType.ChangeTracking:
                     {
-                        var changededTable = ChangeTrackingPortingService.GetChangededTable<PIZChiusureFondiCassaInizialiChangeTracking>(tabellaDue, CloudPortingType.Analysis);
+                        var changededTable = ChangeTrackingPortingService.GetChangededTable<PIZChiusureFondiCassaInizialiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
                         ChangeTrackingTotaleModificheEntita = changededTable.Count;
 
                         foreach (var row in changededTable)
@@ -54,7 +54,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                         }
                         return changededTable;
                     }
-                case CloudPortingType.Execution:
+                case CloudPortingType.AllTables:
                     {
                         // This local instance shadows the field of the same name.
                         var _PIZChiusureFondiCassaInizialiPortingService = new PIZChiusureFondiCassaInizialiPortingService(_optionManagerIdentifier);

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Chiusura.ChiusuraIncasso;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Pagamenti;
@@ -41,10 +41,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Addition:
+                case CloudPortingType.ChangeTracking:
                     var listaChiusureModificateIncasso =
                         ChangeTrackingPortingService.GetChangededTable<PIZChiusureIncassiChangeTracking>(tabellaDue,
-                            CloudPortingType.Addition);
+                            CloudPortingType.ChangeTracking);
                     // Holds the change count so it can be read before the loop starts sending.
                     ChangeTrackingTotaleModificheEntita = listaChiusureModificateIncasso.Count;
 
@@ -55,7 +55,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                         });
 
                     return listaChiusureModificateIncasso;
-                case CloudPortingType.UpdateAll:
+                case CloudPortingType.AllTables:
                     // Builds a new service here instead of reusing the field. Both are created
                     // from the same option manager.
                     var pizChiusuraIncassoService = new PIZChiusureIncassiPortingService(_optionManagerIdentifier);

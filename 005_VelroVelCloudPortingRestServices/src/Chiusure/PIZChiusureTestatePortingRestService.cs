@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Chiusura.Chiusura;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -35,10 +35,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Addition:
+                case CloudPortingType.ChangeTracking:
                     var listaChiusureModificateIncasso =
                         ChangeTrackingPortingService.GetChangededTable<PIZChiusureTestateChangeTracking>(tabellaDue,
-                            CloudPortingType.Addition);
+                            CloudPortingType.ChangeTracking);
                     ChangeTrackingTotaleModificheEntita = listaChiusureModificateIncasso.Count;
 
                     foreach (var pizChiusureTestate in listaChiusureModificateIncasso)
@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                     }
                     
                     return listaChiusureModificateIncasso;
-                case CloudPortingType.UpdateAll:
+                case CloudPortingType.AllTables:
                     var pizChiusuraTestataService = new PIZChiusureTestatePortingService(_optionManagerIdentifier);
                     // A missing table config gives a null query, which is passed on to GetAllId as
                     // it is.

@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Chiusura.ChiusuraTotale;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -28,7 +28,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Sincronizzazione:
+                case CloudPortingType.ChangeTracking:
                     // Sync mode: each changed row becomes one action, with the row ID as the only
                     // key; the returned list lets the caller see what was processed.
                     var listaChangedTracking = ChangeTrackingPortingService.GetChangededTable<PIZChiusureTotaliChangeTracking>(tabellaDue, cloudPortingType);
@@ -46,7 +46,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                     }
 
                     return listaChangedTracking;
-                case CloudPortingType.PrimoCarico:
+                case CloudPortingType.AllTables:
                     // This local shadows the readonly field of the same name; first load builds
                     // its own service instance instead of reusing the one from the constructor.
                     PIZChiusureTotaliPortingService _PIZChiusureTotaliPortingService = new PIZChiusureTotaliPortingService(_optionManagerIdentifier);

@@ -1,7 +1,7 @@
 using System.Linq;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.FwkMappingProfile;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -149,16 +149,16 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                         .AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
             switch (cloudPortingType)
             {
-                case CloudPortingType.ByChangeTracking:
-                    var listTemp = ChangeTrackingPortingService.GetChangededTable<PIZTabDettaglioSospesiChangeTracking>(tabellaDue, CloudPortingType.ByChangeTracking);
+                case CloudPortingType.ChangeTracking:
+                    var listTemp = ChangeTrackingPortingService.GetChangededTable<PIZTabDettaglioSospesiChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The total is recorded before processing, so progress can be measured against
                     // it.
                     ChangeTrackingTotaleModificheEntita = listTemp.Count;
                     foreach (var item in listTemp)
-                        ExecuteAction(tabellaDue, item, new DueKeyWrapper() { IntKeys = new int[] { item.IdDettaglio }, CloudPortingType= CloudPortingType.ByChangeTracking });
+                        ExecuteAction(tabellaDue, item, new DueKeyWrapper() { IntKeys = new int[] { item.IdDettaglio }, CloudPortingType= CloudPortingType.ChangeTracking });
                     return listTemp;
-                case CloudPortingType.MassiveUpdate:
+                case CloudPortingType.AllTables:
                     var listTempAll = new PIZTabDettaglioSospesiPortingService(_optionManagerIdentifier).GetAllId(_portingTableConfig);
                     foreach (var item in listTempAll)
                         ExecuteAction(tabellaDue, new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, item);

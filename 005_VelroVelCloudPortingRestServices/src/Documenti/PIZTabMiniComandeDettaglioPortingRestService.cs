@@ -7,7 +7,7 @@ using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.MiniComanda;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -144,7 +144,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // TornaIndietro resends every row and returns null.
             switch (cloudPortingType)
             {
-                case CloudPortingType.InitPorting:
+                case CloudPortingType.ChangeTracking:
                     List<PIZTabMiniComandeDettaglioChangeTracking> listPIZTabMiniComandeDettaglioChangeTracking = ChangeTrackingPortingService.GetChangededTable<PIZTabMiniComandeDettaglioChangeTracking>(tabellaDue, cloudPortingType);
                     // Total count used to report progress across the change loop.
                     ChangeTrackingTotaleModificheEntita = listPIZTabMiniComandeDettaglioChangeTracking.Count;
@@ -153,7 +153,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         ExecuteAction(tabellaDue, pizTabMiniComandeChangeTracking, new DueKeyWrapper() { IntKeys = new int[] { pizTabMiniComandeChangeTracking.id }, CloudPortingType = cloudPortingType });
                     }
                     return listPIZTabMiniComandeDettaglioChangeTracking;
-                case CloudPortingType.TornaIndietro:
+                case CloudPortingType.AllTables:
                     PIZTabMiniComandeDettaglioPortingService pizTabMiniComandeDettaglioPortingService = new PIZTabMiniComandeDettaglioPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, the query passed to GetAllId is
                     // null.
@@ -165,7 +165,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         ExecuteAction(tabellaDue, new BaseChangeTracking() { SYS_CHANGE_OPERATION = "U" }, dueKeyWrapper);
                     }
                     break;
-                case CloudPortingType.TrasportoDati:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     List<PIZTabMiniComandeDettaglioChangeTracking> pizTabMiniComandeDettaglioChangeTrackings = ChangeTrackingPortingService.GetChangededTable<PIZTabMiniComandeDettaglioChangeTracking>(tabellaDue, cloudPortingType);
                     ChangeTrackingTotaleModificheEntita = pizTabMiniComandeDettaglioChangeTrackings.Count;
                     foreach (var pizTabMiniComandeDettaglioChangeTracking in pizTabMiniComandeDettaglioChangeTrackings)

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.MiniComanda;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.FwkExtensions;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -141,7 +141,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Cali:
+                case CloudPortingType.AllTables:
                     var calibratura = new PIZTabMiniComandePortingService(_optionManagerIdentifier);
                     // If the configuration has no entry for tabellaDue, FirstOrDefault returns
                     // null and reading Query throws.
@@ -151,8 +151,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         ExecuteAction(tabellaDue, new BaseChangeTracking() { SYS_CHANGE_OPERATION = "U" }, id);
                     }
                     break;
-                case CloudPortingType.Porting:
-                case CloudPortingType.PortingManuale:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     var res = ChangeTrackingPortingService.GetChangededTable<PIZTabMiniComandeChangeTracking>(tabellaDue, cloudPortingType);
                     // The number of changes is stored before processing, so it covers all tracked
                     // rows even if one action fails.

@@ -15,7 +15,7 @@ using System.Linq;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Core.Exception;
 using VelroVel.Cloud.Core;
-using CloudPortingType = VelroVel.Cloud.Core.FwkEnumeratori.CloudPortingType;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 {
@@ -172,7 +172,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         });
                     }
                     return changevettore;
-                case CloudPortingType.FullPorting:
+                case CloudPortingType.AllTables:
                     // A full porting sends every id from the configured query as an update ("U").
                     // ExecutePut falls back to a POST for ids that have no cloud Id yet.
                     var serv = new PIZTabTestateSospesiPortingService(_optionManagerIdentifier);

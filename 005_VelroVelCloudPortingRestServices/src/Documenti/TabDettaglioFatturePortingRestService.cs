@@ -9,7 +9,7 @@ using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using RestSharp;
 using RestSharp.Serializers;
 using System.Linq;
-using CloudPortingType = VelroVel.Cloud.Core.FwkEnumeratori.CloudPortingType;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 {
@@ -253,8 +253,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.All:
-                case CloudPortingType.Entity:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
 
                     var entitiesToUpdate = ChangeTrackingPortingService.GetChangededTable<VelroVel.Cloud.Porting.Services.ChangeTracking.TabDettaglioFattureChangeTracking>(tabellaDue, cloudPortingType);
                     // The total is recorded before processing starts, so progress can be reported
@@ -266,7 +266,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         ExecuteAction(tabellaDue, item, new Services.Base.DueKeyWrapper() { IntKeys = new int[] { item.IdDettaglio }, CloudPortingType = cloudPortingType });
                     }
                     return entitiesToUpdate;
-                case CloudPortingType.ForceList:
+                case CloudPortingType.AllTables:
                     // This local variable hides the field that has the same name. The ForceList
                     // branch uses a fresh service built from the current option manager.
                     var _tabDettaglioFatturePortingService = new TabDettaglioFatturePortingService(_optionManagerIdentifier);

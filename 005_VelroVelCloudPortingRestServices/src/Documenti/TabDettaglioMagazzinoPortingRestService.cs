@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoDettaglio;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -64,7 +64,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 return false;
             }
 
-            var request = new RestRequest("/api/MovimentiMagazzinoDettagli", Method.Post)
+            var request = new RestRequest("/api/MovimentiMagazzinoDettagli", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -133,7 +133,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 }
             }
 
-            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli/{id_Cloud}", Method.Get)
+            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli/{id_Cloud}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -144,7 +144,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // The current cloud record is fetched first so that FromDbToDtoUpdate can build the
             // update on top of the server's values.
             var model = _tabDettaglioMagazzinoPortingService?.FromDbToDtoUpdate(dueKeyWrapper, response_get);
-            var request_put = new RestRequest("/api/MovimentiMagazzinoDettagli", Method.Put)
+            var request_put = new RestRequest("/api/MovimentiMagazzinoDettagli", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -176,7 +176,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         private bool ExecutePutByChiaveRaccordo(DueKeyWrapper dueKeyWrapper)
         {
             var id = dueKeyWrapper.IntKeys[0];
-            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.Get)
+            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 320000,
@@ -201,7 +201,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 WriteDoubleLogInfo(FwkUserMessage.PortingModificaScartata + " " + string.Format(FwkUserMessage.PortingRecordNotFound, dueKeyWrapper.IntKeys[0], "TabDettaglioMagazzino"));
                 return false;
             }
-            var request_put = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.Put)
+            var request_put = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 320000,
@@ -227,7 +227,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
             var id = dueKeyWrapper.IntKeys[0];
-            var request = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.Delete)
+            var request = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -239,7 +239,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var response = base.SendRequest(request, dueKeyWrapper);
             if (!string.IsNullOrEmpty(response?.result_code))
             {
-                var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.Get)
+                var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli", Method.GET)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
@@ -256,7 +256,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     // the article's local key.
                     if (response.result_code == "NotFoundUnitaMisuraConversione")
                     {
-                        var requestProd = new RestRequest($"/api/Prodotti/{response_get.Items?.FirstOrDefault().ProdottoId}", Method.Get)
+                        var requestProd = new RestRequest($"/api/Prodotti/{response_get.Items?.FirstOrDefault().ProdottoId}", Method.GET)
                         {
                             RequestFormat = DataFormat.Json,
                             Timeout = 120000,
@@ -268,7 +268,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             return;
                         }
 
-                        var requestArticolo = new RestRequest($"/api/Articoli/Retail/{responseProdotto.ArticoloId}", Method.Get)
+                        var requestArticolo = new RestRequest($"/api/Articoli/Retail/{responseProdotto.ArticoloId}", Method.GET)
                         {
                             RequestFormat = DataFormat.Json,
                             Timeout = 120000,
@@ -439,7 +439,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         }
                         return query;
                     }
-                case CloudPortingType.AllKeys:
+                case CloudPortingType.AllTables:
                     {
                         var tab = new TabDettaglioMagazzinoPortingService(_optionManagerIdentifier);
                         var query = tab.GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query);

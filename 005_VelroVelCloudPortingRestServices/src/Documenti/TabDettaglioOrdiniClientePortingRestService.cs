@@ -176,7 +176,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch(cloudPortingType)
             {
-                case CloudPortingType.IMPORT:
+                case CloudPortingType.ChangeTracking:
                     var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<TabDettaglioOrdiniClienteChangeTracking>(tabellaDue, cloudPortingType);
                     // The count is recorded before processing so progress can be measured against
                     // the full batch.
@@ -190,7 +190,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         });
                     }
                     return changeTrackingList;
-                case CloudPortingType.ORIGINAL:
+                case CloudPortingType.AllTables:
                     var tabDettaglioOrdiniClientePortingService = new TabDettaglioOrdiniClientePortingService(_optionManagerIdentifier);
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     var all = tabDettaglioOrdiniClientePortingService.GetAllId(query);

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisuraConversione;
 using VelroVel.Cloud.Core.Dto.Documenti.OrdineFornitoreDettaglio;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Documenti;
@@ -152,7 +152,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DELETA:
+                case CloudPortingType.ChangeTracking:
                     {
                         // Deleted rows come from change tracking; the total is recorded before
                         // processing for progress reporting.
@@ -169,7 +169,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                 // Selective re-send: every id returned by the table's configured query is sent as
                 // an update, so lines without a cloud id get posted.
-                case CloudPortingType.BONIFICA_SELETTIVA:
+                case CloudPortingType.AllTables:
                     {
                         var tabDettaglioOrdiniFornitorePortingService = new TabDettaglioOrdiniFornitorePortingService(_optionManagerIdentifier);
                         // If no configured table matches tabellaDue, FirstOrDefault returns null

@@ -3,10 +3,10 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Articoli;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleDettaglio;
-using VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Utils.FunctionUtil;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -589,7 +589,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.TabelleDBPremium:
+                case CloudPortingType.AllTables:
                     {
                         var service = new TabDettaglioPrecontiPortingService(_optionManagerIdentifier);
                         // The query comes from the porting-table entry whose TabellaDUE matches.
@@ -603,7 +603,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         break;
                     }
                 case CloudPortingType.ChangeTracking:
-                case CloudPortingType.ChangeTrackingCentralized:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     {
                         var entity = ChangeTrackingPortingService.GetChangededTable<TabDettaglioPrecontiChangeTracking>(tabellaDue, cloudPortingType);
                         // Stores the total before the loop, so progress can be measured against

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisuraConversione;
 using VelroVel.Cloud.Core.Dto.Documenti.PreventivoDettaglio;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             }
 
             var restRequest =
-                new RestRequest("/api/PreventiviDettagli", Method.Post)
+                new RestRequest("/api/PreventiviDettagli", Method.POST)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
@@ -113,7 +113,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
             //2. Get dto da cloud custom
             var restRequest =
-                new RestRequest($"/api/PreventiviDettagli/{idCloud}", Method.Get)
+                new RestRequest($"/api/PreventiviDettagli/{idCloud}", Method.GET)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
@@ -129,7 +129,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
             //4. Update Rest method
             restRequest =
-                new RestRequest("/api/PreventiviDettagli", Method.Put)
+                new RestRequest("/api/PreventiviDettagli", Method.PUT)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
@@ -152,7 +152,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var idUnitaMisura = dueKeyWrapper.IntKeys[0];
 
             var restRequest =
-                new RestRequest("/api/PreventiviDettagli", Method.Delete)
+                new RestRequest("/api/PreventiviDettagli", Method.DELETE)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
@@ -283,7 +283,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             {
                 // OnlyUpdate sends every id returned by the configured table query as an update,
                 // ignoring change tracking.
-                case CloudPortingType.OnlyUpdate:
+                case CloudPortingType.AllTables:
                 {
                     var preventiviPortingService =
                         new TabDettaglioPreventiviPortingService(_optionManagerIdentifier);
@@ -306,8 +306,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 {
                     // Only All and OnlyChangeTracking read change tracking; any other type falls
                     // through and returns null.
-                    if (cloudPortingType != CloudPortingType.All &&
-                        cloudPortingType != CloudPortingType.OnlyChangeTracking)
+                    if (cloudPortingType != CloudPortingType.ChangeTrackingDocumenti &&
+                        cloudPortingType != CloudPortingType.ChangeTracking)
                         break;
                     var changeTrackings =
                         ChangeTrackingPortingService

@@ -1,7 +1,7 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.RicevutaDettaglio;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -209,9 +209,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
                 // Insert mode uploads nothing for this table and returns null.
-                case CloudPortingType.Insert:
+                case CloudPortingType.AllTablesSql:
                     break;
-                case CloudPortingType.Modify:
+                case CloudPortingType.AllTables:
                     {
                         var _tabDettaglioRicevutePortingService = new TabDettaglioRicevutePortingService(_optionManagerIdentifier);
                         // In Modify mode every id returned by this table's configured query is
@@ -227,8 +227,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                         break;
                     }
-                case CloudPortingType.AllTables_NotChangeTarcking:
-                case CloudPortingType.Tracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
+                case CloudPortingType.ChangeTracking:
                     {
                         var listChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabDettaglioRicevuteChangeTracking>(tabellaDue, cloudPortingType);
                         // The total is recorded before the loop so progress can be reported

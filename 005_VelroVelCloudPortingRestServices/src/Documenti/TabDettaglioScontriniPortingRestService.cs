@@ -13,7 +13,7 @@ using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using static Newtonsoft.Json.JsonConvert;
 using VelroVel.Cloud.Core.Dto.Base;
 using Newtonsoft.Json;
@@ -525,9 +525,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.All:
+                case CloudPortingType.AllTablesSql:
                     break;
-                case CloudPortingType.OnlyNew:
+                case CloudPortingType.AllTables:
                     {
                         var portingService = new TabDettaglioScontriniPortingService(_optionManagerIdentifier);
                         // tabellaDue must match a configured porting table, because the query is
@@ -542,8 +542,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         }
                         return null;
                     }
-                case CloudPortingType.OnlyChangeTracking:
-                case CloudPortingType.NewAndChangeTracking:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     {
                         var table = ChangeTrackingPortingService.GetChangededTable<TabDettaglioScontriniChangeTracking>(tabellaDue, cloudPortingType);
                         // This total is set before the loop so that progress can be reported

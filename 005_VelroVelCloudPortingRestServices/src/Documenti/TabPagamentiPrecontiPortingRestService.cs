@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscalePagamento;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -237,7 +237,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
 
-                case CloudPortingType.InserimentoModifica:
+                case CloudPortingType.AllTables:
                     TabPagamentiPrecontiPortingService precontiService = new TabPagamentiPrecontiPortingService(_optionManagerIdentifier);
                     string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     List<DueKeyWrapper> ids = precontiService.GetAllId(query);
@@ -254,10 +254,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                     break;
                 // Nothing is sent for this mode, and null is returned.
-                case CloudPortingType.OnlyUpdateClouId:
+                case CloudPortingType.AllTablesSql:
                     return null;
-                case CloudPortingType.OnlyInsertion:
-                case CloudPortingType.ChecksumModifica:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     listaId = ChangeTrackingPortingService.GetChangededTable<TabPagamentiPrecontiChangeTracking>(tabellaDue, cloudPortingType);
                     // The total is set before the loop so progress can be measured against it
                     // while actions run.

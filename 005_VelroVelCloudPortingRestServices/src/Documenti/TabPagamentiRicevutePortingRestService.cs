@@ -1,5 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Documenti.RicevutaPagamento;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -132,7 +132,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
 
-                case CloudPortingType.InserimentoModifica:
+                case CloudPortingType.AllTables:
                     TabPagamentiRicevutePortingService ricevuteService = new TabPagamentiRicevutePortingService(_optionManagerIdentifier);
                     string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
                     List<DueKeyWrapper> ids = ricevuteService.GetAllId(query);
@@ -148,10 +148,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         );
                     }
                     break;
-                case CloudPortingType.OnlyUpdateClouId:
+                case CloudPortingType.AllTablesSql:
                     return null;
-                case CloudPortingType.OnlyInsertion:
-                case CloudPortingType.ChecksumModifica:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     listaId = ChangeTrackingPortingService.GetChangededTable<TabPagamentiRicevuteChangeTracking>(tabellaDue, cloudPortingType);
                     // The total is set before the loop so progress can be reported against it.
                     ChangeTrackingTotaleModificheEntita = listaId.Count;

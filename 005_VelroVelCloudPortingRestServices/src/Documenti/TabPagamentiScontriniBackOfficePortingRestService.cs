@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoPagamento;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -251,7 +251,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.TabellaDueCorrente:
+                case CloudPortingType.AllTables:
                     var duePorting = new TabPagamentiScontriniBackOfficePortingService(_optionManagerIdentifier);
                     // The table's query comes from configuration; if no entry matches tabellaDue,
                     // FirstOrDefault yields null and reading Query throws.
@@ -263,8 +263,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         this.ExecuteAction(tabellaDue, new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, item);
                     }
                     break;
-                case CloudPortingType.TabellaDueModificateDalChiamante:
-                case CloudPortingType.RichiestoDaServer:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     var result = ChangeTrackingPortingService.GetChangededTable<TabPagamentiScontriniBackOfficeChangeTracking>(tabellaDue, cloudPortingType);
                     // The count is recorded before processing so it reflects all changes found,
                     // even if later actions discard some.

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaCastellettoImposta;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.FwkUtils;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -38,11 +38,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Sincronizzazione:
+                case CloudPortingType.ChangeTracking:
                     // Only the plain sync type is handled here; forced sync falls through the
                     // switch and returns null without sending anything.
                     var changeTrackingList = ChangeTrackingPortingService
-                        .GetChangededTable<TabRiepilogoAliquoteFatturaChangeTracking>(tabellaDue, CloudPortingType.Sincronizzazione);
+                        .GetChangededTable<TabRiepilogoAliquoteFatturaChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // Set before the loop so the running total is known while each change is sent.
                     ChangeTrackingTotaleModificheEntita = changeTrackingList.Count;
@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                     return changeTrackingList;
 
-                case CloudPortingType.Verifica:
+                case CloudPortingType.AllTables:
                     var instance = new TabRiepilogoAliquoteFatturaPortingService(
                         _optionManagerIdentifier);
                     // If no configured table matches tabellaDue, FirstOrDefault yields null and

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaPagamento;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.FwkUtils;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -132,7 +132,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Verifica:
+                case CloudPortingType.AllTables:
                     var instance = new TabScadenzePagamentiPortingService(
                         _optionManagerIdentifier);
                     // Throws if tabellaDue has no matching table configuration.
@@ -151,8 +151,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                     break;
 
-                case CloudPortingType.Sincronizzazione:
-                case CloudPortingType.SincronizzazioneForzata:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     var changeTrackingList = ChangeTrackingPortingService
                         .GetChangededTable<TabScadenzePagamentiChangeTracking>(tabellaDue, cloudPortingType);
 

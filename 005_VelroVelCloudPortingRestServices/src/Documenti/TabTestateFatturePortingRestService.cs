@@ -8,7 +8,7 @@ using VelroVel.Cloud.Core.Dto.Documenti.Fattura;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio;
 using VelroVel.Cloud.Core.Dto.Fidelity;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Logger;
 using VelroVel.Cloud.Core.Object._PortingObject;
 using VelroVel.Cloud.Core.Object.Coupon;
@@ -235,7 +235,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             {
                 default:
                     break;
-                case CloudPortingType.Attivita:
+                case CloudPortingType.AllTables:
                     // If no table config matches tabellaDue, the query is null and GetAllId
                     // receives null.
                     var tableDuePorting = _tabTestateFatturePortingService?.OptionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
@@ -249,8 +249,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                     break;
 
-                case CloudPortingType.ForcedPorting:
-                case CloudPortingType.IntegrationObjects:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     List<TabTestataFattureChangeTracking> listModified = ChangeTrackingPortingService.GetChangededTable<TabTestataFattureChangeTracking>(tabellaDue, cloudPortingType);
                     // Exposes the number of changed rows so progress can be reported against the
                     // total.
@@ -361,7 +361,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // redeemed in the cloud. The three option blocks below exclude each other, so at most
             // one of them runs for an invoice.
             if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro
-                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
+                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 // The flags stored locally make the step resumable. Once fidelity or coupons are
                 // marked done they are not sent again when the invoice is ported a second time.
@@ -393,7 +393,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                     var couponEmettibiliSpesaObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.FEDeliveryOnline,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         FatturaId = fatturaDue.IdCloud,
                         MagazzinoId = fatturaDue.IdCloudMagazzino,
                         SoggettoId = fatturaDue.IdCloudSoggetto,
@@ -466,7 +466,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                     var couponRegola = RecuperaCouponRegola(fatturaDettaglio.CouponRegolaId.Value);
                                     if (couponRegola != null)
                                     {
-                                        if (couponRegola.TipoCouponType == TipoCouponType.GiftCard)
+                                        if (couponRegola.TipoCouponType == TipoCouponType.CouponGiftCard)
                                         {
                                             couponEmettibiliGiftCardObjectList.Add(new CouponEmettibiliGiftCardObject()
                                             {
@@ -477,7 +477,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                                 NumeroCouponDaGenerare = 1
                                             });
                                         }
-                                        else if (couponRegola.TipoCouponType == TipoCouponType.Manuale)
+                                        else if (couponRegola.TipoCouponType == TipoCouponType.CouponManuale)
                                         {
                                             couponEmettibiliManualeObjectList.Add(new CouponEmettibiliManualeObject()
                                             {
@@ -615,7 +615,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // Online fidelity with local coupons: only the fidelity transaction is confirmed in
             // the cloud. Rewards that carry a coupon rule are left out here.
             if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro
-                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnlineOptionType.MotoreInLocale)
+                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale)
             {
                 if (!fatturaDue.Zefiro_IsTransazioneFidelityEseguita)
                 {
@@ -709,7 +709,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // Local fidelity with online coupons: only coupon issue and redemption happen in the
             // cloud. Reward lines are skipped completely.
             if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale
-                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
+                                     && OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 if (!fatturaDue.Zefiro_IsTransazioneCouponEseguita)
                 {
@@ -722,7 +722,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                     var couponEmettibiliSpesaObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.FEDeliveryOnline,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         FatturaId = fatturaDue.IdCloud,
                         MagazzinoId = fatturaDue.IdCloudMagazzino,
                         SoggettoId = fatturaDue.IdCloudSoggetto,
@@ -753,7 +753,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                     var couponRegola = RecuperaCouponRegola(fatturaDettaglio.CouponRegolaId.Value);
                                     if (couponRegola != null)
                                     {
-                                        if (couponRegola.TipoCouponType == TipoCouponType.GiftCard)
+                                        if (couponRegola.TipoCouponType == TipoCouponType.CouponGiftCard)
                                         {
                                             couponEmettibiliGiftCardObjectList.Add(new CouponEmettibiliGiftCardObject()
                                             {
@@ -764,7 +764,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                                 NumeroCouponDaGenerare = 1
                                             });
                                         }
-                                        else if (couponRegola.TipoCouponType == TipoCouponType.Manuale)
+                                        else if (couponRegola.TipoCouponType == TipoCouponType.CouponManuale)
                                         {
                                             couponEmettibiliManualeObjectList.Add(new CouponEmettibiliManualeObject()
                                             {

@@ -2,7 +2,7 @@ using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.DataContracts.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -305,10 +305,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.PORTINGDAZEFIRO:
+                case CloudPortingType.ChangeTracking:
                     List<TabTestateMagazzinoChangeTracking> changed =
                         ChangeTrackingPortingService.GetChangededTable<TabTestateMagazzinoChangeTracking>(
-                            tabellaDue, CloudPortingType.PORTINGDAZEFIRO);
+                            tabellaDue, CloudPortingType.ChangeTracking);
 
                     // Sets the total shown as progress before processing starts.
                     ChangeTrackingTotaleModificheEntita = changed.Count;
@@ -318,12 +318,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         // Each changed row is wrapped as a single-key record whose only key is
                         // IdTestata.
                         ExecuteAction(tabellaDue, tab,
-                            new DueKeyWrapper() {IntKeys = new int[] {tab.IdTestata}, CloudPortingType = CloudPortingType.PORTINGDAZEFIRO});
+                            new DueKeyWrapper() {IntKeys = new int[] {tab.IdTestata}, CloudPortingType = CloudPortingType.ChangeTracking});
                     }
                     
                     return changed;
 
-                case CloudPortingType.FORZAPORTINGDAZEFIRO:
+                case CloudPortingType.AllTables:
                     // A separate service instance is used here only to fetch the ids for the
                     // forced run.
                     var tabTestateMagazzinoPortingService = new TabTestateMagazzinoPortingService(_optionManagerIdentifier);

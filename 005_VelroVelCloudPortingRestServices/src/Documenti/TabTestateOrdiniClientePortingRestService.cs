@@ -2,7 +2,7 @@ using AutoMapper;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.OrdineCliente;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -138,10 +138,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
                 /*Porting CDC da DUE => CLOUD*/
-                case CloudPortingType.UploadCData:
+                case CloudPortingType.ChangeTracking:
                     List<TabTestateOrdiniClienteChangeTracking> changedEntities =
                         ChangeTrackingPortingService.GetChangededTable<TabTestateOrdiniClienteChangeTracking>(
-                            tabellaDue, CloudPortingType.UploadCData);
+                            tabellaDue, CloudPortingType.ChangeTracking);
                     // The count is set before processing starts, even if an action fails partway
                     // through.
                     ChangeTrackingTotaleModificheEntita = changedEntities.Count;
@@ -152,14 +152,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             IntKeys = new[]
                                 { changedEntity.IdOrdine},
 
-                            CloudPortingType = CloudPortingType.UploadCData
+                            CloudPortingType = CloudPortingType.ChangeTracking
                         });
                     }
 
                     // Only this branch returns the change list; the full upload returns null.
                     return changedEntities;
                 /*Porting Integrale da DUE => Cloud*/
-                case CloudPortingType.UploadData:
+                case CloudPortingType.AllTables:
                     var tabTestateOrdiniClientePortingService = new TabTestateOrdiniClientePortingService(_optionManagerIdentifier);
                     // FirstOrDefault returns null when tabellaDue has no configured porting table,
                     // and reading Query then throws.

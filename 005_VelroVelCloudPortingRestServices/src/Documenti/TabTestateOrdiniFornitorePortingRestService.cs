@@ -2,7 +2,7 @@ using AutoMapper;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.OrdineFornitore;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -137,10 +137,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
                 /*Porting CDC da DUE => CLOUD*/
-                case CloudPortingType.UploadCData:
+                case CloudPortingType.ChangeTracking:
                     List<TabTestateOrdiniFornitoreChangeTracking> changedEntities =
                         ChangeTrackingPortingService.GetChangededTable<TabTestateOrdiniFornitoreChangeTracking>(
-                            tabellaDue, CloudPortingType.UploadCData);
+                            tabellaDue, CloudPortingType.ChangeTracking);
                     // Set before processing, so the total covers every tracked change even if one
                     // fails.
                     ChangeTrackingTotaleModificheEntita = changedEntities.Count;
@@ -151,7 +151,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             IntKeys = new[]
                                 { changedEntity.IdOrdine},
 
-                            CloudPortingType = CloudPortingType.UploadCData
+                            CloudPortingType = CloudPortingType.ChangeTracking
                         });
                     }
 
@@ -159,7 +159,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     // null.
                     return changedEntities;
                 /*Porting Integrale da DUE => Cloud*/
-                case CloudPortingType.UploadData:
+                case CloudPortingType.AllTables:
                     var tabTestateOrdiniFornitorePortingService = new TabTestateOrdiniFornitorePortingService(_optionManagerIdentifier);
                     // A tabellaDue missing from the table configuration makes FirstOrDefault
                     // return null, and reading Query then throws.

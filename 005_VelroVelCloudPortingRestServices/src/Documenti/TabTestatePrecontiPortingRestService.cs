@@ -10,7 +10,7 @@ using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscale;
 using VelroVel.Cloud.Core.Dto.Fidelity;
 using VelroVel.Cloud.Core.Enumerators;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object.Coupon;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -314,7 +314,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Aggiorna:
+                case CloudPortingType.AllTables:
                     {
                         TabTestatePrecontiPortingService tabTestatePrecontiPortingService = new TabTestatePrecontiPortingService(_optionManagerIdentifier);
                         string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
@@ -326,8 +326,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         }
                         break;
                     }
-                case CloudPortingType.Automatico:
-                case CloudPortingType.Manuale:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     {
                         List<TabTestatePrecontiChangeTracking> tabTestatePrecontiChangeTrackingTable = ChangeTrackingPortingService.GetChangededTable<TabTestatePrecontiChangeTracking>(tabellaDue, cloudPortingType);
                         // The count of tracked changes is kept for progress reporting before any
@@ -394,7 +394,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 pIZTabPonyPortingRestService.ExecuteImportEntity(new DueKeyWrapper { IntKeys = new int[] { tabTestatePreconti.IdPony.Value }, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
             //porting Tessera
-            if (tabTestatePreconti.IdTessera != null && tabTestatePreconti.IdTessera != 0 && OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnline.Disattivo)
+            if (tabTestatePreconti.IdTessera != null && tabTestatePreconti.IdTessera != 0 && OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale)
             {
                 TabFidelityTesserePortingRestService tabFidelityTesserePortingRestService = new TabFidelityTesserePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
                 tabFidelityTesserePortingRestService.ExecuteImportEntity(new DueKeyWrapper { IntKeys = new int[] { tabTestatePreconti.IdTessera.Value }, CloudPortingType = dueKeyWrapper.CloudPortingType });
@@ -426,8 +426,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             }
 
             PrecontoDettaglioDtoSave dato = null;
-            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnline.Attivo &&
-                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnline.Attivo)
+            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro &&
+                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 // Both loyalty and coupon steps are skipped only when both flags are already set;
                 // otherwise the record is reloaded and each step below re-checks its own flag, so
@@ -460,7 +460,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                     CouponEmettibiliSpesaObject emettiCouponSpesaObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.Preconto,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         PrecontoId = tabTestatePreconti.IdCloud ?? tabTestatePreconti.IdCloudScontrinoNonFiscale,
                         MagazzinoId = tabTestatePreconti.IdCloudMagazzino,
                         SoggettoId = tabTestatePreconti.IdCloudSoggetto,
@@ -530,7 +530,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                 // counts toward the loyalty total.
                                 if (couponRegolaDto != null)
                                 {
-                                    if (couponRegolaDto.TipoCouponType == TipoCouponType.GiftCard)
+                                    if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                                     {
                                         listEmettiCouponGiftCardObject.Add(new CouponEmettibiliGiftCardObject
                                         {
@@ -541,7 +541,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                             NumeroCouponDaGenerare = 1
                                         });
                                     }
-                                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.Manuale)
+                                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                                     {
                                         listEmettiCouponManualeObject.Add(new CouponEmettibiliManualeObject
                                         {
@@ -673,8 +673,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                 }
             }
-            else if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnline.Attivo &&
-                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnline.Disattivo)
+            else if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro &&
+                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale)
             {
                 // Loyalty only: prize lines with a coupon rule are left out entirely, and coupon
                 // returns or lines with a barcode are not counted in the total.
@@ -766,8 +766,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                 }
             }
-            else if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnline.Disattivo &&
-                 OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)CouponMotoreCalcoloOnline.Attivo)
+            else if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale &&
+                 OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 if (!tabTestatePreconti.Zefiro_IsTransazioneCouponEseguita)
                 {
@@ -781,7 +781,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                     CouponEmettibiliSpesaObject emettiCouponSpesaObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.Preconto,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         PrecontoId = tabTestatePreconti.IdCloud ?? tabTestatePreconti.IdCloudScontrinoNonFiscale,
                         MagazzinoId = tabTestatePreconti.IdCloudMagazzino,
                         SoggettoId = tabTestatePreconti.IdCloudSoggetto,
@@ -815,7 +815,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                         continue;
                                     }
 
-                                    if (couponRegolaDto.TipoCouponType == TipoCouponType.GiftCard)
+                                    if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                                     {
                                         listEmettiCouponGiftCardObject.Add(new CouponEmettibiliGiftCardObject
                                         {
@@ -826,7 +826,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                             NumeroCouponDaGenerare = 1
                                         });
                                     }
-                                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.Manuale)
+                                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                                     {
                                         listEmettiCouponManualeObject.Add(new CouponEmettibiliManualeObject
                                         {

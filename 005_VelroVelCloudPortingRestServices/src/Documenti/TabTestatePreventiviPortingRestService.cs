@@ -3,7 +3,7 @@ using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.Preventivo;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -55,7 +55,7 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
             _tabTestatePreventiviPortingService?.AggiornaIdCloudDue(new DueKeyWrapper{IntKeys = dueKeyWrapper.IntKeys, IdCloud = -1});
             return false;
         }
-        var apiResource = new RestRequest("/api/Preventivi", Method.Post)
+        var apiResource = new RestRequest("/api/Preventivi", Method.POST)
             {RequestFormat = DataFormat.Json, Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default};
         apiResource.AddJsonBody(recordDto);
         var dtoApiResponse = SendRequestForApiResponse<PreventivoDto?>(apiResource, dueKeyWrapper);
@@ -121,7 +121,7 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
             return false;
         }
 
-        var apiResource = new RestRequest($"/api/Preventivi/{idRecordCloud}", Method.Put)
+        var apiResource = new RestRequest($"/api/Preventivi/{idRecordCloud}", Method.PUT)
             {RequestFormat = DataFormat.Json, Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default};
 
         apiResource.AddJsonBody(recordDto);
@@ -139,7 +139,7 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
         var tabellaDue = dueKeyWrapper.IntKeys[0];
         // The delete goes by link key, not cloud id, so it also works for records whose cloud id
         // was never stored locally.
-        var apiResource = new RestRequest("/api/Preventivi", Method.Delete)
+        var apiResource = new RestRequest("/api/Preventivi", Method.DELETE)
             {RequestFormat = DataFormat.Json, Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default};
         // ChiaveRaccordo is a format string filled with the first local key.
         apiResource.AddParameter("chiaveRaccordo", string.Format(_tabTestatePreventiviPortingService.ChiaveRaccordo, tabellaDue), ParameterType.GetOrPost);
@@ -152,7 +152,7 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
     {
         switch (cloudPortingType)
         {
-            case CloudPortingType.Private:
+            case CloudPortingType.AllTables:
                 //recupero tutti i dati che non sono stati eliminati
                 var tabellaDueRefresh = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
                 var allId = _tabTestatePreventiviPortingService?.GetAllId(tabellaDueRefresh);
@@ -166,8 +166,8 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
                     }
                 }
                 break;
-            case CloudPortingType.Public:
-            case CloudPortingType.SilentMode:
+            case CloudPortingType.ChangeTracking:
+            case CloudPortingType.ChangeTrackingDocumenti:
                 var result = ChangeTrackingPortingService.GetChangededTable<TabTestatePreventiviChangeTracking>(
                     tabellaDue, cloudPortingType);
                 // Kept as the count of changes to process; the change list itself is returned to

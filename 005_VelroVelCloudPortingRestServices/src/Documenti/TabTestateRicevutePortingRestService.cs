@@ -23,7 +23,7 @@ using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using Newtonsoft.Json;
 using RestSharp;
 using RestSharp.Serializers;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object.Coupon;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
@@ -165,8 +165,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
     {
       switch (cloudPortingType)
       {
-        case CloudPortingType.Allineamento:
-        case CloudPortingType.Scarto:
+        case CloudPortingType.ChangeTracking:
+        case CloudPortingType.ChangeTrackingDocumenti:
           // Each tracked change is handled in the order returned, keyed by the local header id
           // (idTestata).
           List<TabTestataRicevuteChangeTracking> testataRicevuteChangeTrackingList = this.ChangeTrackingPortingService.GetChangededTable<TabTestataRicevuteChangeTracking>(tabellaDue, cloudPortingType);
@@ -183,7 +183,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         // Per-site porting has no change tracking. Every id selected by the table's configured
         // query is treated as an update, so each receipt goes through ExecutePut, which falls back
         // to a POST when needed.
-        case CloudPortingType.PortingPerSito:
+        case CloudPortingType.AllTables:
           foreach (DueKeyWrapper allId in this._tabTestateRicevutePortingService?.GetAllId(TableConfig.GetTablePortingDue(this._optionManagerIdentifier.TableConfig, tabellaDue)?.Query))
             this.ExecuteAction(tabellaDue, new BaseChangeTracking()
             {
@@ -392,7 +392,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         ConfermaTransazioneFidelityConRicevutaDtoSave recordZefiroFidelity1 = recordZefiroFidelity;
         CouponEmettibiliSpesaObject couponEmettibiliObject = new CouponEmettibiliSpesaObject()
         {
-          PiattaformaEmissioneCouponType = new PiattaformaEmissioneCouponType?(PiattaformaEmissioneCouponType.Documento),
+          PiattaformaEmissioneCouponType = new PiattaformaEmissioneCouponType?(PiattaformaEmissioneCouponType.PuntoCassa),
           RicevutaId = tabTestateRicevute.IdCloud,
           MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
           SoggettoId = tabTestateRicevute.IdCloudSoggetto,
@@ -467,7 +467,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                   CouponRegolaDto couponRegolaDto = this.RecuperaCouponRegola(recordPosting.CouponRegolaId.Value);
                   if (couponRegolaDto != null)
                   {
-                    if (couponRegolaDto.TipoCouponType == TipoCouponType.GiftCard)
+                    if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                     {
                       list2.Add(new CouponEmettibiliGiftCardObject()
                       {
@@ -478,7 +478,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         NumeroCouponDaGenerare = 1
                       });
                     }
-                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.Manuale)
+                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                     {
                       list1.Add(new CouponEmettibiliManualeObject()
                       {
@@ -693,7 +693,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         long valutaId = nullable1.GetValueOrDefault(1L);
         CouponEmettibiliSpesaObject couponEmettibiliObject = new CouponEmettibiliSpesaObject()
         {
-          PiattaformaEmissioneCouponType = new PiattaformaEmissioneCouponType?(PiattaformaEmissioneCouponType.Documento),
+          PiattaformaEmissioneCouponType = new PiattaformaEmissioneCouponType?(PiattaformaEmissioneCouponType.PuntoCassa),
           RicevutaId = tabTestateRicevute.IdCloud,
           MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
           SoggettoId = tabTestateRicevute.IdCloudSoggetto,
@@ -732,7 +732,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                   CouponRegolaDto couponRegolaDto = this.RecuperaCouponRegola(nullable1.Value);
                   if (couponRegolaDto != null)
                   {
-                    if (couponRegolaDto.TipoCouponType == TipoCouponType.GiftCard)
+                    if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                     {
                       list5.Add(new CouponEmettibiliGiftCardObject()
                       {
@@ -744,7 +744,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                       });
                       continue;
                     }
-                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.Manuale)
+                    else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                     {
                       list4.Add(new CouponEmettibiliManualeObject()
                       {

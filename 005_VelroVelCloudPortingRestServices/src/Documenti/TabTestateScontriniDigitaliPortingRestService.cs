@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -123,7 +123,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Insert:
+                case CloudPortingType.AllTables:
                     var tabTestateScontriniPortingService = new TabTestateScontriniPortingService(_optionManagerIdentifier);
                     // FirstOrDefault is followed by .Query, so tabellaDue must match a configured
                     // porting table.
@@ -139,8 +139,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         }, id);
                     }
                     break;
-                case CloudPortingType.Porting:
-                case CloudPortingType.UpdateId:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     var changeTrackingModificati = ChangeTrackingPortingService.GetChangededTable<TabTestateScontriniDigitaliChangeTracking>(tabellaDue, cloudPortingType);
                     // Records how many tracked changes this run will handle.
                     ChangeTrackingTotaleModificheEntita = changeTrackingModificati.Count;

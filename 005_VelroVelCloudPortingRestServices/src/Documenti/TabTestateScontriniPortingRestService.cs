@@ -13,7 +13,7 @@ using VelroVel.Cloud.Core.Dto.Documenti.TipoDocumentoCausaleDocumento;
 using VelroVel.Cloud.Core.Dto.Fidelity;
 using VelroVel.Cloud.Core.Dto.Fidelity.Fidelity;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object.Coupon;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -321,7 +321,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.DIRECT_FULL_DB:
+                case CloudPortingType.AllTables:
                     var tabTestateScontriniPortingService = new TabTestateScontriniPortingService(_optionManagerIdentifier);
                     // The query used to list ids comes from the porting table configuration entry
                     // for this table.
@@ -329,8 +329,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     foreach (var id in tabTestateScontriniPortingService.GetAllId(queryInfo))
                         ExecuteAction(tabellaDue, new BaseChangeTracking() { SYS_CHANGE_OPERATION = "U" }, id);
                     return null;
-                case CloudPortingType.CHANGE_TRACKING:
-                case CloudPortingType.REUPLOAD:
+                case CloudPortingType.ChangeTracking:
+                case CloudPortingType.ChangeTrackingDocumenti:
                     break;
                 default:
                     return null;
@@ -490,7 +490,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // The loyalty card itself is imported only when the loyalty engine is offline. In
             // online mode the card is looked up by its code in ValorizzaFidelityId.
             if (testataScontrino.IdFidelityCard.HasValue && testataScontrino.IdFidelityCard != 0 &&
-                OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.OFFLINE)
+                OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale)
             {
                 var tabFidelityTesserePortingRestService = new TabFidelityTesserePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
                 tabFidelityTesserePortingRestService.ExecuteImportEntity(new DueKeyWrapper() { IntKeys = new int[] { testataScontrino.IdFidelityCard.Value }, CloudPortingType = dueKeyWrapper.CloudPortingType });
@@ -524,8 +524,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
 
             // fidelity - inizio
-            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.ONLINE &&
-                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.ONLINE)
+            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro &&
+                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 // These two flags make the loyalty and coupon step repeatable. Each flag is set
                 // only after its calls to the cloud succeed, so a document that has already been
@@ -561,7 +561,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     // pre-bill's cloud id instead.
                     var emissioneCouponSpesaEmettibiliObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PortingZefiro,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         ScontrinoId = testataScontrino.IdCloud ?? testataScontrino.IdCloudPreconto,
                         MagazzinoId = testataScontrino.IdCloudMagazzino,
                         SoggettoId = testataScontrino.IdCloudSoggetto,
@@ -640,7 +640,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                         var couponRegola = RecuperaCouponRegola(scontrinoDettaglioDtoSave.CouponRegolaId.Value);
                                         if (couponRegola != null)
                                         {
-                                            if (couponRegola.TipoCouponType == TipoCouponType.GiftCard)
+                                            if (couponRegola.TipoCouponType == TipoCouponType.CouponGiftCard)
                                             {
                                                 emissioneCouponGiftCardFidelityEmettibiliObjects.Add(new CouponEmettibiliGiftCardObject
                                                 {
@@ -651,7 +651,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                                     NumeroCouponDaGenerare = 1
                                                 });
                                             }
-                                            else if (couponRegola.TipoCouponType == TipoCouponType.Manuale)
+                                            else if (couponRegola.TipoCouponType == TipoCouponType.CouponManuale)
                                             {
                                                 emissioneCouponManualeFidelityEmettibiliObjects.Add(new CouponEmettibiliManualeObject
                                                 {
@@ -812,8 +812,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
             // The loyalty engine is online but coupons are handled offline, so only the loyalty
             // transaction is confirmed here.
-            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.ONLINE &&
-                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.OFFLINE)
+            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro &&
+                OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale)
             {
                 if (!testataScontrino.Zefiro_IsTransazioneFidelityEseguita)
                 {
@@ -913,8 +913,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
             // The loyalty engine is offline and coupons are online. Coupons are emitted and
             // redeemed without any loyalty confirmation. Reward rows are ignored.
-            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.OFFLINE &&
-               OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineType.ONLINE)
+            if (OptionManagerService.Fidelity_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreInLocale &&
+               OptionManagerService.Coupon_MotoreCalcoloOnline.OptionValue == (int)FidelityMotoreCalcoloOnlineOptionType.MotoreOnlineInZefiro)
             {
                 if (!testataScontrino.Zefiro_IsTransazioneCouponEseguita)
                 {
@@ -926,7 +926,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     long valutaId = _optionManagerIdentifier.TabValuteDue.Where(x => x.Valuta == testataScontrino.Valuta).Select(x => x.IdCloud).FirstOrDefault() ?? 1;
                     var emissioneCouponSpesaEmettibiliObject = new CouponEmettibiliSpesaObject
                     {
-                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PortingZefiro,
+                        PiattaformaEmissioneCouponType = PiattaformaEmissioneCouponType.PuntoCassa,
                         ScontrinoId = testataScontrino.IdCloud ?? testataScontrino.IdCloudPreconto,
                         MagazzinoId = testataScontrino.IdCloudMagazzino,
                         SoggettoId = testataScontrino.IdCloudSoggetto,
@@ -959,7 +959,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                     var couponRegola = RecuperaCouponRegola(scontrinoDettaglioDtoSave.CouponRegolaId.Value);
                                     if (couponRegola != null)
                                     {
-                                        if (couponRegola.TipoCouponType == TipoCouponType.GiftCard)
+                                        if (couponRegola.TipoCouponType == TipoCouponType.CouponGiftCard)
                                         {
                                             emissioneCouponGiftCardFidelityEmettibiliObjects.Add(new CouponEmettibiliGiftCardObject
                                             {
@@ -970,7 +970,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                                                 NumeroCouponDaGenerare = 1
                                             });
                                         }
-                                        else if (couponRegola.TipoCouponType == TipoCouponType.Manuale)
+                                        else if (couponRegola.TipoCouponType == TipoCouponType.CouponManuale)
                                         {
                                             emissioneCouponManualeFidelityEmettibiliObjects.Add(new CouponEmettibiliManualeObject
                                             {

@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Pagamenti.ModalitaIncasso;
 using VelroVel.Cloud.Core.Dto.Pagamenti.PagamentoModalitaIncasso;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -129,7 +129,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Pagamenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Cloud:
+                case CloudPortingType.ChangeTracking:
                     {
                         // Only tracked changes are sent, each routed by its change operation
                         // through the base class.
@@ -149,7 +149,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Pagamenti
                         // The changed list is returned only in this mode; force mode returns null.
                         return listaModificati;
                     }
-                case CloudPortingType.CloudForce:
+                case CloudPortingType.AllTables:
                     {
                         //On Force Reference Table use Upsert for all
                         var allConfigTable =

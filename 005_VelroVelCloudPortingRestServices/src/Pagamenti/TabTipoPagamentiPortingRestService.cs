@@ -1,6 +1,6 @@
 using VelroVel.Cloud.Core.Dto.Pagamenti.Pagamento;
 using VelroVel.Cloud.Core.Dto.Pagamenti.PagamentoModalitaIncasso;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
@@ -158,7 +158,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Pagamenti
         {
             switch (cloudPortingType)
             {
-                case CloudPortingType.Cloud:
+                case CloudPortingType.ChangeTracking:
                     {
                         List<TabTipoPagamentiChangeTracking> listaModificati =
                             ChangeTrackingPortingService.GetChangededTable<TabTipoPagamentiChangeTracking>(tabellaDue, cloudPortingType).ToList();
@@ -177,7 +177,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Pagamenti
 
                         return listaModificati;
                     }
-                case CloudPortingType.CloudForce:
+                case CloudPortingType.AllTables:
                     {
                         //On Force Reference Table use Upsert for all
                         var allConfigTable =

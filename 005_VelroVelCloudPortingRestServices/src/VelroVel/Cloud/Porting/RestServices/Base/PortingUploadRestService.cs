@@ -2,7 +2,7 @@ using AutoMapper;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Core.FwkEnumeratori;
+using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Core.Object.Coupon;
 using VelroVel.Cloud.Porting.Init;
@@ -17,7 +17,6 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.Cloud.Core.FwkEnumeratori.DataTypeManager;
 using VelroVel.Cloud.Porting.Services.Config;
 using VelroVel.Cloud.Porting.Services.Config.MainConfig;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
@@ -98,7 +97,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
                     NomeTabellaDue = tabellaDue,
                     RecordSincronizzatiCount = ChangeTrackingAttualeModificaEntita.GetValueOrDefault(),
                     CadenzaInMillisecondi = (DateTime.Now - LastCallDateTime).TotalMilliseconds,
-                    StatoSincronizzazioneType = StatoSincronizzazioneType.InCorso,
+                    StatoSincronizzazioneType = StatoSincronizzazioneType.InSincronizzazione,
                     ProssimoControlloDateTime = _timerContattareServer.Value.AddMinutes(NUMERO_MINUTI_CONTROLLO)
                 });
 
@@ -114,7 +113,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             {
                 changeTrackingRecordSincronizzato.RecordSincronizzatiCount = ChangeTrackingAttualeModificaEntita.GetValueOrDefault();
                 changeTrackingRecordSincronizzato.CadenzaInMillisecondi = (DateTime.Now - LastCallDateTime).TotalMilliseconds;
-                changeTrackingRecordSincronizzato.StatoSincronizzazioneType = StatoSincronizzazioneType.InCorso;
+                changeTrackingRecordSincronizzato.StatoSincronizzazioneType = StatoSincronizzazioneType.InSincronizzazione;
                 changeTrackingRecordSincronizzato.ProssimoControlloDateTime = _timerContattareServer.Value.AddMinutes(NUMERO_MINUTI_CONTROLLO);
             }
 
@@ -155,7 +154,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
                 // ! Impostiamo la proprietà 'CommonContext.DueKeyWrapperThreadCt...' per la modifica da processare..
                 switch (_optionManagerIdentifier.CtThreadType)
                 {
-                    case CtThreadType.Generic:
+                    case CtThreadType.CtUp:
                         CommonContext.DueKeyWrapperThreadCtUp = dueKeyWrapper;
 
                         // This throws when the other thread type is already working on the same
@@ -167,7 +166,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
                         }
                         break;
 
-                    case CtThreadType.Documenti:
+                    case CtThreadType.CtUpDocumenti:
                         CommonContext.DueKeyWrapperThreadCtUpDocumenti = dueKeyWrapper;
 
                         if (!CanProcessModification(CommonContext.DueKeyWrapperThreadCtUpDocumenti, CommonContext.DueKeyWrapperThreadCtUp))
@@ -187,7 +186,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
                 case "I":
                     // For DocumentiPN, the return value of ExecuteImportRelatedEntity is not kept,
                     // so putResult stays false.
-                    if (dueKeyWrapper.CloudPortingType == CloudPortingType.DocumentiPN)
+                    if (dueKeyWrapper.CloudPortingType == CloudPortingType.ChangeTrackingDocumenti)
                     {
                         ExecuteImportRelatedEntity(dueKeyWrapper);
                     }
@@ -197,7 +196,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
                     }
                     break;
                 case "U":
-                    if (dueKeyWrapper.CloudPortingType == CloudPortingType.DocumentiPN)
+                    if (dueKeyWrapper.CloudPortingType == CloudPortingType.ChangeTrackingDocumenti)
                     {
                         ExecuteImportRelatedEntity(dueKeyWrapper);
                     }
@@ -280,11 +279,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             // ! perchè abbiamo finito di processare la modifica corrente
             switch (_optionManagerIdentifier.CtThreadType)
             {
-                case CtThreadType.Generic:
+                case CtThreadType.CtUp:
                     CommonContext.DueKeyWrapperThreadCtUp = null;
                     break;
 
-                case CtThreadType.Documenti:
+                case CtThreadType.CtUpDocumenti:
                     CommonContext.DueKeyWrapperThreadCtUpDocumenti = null;
                     break;
             }

@@ -1,0 +1,54 @@
+namespace VelroVel.Cloud.Porting.Services.ORM
+{
+    // Le tabelle DUE che il change tracking riporta per nome (nameof); le colonne si aggiungono qui quando il codice le legge.
+    public partial class PIZ_AreeCompetenzaPerEntita { }
+    public partial class PIZ_Chiusure_ConteggiCassetto { }
+    public partial class PIZ_Chiusure_FondiCassaIniziali { }
+    public partial class PIZ_Chiusure_Incassi { }
+    public partial class PIZ_tabBuoni { }
+    public partial class PIZ_tabCategorie { }
+    public partial class PIZ_tabColoreStatiTavolo { }
+    public partial class PIZ_tabDettaglioStampaMenu { }
+    public partial class PIZ_tabGruppiVariazioni { }
+    public partial class PIZ_tabIngredienti { }
+    public partial class PIZ_tabIngredientiVariazioni { }
+    public partial class PIZ_tabMiniComande { }
+    public partial class PIZ_tabMiniComande_Dettaglio { }
+    public partial class PIZ_tabPietanze { }
+    public partial class PIZ_tabSale { }
+    public partial class PIZ_tabTavoli { }
+    public partial class PIZ_tabTestateStampaMenu { }
+    public partial class PIZ_tabTipoVariazioni { }
+    public partial class PIZ_tabVariazioni { }
+    public partial class PIZ_tabVariazioniPrezziExtra { }
+    public partial class Piz_tabDettaglioSospesi { }
+    public partial class Piz_tabTestateSospesi { }
+    public partial class tabArticoli { }
+    public partial class tabDatiUlteriori_Dati { }
+    public partial class tabDatiUlteriori_Gruppi { }
+    public partial class tabDettaglioFatture { }
+    public partial class tabDettaglioOrdiniCliente { }
+    public partial class tabDettaglioOrdiniFornitore { }
+    public partial class tabDettaglioPreconti { }
+    public partial class tabDettaglioRicevute { }
+    public partial class tabDettaglioScontrini { }
+    public partial class tabFidelity_Regole { }
+    public partial class tabFidelity_Tessere { }
+    public partial class tabFidelity_TipoTransazione { }
+    public partial class tabFidelity_Transazioni { }
+    public partial class tabImmaginiProdotti { }
+    public partial class tabInfoDDT { }
+    public partial class tabPagamentiPreconti { }
+    public partial class tabPagamentiRicevute { }
+    public partial class tabPersonale { }
+    public partial class tabTestateFatture { }
+    public partial class tabTestateMagazzino { }
+    public partial class tabTestateOrdiniCliente { }
+    public partial class tabTestateOrdiniFornitore { }
+    public partial class tabTestatePreconti { }
+    public partial class tabTestatePreventivi { }
+    public partial class tabTestateRicevute { }
+    public partial class tabTestateScontrini { }
+    public partial class tabUtenti { }
+    public partial class tabZone { }
+}

@@ -32,11 +32,11 @@ namespace VelroVel.Cloud.Porting.Services.Config
         }
 
         /// <summary>
-        /// I file di configurazione stanno nella cartella delle dll, come gli script e log4net.config.
+        /// I file di configurazione stanno nella cartella del programma.
         /// </summary>
         internal static string PathFile(string nomeFile)
         {
-            return Path.Combine(Path.GetDirectoryName(typeof(ConfigReader).Assembly.Location), nomeFile);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, nomeFile);
         }
     }
 

@@ -1,78 +1,14 @@
 using VelroVel.AutoUpdater;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Dto.Asincrone;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
 using VelroVel.Cloud.Core.Entities.Due;
-using VelroVel.Cloud.Core.Entities.Environment.CloudPorting;
-using VelroVel.Cloud.Core.Enums;
 using VelroVel.Cloud.Core.Exception;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.ORM;
 using VelroVel.Cloud.Porting.Services.Base;
-using VelroVel.Cloud.Porting.Services.Download;
-using VelroVel.Cloud.Porting.Services.Remoting;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabAddetti;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabAliquote;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoli;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliAltriCodici;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliCategorie;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliClassiEsenzioneIva;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliEsenzioniIva;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliFornitori;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliGrammature;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliImmagini;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliImmaginiAggiuntive;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliLinguePerColonna;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliPrezzi;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliStagioni;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabArticoliTaglie;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCampEspr;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCampoFree;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCanoniLoc;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCassa;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCategorie;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabCausaliTrasporto;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabDati;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabDocumenti;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabDocumentiLogoUso;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabDue;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabFidelityCard;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabFidelityCardCampoFree;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabFidelityCardCampoFreeTipologia;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabFonti;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabIvaLoc;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabListini;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabLRFile;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabLRFileImmagini;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabMezziPagamento;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabMisureOrdini;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOpzioni;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOpzioniDescrizione;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOpzioniNonClonabili;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOrarioClassi;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOrarioClassSett;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOrdiniOperazioniSql;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOrdiniOperazioniSqlEsportazioneAlias;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabOrdiniOperazioniSqlParametroEsportazione;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabPerCorr;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabPosizioniMag;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabPostazioni;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabRelListiniLocaliTipologiaClientiFornitori;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabRubricaClientiFornitori;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabScontiPerCassa;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabScorte;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabSezMerceologica;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabSingleTableValues;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabTipoLogoUso;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabTipologiaCondPagamento;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabTipologiePagamento;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.TabValute;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabUtenti;
-using VelroVel.Cloud.Utils;
-using VelroVel.Cloud.Utils.Rest.Error;
-using VelroVel.CommonClasses;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -198,9 +134,9 @@ namespace VelroVel.Cloud.Porting.Init
 
                 {
 
-                    new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = item.ChiaveOpzione ?? System.DBNull.Value },
-                    new SqlParameter("@idUtente",SqlDbType.Int) { Value = idUtente??System.DBNull.Value },
-                    new SqlParameter("@valoreOpzione",SqlDbType.NVarChar) { Value = item.ValoreOpzione ?? System.DBNull.Value }
+                    new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
+                    new SqlParameter("@idUtente",SqlDbType.Int) { Value = (object)idUtente ?? System.DBNull.Value },
+                    new SqlParameter("@valoreOpzione",SqlDbType.NVarChar) { Value = (object)item.ValoreOpzione ?? System.DBNull.Value }
                 };
                     ExecuteQueryClean(sql, sqlParameters.ToArray());
                 }
@@ -236,12 +172,12 @@ namespace VelroVel.Cloud.Porting.Init
                     sqlParameters = new List<SqlParameter>()
 
                 {
-                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = item.ChiaveOpzione ?? System.DBNull.Value },
-                                   new SqlParameter("@dataTypeOpzione",SqlDbType.Int) { Value = item.DataTypeOpzione ?? System.DBNull.Value },
-                                   new SqlParameter("@area",SqlDbType.NVarChar) { Value = item.Area ?? System.DBNull.Value },
-                                   new SqlParameter("@gruppo",SqlDbType.NVarChar) { Value = item.Gruppo ?? System.DBNull.Value },
-                                   new SqlParameter("@sottoGruppo",SqlDbType.NVarChar) { Value = item.SottoGruppo ?? System.DBNull.Value },
-                                   new SqlParameter("@descrizione",SqlDbType.NVarChar) { Value = item.Descrizione ?? System.DBNull.Value }
+                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
+                                   new SqlParameter("@dataTypeOpzione",SqlDbType.Int) { Value = (object)item.DataTypeOpzione ?? System.DBNull.Value },
+                                   new SqlParameter("@area",SqlDbType.NVarChar) { Value = (object)item.Area ?? System.DBNull.Value },
+                                   new SqlParameter("@gruppo",SqlDbType.NVarChar) { Value = (object)item.Gruppo ?? System.DBNull.Value },
+                                   new SqlParameter("@sottoGruppo",SqlDbType.NVarChar) { Value = (object)item.SottoGruppo ?? System.DBNull.Value },
+                                   new SqlParameter("@descrizione",SqlDbType.NVarChar) { Value = (object)item.Descrizione ?? System.DBNull.Value }
                 };
                     ExecuteQueryClean(sql, sqlParameters.ToArray());
                 }
@@ -267,7 +203,7 @@ namespace VelroVel.Cloud.Porting.Init
                     sqlParameters = new List<SqlParameter>()
 
                 {
-                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = item.ChiaveOpzione ?? System.DBNull.Value }
+                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value }
                 };
                     ExecuteQueryClean(sql, sqlParameters.ToArray());
                 }

@@ -1,7 +1,5 @@
-using VelroVel.AutoUpdaterLib.Updater;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
-using VelroVel.Cloud.Core.Entities.DueCore;
 using VelroVel.Cloud.Core.Exception;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Init.VelroVelSyncToolWS;
@@ -10,7 +8,6 @@ using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.Config;
-using VelroVel.Cloud.Porting.Services.Log;
 using VelroVel.Cloud.Porting.Services.ORM;
 using log4net.Core;
 using Microsoft.Win32.TaskScheduler;

@@ -11,8 +11,6 @@ namespace VelroVel.Cloud.Porting.Init
     using VelroVel.Cloud.Porting.Services.Base.Rest;
     using VelroVel.Cloud.Porting.Services.Config;
     using VelroVel.Cloud.Porting.Services.Config.MainConfig;
-    using VelroVel.Cloud.Porting.Services.Log;
-    using VelroVel.Core.Base.Log;
 
     public partial class InizializzazioneService
     {

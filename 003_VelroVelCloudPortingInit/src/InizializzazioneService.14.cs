@@ -1,6 +1,4 @@
-using AutoUpdaterDotNET;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Config;
 using VelroVel.Cloud.Core.Dto.Abilitazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.VarianteProdotto;
 using VelroVel.Cloud.Core.Dto.Base;
@@ -12,7 +10,6 @@ using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.Scontrino;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoPagamento;
-using VelroVel.Cloud.Core.Dto.VelroVelCloud;
 using VelroVel.Cloud.Core.Entities.Abilitazione.Bootstrap;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
 using VelroVel.Cloud.Core.Entities.Due;
@@ -29,7 +26,6 @@ using Newtonsoft.Json;
 using System;
 using System.IO;
 using System.Linq;
-using DBConnectionSchema = VelroVel.Cloud.Core.Entities.Due.DBConnectionSchema;
 
 namespace VelroVel.Cloud.Porting.Init
 {

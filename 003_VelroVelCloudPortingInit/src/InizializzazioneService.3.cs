@@ -23,10 +23,8 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Listino;
 
 namespace VelroVel.Cloud.Porting.Init
 {
-    public class InizializzazioneService
+    public partial class InizializzazioneService
     {
-        public OptionManagerIdentifier OptionManagerIdentifier { get; set; }
-        public static DateTime? LoadAllCacheDateTime { get; set; }
         /// <summary>
         /// Fills the given identifier in place and returns that same instance, so callers holding
         /// the argument see the cache without using the return value.

@@ -1,5 +1,3 @@
-using VelroVel.Cloud.Core.Common.Utility;
-using VelroVel.Cloud.Core.CoreDll.Porting.Services;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CuraTrasporto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Listino;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Lingua;
@@ -13,10 +11,8 @@ using VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumento;
 using VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumentoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.TipoDocumento;
 using VelroVel.Cloud.Core.Dto.Documenti.TipoDocumentoCausaleDocumento;
-using VelroVel.Cloud.Core.Dto.Fatturazioni.Enums;
 using VelroVel.Cloud.Core.Dto.Fidelity.FidelityTipoTransazione;
 using VelroVel.Cloud.Core.Dto.Pagamenti.ModalitaIncasso;
-using VelroVel.Cloud.Core.Dto.WorkFlow.Progressivo;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ORM;

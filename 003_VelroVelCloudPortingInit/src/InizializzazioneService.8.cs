@@ -1,10 +1,3 @@
-using VelroVel.Cloud.Core.Const;
-using VelroVel.Cloud.Core.Const.Entity;
-using VelroVel.Cloud.Core.Const.Session;
-using VelroVel.Cloud.Core.Core.Caching;
-using VelroVel.Cloud.Core.Core.ControllerInterface;
-using VelroVel.Cloud.Core.Core.Session;
-using VelroVel.Cloud.Core.Core.Webservices;
 using VelroVel.Cloud.Core.Entities.Due;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -13,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Entities.Base;
-using VelroVel.Cloud.Porting.Services.Rest.Base;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabUtenti;
 using System.Linq;

@@ -1,13 +1,8 @@
 using VelroVel.Cloud.Core.Entities.Due;
 using VelroVel.Cloud.Core.Object;
-using VelroVel.Cloud.Core.Utils;
-using VelroVel.Cloud.Porting.Init.Utils;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
-using VelroVel.Cloud.Porting.Services.Upload.Magazzino;
-using VelroVel.Cloud.Porting.Services.Upload.Magazzino.Payloads;
-using VelroVel.Cloud.Porting.Services.Utils;
 using System;
 using System.Linq;
 

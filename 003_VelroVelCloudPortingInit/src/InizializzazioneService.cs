@@ -12,36 +12,17 @@ using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using VelroVel.AutoUpdater;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Common.Logging;
-using VelroVel.Cloud.Core.Configurations;
 using VelroVel.Cloud.Core.Entities;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.Base;
-using VelroVel.Cloud.Porting.Services.Base.BoWebApi;
-using VelroVel.Cloud.Porting.Services.Base.Constants;
-using VelroVel.Cloud.Porting.Services.Base.DataModel;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
-using VelroVel.Cloud.Porting.Services.Base.WcfService;
-using VelroVel.Cloud.Porting.Services.BoSync;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config;
-using VelroVel.Cloud.Porting.Services.Download.Documenti;
-using VelroVel.Cloud.Porting.Services.Download.Logica;
-using VelroVel.Cloud.Porting.Services.Extra;
 using VelroVel.Cloud.Porting.Services.ORM;
-using VelroVel.Cloud.Porting.Services.PortingUploadChangeTrackingService;
-using VelroVel.Cloud.Porting.Services.Source;
-using VelroVel.Cloud.Porting.Services.Source.CalendarioEsercizio;
-using VelroVel.Cloud.Porting.Services.Source.CalendarioRistorante;
-using VelroVel.Cloud.Porting.Services.Source.CalendarioRistoranteEasypos;
-using VelroVel.Cloud.Porting.Services.Source.Chiavi;
-using VelroVel.Cloud.Porting.Services.StoricoUpload;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
-using VelroVel.Cloud.Porting.Services.UploadService;
-using VelroVel.Cloud.Porting.Shared.Services.UploadDownload;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
@@ -84,8 +65,8 @@ namespace VelroVel.Cloud.Porting.Init
             this.AbilitaDownloadMassivo = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownloadMassivo.GetValueOrDefault() ?? false;
             // Removing the handler before adding it keeps the handler from being attached twice to
             // the static AutoUpdater event if this runs more than once.
-            AutoUpdater.AutoUpdaterLog -= this.AutoUpdaterOnAutoUpdaterLog;
-            AutoUpdater.AutoUpdaterLog += this.AutoUpdaterOnAutoUpdaterLog;
+            AutoUpdater.AutoUpdater.AutoUpdaterLog -= this.AutoUpdaterOnAutoUpdaterLog;
+            AutoUpdater.AutoUpdater.AutoUpdaterLog += this.AutoUpdaterOnAutoUpdaterLog;
         }
 
         private void AutoUpdaterOnAutoUpdaterLog(object sender, string message)

@@ -1,4 +1,4 @@
-namespace VelroVel.Cloud.Porting.RestClient.VelroVelSyncToolWS {
+namespace VelroVel.Cloud.Porting.Init.VelroVelSyncToolWS {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.9032.0")]

@@ -1,12 +1,6 @@
-using VelroVel.Cloud.Core.DataManager;
 using VelroVel.Cloud.Core.Object;
-using VelroVel.Cloud.Porting.Init.Object;
-using VelroVel.Cloud.Porting.Services.Properties;
 using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.ORM;
-using VelroVel.Cloud.Core.Entity;
-using VelroVel.Cloud.Core.Tracer;
-using VelroVel.Cloud.Porting.Services.Console;
 using VelroVel.Cloud.Porting.Init.WebService;
 
 namespace VelroVel.Cloud.Porting.Init.WebService

@@ -27,6 +27,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
 
         #region DUE
         public Option<int> IdMagazzinoCorrente => Get<int>(nameof(IdMagazzinoCorrente));
+        public Option<bool> CurrentWarehouseIsLocked => Get<bool>(nameof(CurrentWarehouseIsLocked));
         public Option<int> Varianti_LivelliAttivi => Get<int>(nameof(Varianti_LivelliAttivi));
         public Option<int> Fidelity_MotoreCalcoloOnline => Get<int>(nameof(Fidelity_MotoreCalcoloOnline));
         public Option<int> Coupon_MotoreCalcoloOnline => Get<int>(nameof(Coupon_MotoreCalcoloOnline));

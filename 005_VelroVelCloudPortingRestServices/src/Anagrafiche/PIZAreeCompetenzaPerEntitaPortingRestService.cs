@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     {
                         // Every row is sent as "U", so ExecutePut decides between create and
                         // update.
-                        ExecuteAction(tabellaDue, changeTracking: new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, itemId);
+                        ExecuteAction(tabellaDue, baseChangeTracking: new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, itemId);
                     }
 
                     break;

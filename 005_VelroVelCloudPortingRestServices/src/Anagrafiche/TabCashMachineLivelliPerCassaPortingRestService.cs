@@ -1,12 +1,9 @@
 using VelroVel.Cloud.Core.Dto.Rendiresto.RendirestoLivello;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
-using VelroVel.Cloud.Porting.Services.Anagrafiche.Cassa;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.Globals.Utils;
-using VelroVel.Cloud.Porting.Services.Log;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using System.Linq;
 using RestSharp;

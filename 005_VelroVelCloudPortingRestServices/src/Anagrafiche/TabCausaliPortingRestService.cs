@@ -11,7 +11,6 @@ using VelroVel.Cloud.Core.Dto.Documenti.TipoDocumentoCausaleDocumento;
 using VelroVel.Cloud.Core.Dto.Documenti.ProprietaCausaleDocumentoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.CausaleDocumentoDettaglio;
 using VelroVel.Cloud.Core.Exception;
-using VelroVel.Cloud.Porting.Services.Config.Factory;
 using VelroVel.Cloud.Porting.Services.ORM;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
@@ -724,7 +723,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
                 ChiaveRaccordo = string.Format(_causalePortingService.ChiaveRaccordo, causaleDue?.IdCausale),
                 TemplateDocumentoType = TemplateDocumentoType.MovimentoMagazzino
             });
-            return SendRequest<CausaleDocumentoDto>(restRequest);
+            return SendRequest<CausaleDocumentoDto>(restRequest, null);
         }
 
         private CausaleDocumentoDto PutCausaleDocumento(CausaleDocumentoDto causaleDocumentoDto, tabCausali causaleDue, long id)
@@ -737,14 +736,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
             causaleDtoSave.Codice = causaleDue.Causale;
             causaleDtoSave.Descrizione = causaleDue.TipoCausale;
             restRequest.AddJsonBody(causaleDtoSave);
-            return SendRequest<CausaleDocumentoDto>(restRequest);
+            return SendRequest<CausaleDocumentoDto>(restRequest, null);
         }
 
         private TipoDocumentoCausaleDocumentoDto PostTipoDocumentoCausaleDocumento(TipoDocumentoCausaleDocumentoDtoSave causaleDtoSave)
         {
             var restRequest = new RestRequest("/api/TipiDocumentiCausaliDocumenti", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
                 .AddJsonBody(causaleDtoSave);
-            return SendRequest<TipoDocumentoCausaleDocumentoDto>(restRequest);
+            return SendRequest<TipoDocumentoCausaleDocumentoDto>(restRequest, null);
         }
 
         /// <summary>

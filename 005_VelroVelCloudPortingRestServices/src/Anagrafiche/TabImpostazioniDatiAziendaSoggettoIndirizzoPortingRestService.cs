@@ -6,7 +6,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.Globals.Utils;
 using VelroVel.Cloud.Porting.Services.ORM;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using System.Linq;

@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Opzione;
-using VelroVel.Cloud.Core.Dto.Ordini.Input;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;

@@ -4,7 +4,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.GruppoSoggetto;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
-using VelroVel.Cloud.Porting.Services.Base.JsonSerializer;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;

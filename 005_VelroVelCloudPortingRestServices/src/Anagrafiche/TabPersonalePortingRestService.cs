@@ -4,19 +4,16 @@ using System.Collections.Generic;
 using RestSharp;
 using Newtonsoft.Json;
 
-using VelroVel.Cloud.Porting.Base.JobTask.Attribute;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.Class;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 
-using VelroVel.Cloud.Core.Helper;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {

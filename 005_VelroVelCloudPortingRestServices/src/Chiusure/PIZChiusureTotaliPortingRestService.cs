@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Chiusure
                     {
                         // First load treats every existing row as an update, so ExecutePut runs
                         // and falls back to POST for rows that have no cloud id yet.
-                        ExecuteAction(tabellaDue, changeTracking: new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, itemId);
+                        ExecuteAction(tabellaDue, baseChangeTracking: new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, itemId);
                     }
 
                     break;

@@ -27,6 +27,11 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
 
         protected OptionManagerService OptionManagerService { get; }
 
+        /// <summary>
+        /// I millisecondi di un secondo: i timeout delle richieste sono scritti in secondi per questo valore.
+        /// </summary>
+        protected const int ParamTimeoutWrapper = 1000;
+
         protected BasePortingRestService(OptionManagerIdentifier optionManagerIdentifier)
         {
             _optionManagerIdentifier = optionManagerIdentifier;
@@ -40,7 +45,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// <summary>
         /// La busta intera: il chiamante legge result_code, error_message e data.
         /// </summary>
-        public ApiResponseDto<T> SendRequest<T>(RestRequest request)
+        public ApiResponseDto<T> SendRequest<T>(IRestRequest request)
         {
             return Execute<ApiResponseDto<T>>(request, null);
         }
@@ -48,14 +53,14 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// <summary>
         /// Il dato della risposta; null se il record non esiste.
         /// </summary>
-        public T SendRequest<T>(RestRequest request, DueKeyWrapper dueKeyWrapper)
+        public T SendRequest<T>(IRestRequest request, DueKeyWrapper dueKeyWrapper)
         {
             var response = Execute<ApiResponseDto<T>>(request, dueKeyWrapper);
             ThrowIfResultCode(response, dueKeyWrapper);
             return response == null ? default : response.data;
         }
 
-        public ApiResponseDto<object> SendRequest(RestRequest request, DueKeyWrapper dueKeyWrapper)
+        public ApiResponseDto<object> SendRequest(IRestRequest request, DueKeyWrapper dueKeyWrapper)
         {
             var response = Execute<ApiResponseDto<object>>(request, dueKeyWrapper);
             ThrowIfResultCode(response, dueKeyWrapper);
@@ -66,7 +71,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// Come SendRequest, ma i conflitti di indice univoco e di vincolo (IndexUnique, StatementConflicted) tornano al
         /// chiamante nella busta, che li gestisce.
         /// </summary>
-        public ApiResponseDto<T> SendRequestForApiResponse<T>(RestRequest request, DueKeyWrapper dueKeyWrapper)
+        public ApiResponseDto<T> SendRequestForApiResponse<T>(IRestRequest request, DueKeyWrapper dueKeyWrapper)
         {
             var response = Execute<ApiResponseDto<T>>(request, dueKeyWrapper);
             if (response?.result_code != "IndexUnique" && response?.result_code != "StatementConflicted")
@@ -80,12 +85,12 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// <summary>
         /// Una pagina di una ricerca ($filter, $page, $pagesize).
         /// </summary>
-        public QueryResultDto<T> SendRequestForQueryResult<T>(RestRequest request, DueKeyWrapper dueKeyWrapper = null)
+        public QueryResultDto<T> SendRequestForQueryResult<T>(IRestRequest request, DueKeyWrapper dueKeyWrapper = null)
         {
             return SendRequest<QueryResultDto<T>>(request, dueKeyWrapper);
         }
 
-        public T SendSimpleRequest<T>(RestRequest request)
+        public T SendSimpleRequest<T>(IRestRequest request)
         {
             return SendRequest<T>(request, null);
         }
@@ -93,7 +98,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// <summary>
         /// Il corpo della risposta così com'è: l'immagine in base64.
         /// </summary>
-        public string SendSimpleRequestForImage(RestRequest request)
+        public string SendSimpleRequestForImage(IRestRequest request)
         {
             return ExecuteRaw(request, null)?.Content;
         }
@@ -113,7 +118,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         }
         #endregion
 
-        private T Execute<T>(RestRequest request, DueKeyWrapper dueKeyWrapper) where T : class
+        private T Execute<T>(IRestRequest request, DueKeyWrapper dueKeyWrapper) where T : class
         {
             var response = ExecuteRaw(request, dueKeyWrapper);
             return response == null ? null : JsonConvert.DeserializeObject<T>(response.Content);
@@ -122,7 +127,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         /// <summary>
         /// Esegue la richiesta con il token; un 401 rinnova il token una volta. 404 dà null.
         /// </summary>
-        private IRestResponse ExecuteRaw(RestRequest request, DueKeyWrapper dueKeyWrapper)
+        private IRestResponse ExecuteRaw(IRestRequest request, DueKeyWrapper dueKeyWrapper)
         {
             var response = ExecuteWithToken(request, false);
             if (response.StatusCode == HttpStatusCode.Unauthorized)
@@ -145,7 +150,7 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
             return response;
         }
 
-        private IRestResponse ExecuteWithToken(RestRequest request, bool isRinnovaToken)
+        private IRestResponse ExecuteWithToken(IRestRequest request, bool isRinnovaToken)
         {
             if (isRinnovaToken || string.IsNullOrEmpty(_token))
             {

@@ -15,5 +15,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         protected override string TabellaDue => "tabPostazioni";
 
         protected override string[] ChiaviTabellaDue => new[] { "ID" };
+
+        protected override string ColonneDto => "CAST(t.ID AS nvarchar(20)) AS Codice, (SELECT IdCloud FROM tabMagazzini WHERE IdMagazzino = t.IdMagazzino) AS MagazzinoId, (SELECT IdCloud FROM tabCasse WHERE IdCassa = t.IdCassa) AS CassaId";
     }
 }

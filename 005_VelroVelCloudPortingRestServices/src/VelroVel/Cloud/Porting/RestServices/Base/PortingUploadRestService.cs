@@ -10,7 +10,6 @@ using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.LogPorting;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using Newtonsoft.Json;
 using RestSharp;
@@ -20,10 +19,7 @@ using System.Linq;
 using VelroVel.Cloud.Porting.Services.Config;
 using VelroVel.Cloud.Porting.Services.Config.MainConfig;
 using VelroVel.Cloud.Core.Entities.CloudPorting;
-using VelroVel.Cloud.Core.FwkComparers.GrigliaUserComparers;
 using VelroVel.Cloud.Core.Dto.Coupon.CouponRegola;
-using VelroVel.Cloud.Core.Dto.Objects.Coupon;
-using VelroVel.Cloud.Core.FwkExtensions;
 
 namespace VelroVel.Cloud.Porting.RestServices.Base
 {
@@ -47,7 +43,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
 
         #endregion
         #region Abstract Methods
-        public abstract void ExecuteGet(DueKeyWrapper dueKeyWrapper);
+        public virtual void ExecuteGet(DueKeyWrapper dueKeyWrapper)
+        {
+            throw new NotImplementedException();
+        }
         public abstract bool ExecutePost(DueKeyWrapper dueKeyWrapper);
         public abstract bool ExecutePut(DueKeyWrapper dueKeyWrapper);
         public abstract void ExecuteDelete(DueKeyWrapper dueKeyWrapper);
@@ -484,7 +483,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             };
             request.AddJsonBody(couponEmettibiliManualeObject);
 
-            var emettiCoupon = this.SendRequest<CouponReturnDto>(request);
+            var emettiCoupon = this.SendRequest<CouponReturnObject>(request);
 
             WriteDoubleLogInfo(JsonConvert.SerializeObject(emettiCoupon));
         }
@@ -499,7 +498,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             };
             request.AddJsonBody(couponEmettibiliGiftCardObject);
 
-            var emettiCoupon = this.SendRequest<CouponReturnDto>(request);
+            var emettiCoupon = this.SendRequest<CouponReturnObject>(request);
 
             WriteDoubleLogInfo(JsonConvert.SerializeObject(emettiCoupon));
         }
@@ -514,7 +513,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             };
             request.AddJsonBody(couponEmettibiliManualeObject);
 
-            var emettiCoupon = this.SendRequest<CouponReturnDto>(request);
+            var emettiCoupon = this.SendRequest<CouponReturnObject>(request);
 
             WriteDoubleLogInfo(JsonConvert.SerializeObject(emettiCoupon));
         }
@@ -529,7 +528,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Base
             };
             request.AddJsonBody(couponEmettibiliSpesaObject);
 
-            var emettiCoupon = this.SendRequest<CouponReturnDto>(request);
+            var emettiCoupon = this.SendRequest<CouponReturnObject>(request);
 
             WriteDoubleLogInfo(JsonConvert.SerializeObject(emettiCoupon));
         }

@@ -581,7 +581,7 @@ namespace VelroVel.Cloud.Porting.Init
                     {
                         Port = Convert.ToInt32(smtpSetting.Port),
                         DeliveryMethod = SmtpDeliveryMethod.Network,
-                        UseDefaultCredentials = true,
+                        UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(smtpSetting.Username, smtpSetting.Password),
                         Host = smtpSetting.Host,
                     };

@@ -35,13 +35,24 @@ namespace VelroVel.Cloud.Porting.Services.Base
         }.ConnectionString;
 
         /// <summary>
-        /// Il database DUE, con l'autenticazione di Windows dell'utente che esegue l'operazione schedulata.
+        /// Il database DUE, con l'autenticazione di Windows dell'utente che esegue l'operazione schedulata, o con l'utente
+        /// SQL Server di Due.Database dove ce n'è uno.
         /// </summary>
-        public static string GetConnectionStringDue(RootConfig config) => new SqlConnectionStringBuilder
+        public static string GetConnectionStringDue(RootConfig config)
         {
-            DataSource = config?.Due?.Database?.DataSource ?? string.Empty,
-            InitialCatalog = config?.Due?.Database?.InitialCatalog ?? string.Empty,
-            IntegratedSecurity = true
-        }.ConnectionString;
+            var builder = new SqlConnectionStringBuilder
+            {
+                DataSource = config?.Due?.Database?.DataSource ?? string.Empty,
+                InitialCatalog = config?.Due?.Database?.InitialCatalog ?? string.Empty,
+                IntegratedSecurity = string.IsNullOrEmpty(config?.Due?.Database?.Username)
+            };
+            if (!builder.IntegratedSecurity)
+            {
+                builder.UserID = config.Due.Database.Username;
+                builder.Password = config.Due.Database.Password ?? string.Empty;
+            }
+
+            return builder.ConnectionString;
+        }
     }
 }

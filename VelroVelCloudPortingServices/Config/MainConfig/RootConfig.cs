@@ -47,6 +47,11 @@ namespace VelroVel.Cloud.Porting.Services.Config.MainConfig
     {
         public string DataSource { get; set; }
         public string InitialCatalog { get; set; }
+
+        /// <summary>
+        /// Per il database DUE: l'utente SQL Server, dove l'autenticazione di Windows non c'è (Mono su Linux).
+        /// </summary>
+        public string Username { get; set; }
         public string Password { get; set; }
     }
 

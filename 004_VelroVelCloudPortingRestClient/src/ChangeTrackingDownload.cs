@@ -2,19 +2,11 @@ using AutoMapper;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloRistorazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Barcode;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Cliente;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Fornitore;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ListinoDettaglio;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ListinoDettaglioPrezzoMassimo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ListinoDettaglioVariantePivot;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Magazzino;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.MagazzinoConferimento;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Veicolo;
-using VelroVel.Cloud.Core.Dto.Aziende.AziendaRuolo;
-using VelroVel.Cloud.Core.Dto.hubs;
-using VelroVel.Cloud.Core.Dto.Pagamenti.AnagraficaPagamento;
-using VelroVel.Cloud.Core.Dto.Pagamenti.DettaglioIncasso;
 using VelroVel.Cloud.Core.Dto.Pagamenti.PagamentoModalitaIncasso;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -26,39 +18,18 @@ using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using Microsoft.Win32;
 using System.Web;
 using VelroVel.Cloud.Porting.Services.Download.Anagrafiche;
-using VelroVel.Cloud.Porting.Services.ChangeTracking.CT_Entities;
 using VelroVel.Cloud.Core.Dto.ChangeTracking;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Iva;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Aliquota;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Rappresentante;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisura;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using System.Data.SqlClient;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Pagamento;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.VarianteProdotto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Combinazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CombinazioneDettaglio;
-using VelroVel.Cloud.Porting.Services.Download.TipiIva;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaRistorazione;
-using VelroVel.Cloud.Porting.Services.Base.RorObject;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.CategoriaRistorazione;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.ArticoloRistorazione;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.ListinoDettaglio;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.RigaConferimento;
-using VelroVel.Cloud.Porting.RestServices.Anagrafiche.CodiceFiscaleTesseraSanitaria;
-using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.CodiceFiscaleTesseraSanitaria;
-using VelroVel.Cloud.Porting.Services.Core.StorageFileTopazio;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.PagamentoMetodoConto;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.CampoCollegamentoReport;
 using RestSharp.Extensions;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Immagine;
-using VelroVel.Cloud.Porting.Services.Core.StorageFileTopazio.BlobStorage;
-using VelroVel.Cloud.Porting.Services.Download.Anagrafiche.LocalizzazioneMagazzino;
-using VelroVel.Cloud.Porting.Services.Base.Rest.Articolo;
-using VelroVel.Cloud.Porting.Services.Base.Xsd.DataSetPersonalizzati;
-using VelroVel.Cloud.Core.Dto.Tabelle;
 using System.Security.AccessControl;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBaseDettaglio;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBaseDettaglioVariantePivot;
@@ -96,6 +67,54 @@ namespace VelroVel.Cloud.Porting.RestClient
             // The current-change counter starts at 0 and is only compared against the total once
             // that is known.
             ChangeTrackingAttualeModifica = 0;
+        }
+        #endregion
+
+        #region Execute
+        /// <summary>
+        /// Scarica le modifiche del cloud dopo l'ultima versione scaricata e passa ciascuna, nel loro ordine, al passo che
+        /// gestisce la sua tabella; le tabelle senza passo sono solo registrate. Nel download massivo carica prima le
+        /// entità in memoria e accoda ogni articolo come inserimento. Alla fine salva la versione del cloud scaricata.
+        /// </summary>
+        public void Execute()
+        {
+            _optionManagerIdentifier.CtThreadType = FwkEnumeratori.CtThreadType.CtDown;
+            _isAbilitaDownloadMassivo = _optionManagerIdentifier.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownloadMassivo ?? false;
+            _isAbilitaSimulazioneDownloadMassivo = _optionManagerIdentifier.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaSimulazioneDownloadMassivo ?? false;
+
+            var changeTrackingDownloadLastVersion = new OptionManagerService(_optionManagerIdentifier).CHANGE_TRACKING_DOWNLOAD_LAST_VERSION.OptionValue;
+            var changeTrackingCurrentVersion = _bootstrapPortingDownloadRestService.GetChangeTrackingCurrentVersion();
+            WriteDoubleLogInfo($"CHANGE_TRACKING_DOWNLOAD_LAST_VERSION: {changeTrackingDownloadLastVersion}, versione corrente del cloud: {changeTrackingCurrentVersion}.", _isAbilitaDownloadMassivo);
+
+            var changedTables = _bootstrapPortingDownloadRestService.GetChangeTrackingChangedTables(changeTrackingDownloadLastVersion);
+            if (_isAbilitaDownloadMassivo)
+            {
+                _optionManagerIdentifier.EntitiesNotFoundObjects = new List<EntityNotFoundObject>();
+                _optionManagerIdentifier.AggiornaChiaveRaccordoObjects = new List<AggiornaChiaveRaccordoObject>();
+                _optionManagerIdentifier.CategoriaDtos = CacheEntityCategoria("categorie/retail", changedTables, false);
+                _optionManagerIdentifier.RepartoDtos = CacheEntity(new PortingDownloadRestService<RepartoDto, RepartoDtoSave>(_optionManagerIdentifier, "reparti"), "reparti", changedTables, false);
+                _optionManagerIdentifier.UnitaMisuraConversioneDtos = CacheEntity(new PortingDownloadRestService<UnitaMisuraConversioneDto, UnitaMisuraConversioneDtoSave>(_optionManagerIdentifier, "unitamisuraconversioni"), "unitamisuraconversioni", changedTables, false);
+                _optionManagerIdentifier.VarianteProdottoDtos = CacheEntity(new PortingDownloadRestService<VarianteProdottoDto, VarianteProdottoDtoSave>(_optionManagerIdentifier, "variantiprodotti"), "variantiprodotti", changedTables, false);
+                _optionManagerIdentifier.ArticoloDtos = CacheEntity(new PortingDownloadRestService<ArticoloDto, ArticoloDtoSave>(_optionManagerIdentifier, "articoli/retail"), "articoli/retail", changedTables, true);
+            }
+
+            ChangeTrackingTotaleModifiche = changedTables.Count;
+            foreach (var changededTableResult in changedTables.OrderBy(x => x.Ordine).ThenBy(x => x.SYS_CHANGE_VERSION))
+            {
+                ChangeTrackingAttualeModifica++;
+                WriteDoubleLogInfo($"PROCESSO MODIFICA {ChangeTrackingAttualeModifica} di {ChangeTrackingTotaleModifiche}: {changededTableResult.TabellaZefiro}, {changededTableResult.SYS_CHANGE_OPERATION}, Id {changededTableResult.Id}.", _isAbilitaDownloadMassivo);
+                switch (changededTableResult.TabellaZefiro)
+                {
+                    case "articoli/retail":
+                        InsertUpdateDeleteArticoloRetail(_optionManagerIdentifier, changededTableResult);
+                        break;
+                    default:
+                        WriteDoubleLogInfo($"Nessun download per la tabella {changededTableResult.TabellaZefiro}.", _isAbilitaDownloadMassivo);
+                        break;
+                }
+            }
+
+            _changeTrackingPortingService.SaveChangeTrackingDownloadCurrentVersion(changeTrackingCurrentVersion);
         }
         #endregion
 

@@ -1,15 +1,91 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+
 namespace VelroVel.Cloud.Porting.Services.Base
 {
     /// <summary>
-    /// La base dei servizi che scrivono nella tabella DUE TabellaDue le entità scaricate dal cloud.
+    /// La base dei servizi che scrivono nella tabella DUE TabellaDue le entità scaricate dal cloud. La riga DUE di
+    /// un'entità è quella con il suo IdCloud; le scritture portano il contesto di change tracking del download, che
+    /// l'upload salta.
     /// </summary>
     public abstract class BaseDownloadPortingService<TEntityDto> : BaseDALService
     {
+        public const string ContextChangeTrackingDownload = "\nDECLARE @context varbinary(128) = CONVERT(VARBINARY(128), N'VelroVel.Cloud.Porting.Download'); \nWITH CHANGE_TRACKING_CONTEXT(@context) ";
+
         protected BaseDownloadPortingService(OptionManagerIdentifier optionManagerIdentifier, string tabellaDue) : base(optionManagerIdentifier)
         {
             TabellaDue = tabellaDue;
         }
 
         public string TabellaDue { get; }
+
+        /// <summary>
+        /// La colonna della chiave intera della tabella DUE.
+        /// </summary>
+        protected abstract string ChiaveTabellaDue { get; }
+
+        /// <summary>
+        /// Le colonne DUE che l'entità cloud valorizza, con i loro valori.
+        /// </summary>
+        protected abstract Dictionary<string, object> FromDtoToDb(TEntityDto entityDto);
+
+        /// <summary>
+        /// Aggiorna la riga DUE dell'entità cloud, o la inserisce se manca; restituisce la chiave di raccordo della riga
+        /// nel formato dell'upload ("tabX.IdX:{0}").
+        /// </summary>
+        public string InsertOrUpdate(long idCloud, TEntityDto entityDto)
+        {
+            var colonne = FromDtoToDb(entityDto);
+            var nomi = colonne.Keys.ToList();
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand(ContextChangeTrackingDownload +
+                $"UPDATE {TabellaDue} SET {string.Join(", ", nomi.Select((x, i) => $"{x} = @Valore{i}"))} WHERE IdCloud = @IdCloud;" +
+                $"\nIF @@ROWCOUNT = 0 INSERT INTO {TabellaDue} ({string.Join(", ", nomi)}, IdCloud) VALUES ({string.Join(", ", nomi.Select((x, i) => $"@Valore{i}"))}, @IdCloud);" +
+                $"\nSELECT {ChiaveTabellaDue} FROM {TabellaDue} WHERE IdCloud = @IdCloud", connection))
+            {
+                for (var i = 0; i < nomi.Count; i++)
+                {
+                    command.Parameters.AddWithValue($"@Valore{i}", colonne[nomi[i]] ?? System.DBNull.Value);
+                }
+
+                command.Parameters.AddWithValue("@IdCloud", idCloud);
+                connection.Open();
+                return $"{TabellaDue}.{ChiaveTabellaDue}:{command.ExecuteScalar()}";
+            }
+        }
+
+        /// <summary>
+        /// Cancella la riga DUE dell'entità cloud eliminata.
+        /// </summary>
+        public void Delete(long idCloud)
+        {
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand($"{ContextChangeTrackingDownload}DELETE FROM {TabellaDue} WHERE IdCloud = @IdCloud", connection))
+            {
+                command.Parameters.AddWithValue("@IdCloud", idCloud);
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// La chiave della riga DUE di un'altra entità cloud già scaricata, per i riferimenti; null se manca.
+        /// </summary>
+        protected object GetChiaveDue(string tabellaDue, string chiaveTabellaDue, long? idCloud)
+        {
+            if (idCloud == null)
+            {
+                return null;
+            }
+
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand($"SELECT {chiaveTabellaDue} FROM {tabellaDue} WHERE IdCloud = @IdCloud", connection))
+            {
+                command.Parameters.AddWithValue("@IdCloud", idCloud);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
     }
 }

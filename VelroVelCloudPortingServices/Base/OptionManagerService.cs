@@ -1,3 +1,4 @@
+using log4net;
 using System;
 using System.Data.SqlClient;
 using System.Globalization;
@@ -65,6 +66,8 @@ namespace VelroVel.Cloud.Porting.Services.Base
     /// </summary>
     public class Option<T>
     {
+        private static readonly ILog Log = LogManager.GetLogger(typeof(Option<T>));
+
         private readonly string _connectionString;
         private readonly string _descrizione;
 
@@ -105,6 +108,12 @@ namespace VelroVel.Cloud.Porting.Services.Base
                     if (transaction == null) connection.Open();
                     command.ExecuteNonQuery();
                 }
+            }
+            catch (SqlException e)
+            {
+                // I chiamanti salvano le versioni anche nella gestione di un errore, che può essere proprio il database
+                // DUE che non risponde: la scrittura mancata è registrata e l'errore resta quello di partenza.
+                Log.Warn($"Impostazione {_descrizione} non salvata.", e);
             }
             finally
             {

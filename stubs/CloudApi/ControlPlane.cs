@@ -81,6 +81,9 @@ namespace VelroVel.Cloud.CloudApi
                     return Cpu.NextValue();
                 case "ChangeTrackingCurrentVersion":
                     return _stato.VersioneChangeTracking;
+                case "ChangeTrackingChangedTables":
+                    var versione = Id(richiesta, "changeTrackingLastVersion") ?? 0;
+                    return _stato.Modifiche.Where(x => x.SYS_CHANGE_VERSION > versione).ToList();
                 case "IsDownloadNodiIndipendentiAbilitabile":
                     // Il nodo è indipendente se l'azienda scrive le anagrafiche del porting su se stessa.
                     var aziendaIngressoId = Id(richiesta, "aziendaIngressoId");

@@ -285,7 +285,7 @@ namespace VelroVel.Cloud.CloudApi
                     nuova["DataCreaz"] = DateTime.Now;
                     nuova["UsernameCreaz"] = richiesta.Utente?.Username;
                     entita.Add(StatoCloud.SenzaNull(nuova));
-                    _stato.Modificato();
+                    _stato.Modificato(risorsa, (long)nuova["Id"], "I");
                     return (200, Busta(nuova));
 
                 case "GET" when id != null:
@@ -315,21 +315,26 @@ namespace VelroVel.Cloud.CloudApi
                     daAggiornare["DataMod"] = DateTime.Now;
                     daAggiornare["UsernameMod"] = richiesta.Utente?.Username;
                     StatoCloud.SenzaNull(daAggiornare);
-                    _stato.Modificato();
+                    _stato.Modificato(risorsa, id.Value, "U", modifiche.Value<bool?>("IsAggiornaChiaveRaccordoNotTracking") != true);
                     return (200, Busta(daAggiornare));
 
                 case "DELETE":
                     var chiaveRaccordo = richiesta.Query["chiaveRaccordo"];
-                    var cancellate = entita.RemoveAll(x => id != null
+                    var cancellate = entita.Where(x => id != null
                         ? x.Value<long?>("Id") == id
-                        : chiaveRaccordo != null && string.Equals(x.Value<string>("ChiaveRaccordo"), chiaveRaccordo, StringComparison.OrdinalIgnoreCase));
-                    if (cancellate == 0)
+                        : chiaveRaccordo != null && string.Equals(x.Value<string>("ChiaveRaccordo"), chiaveRaccordo, StringComparison.OrdinalIgnoreCase)).ToList();
+                    if (cancellate.Count == 0)
                     {
                         return NonTrovata(risorsa, id ?? (object)chiaveRaccordo);
                     }
 
-                    _stato.Modificato();
-                    return (200, Busta(cancellate));
+                    foreach (var cancellata in cancellate)
+                    {
+                        entita.Remove(cancellata);
+                        _stato.Modificato(risorsa, (long)cancellata["Id"], "D");
+                    }
+
+                    return (200, Busta(cancellate.Count));
 
                 default:
                     return (405, new ApiResponseDto<object> { result_code = "MetodoNonAmmesso", error_message = richiesta.Metodo });

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
+using VelroVel.Cloud.Core.Dto.ChangeTracking;
 using Newtonsoft.Json.Linq;
 using VelroVel.Cloud.Core.Entities.Licenze;
 
@@ -35,6 +36,11 @@ namespace VelroVel.Cloud.CloudApi
         public List<UtenteCloud> Utenti { get; set; } = new List<UtenteCloud>();
         public List<WebApiConnectedClient> Client { get; set; } = new List<WebApiConnectedClient>();
         public Dictionary<string, List<JObject>> Entita { get; set; } = new Dictionary<string, List<JObject>>();
+
+        /// <summary>
+        /// Le modifiche delle entità, con la versione del change tracking a cui sono avvenute, per il download.
+        /// </summary>
+        public List<ChangeTrackingChangedTableObject> Modifiche { get; set; } = new List<ChangeTrackingChangedTableObject>();
 
         [JsonIgnore]
         public string FileStato { get; private set; }
@@ -96,6 +102,20 @@ namespace VelroVel.Cloud.CloudApi
         {
             VersioneChangeTracking++;
             Salva();
+        }
+
+        /// <summary>
+        /// Una modifica di un'entità, che il download legge: avanza la versione e la registra con la risorsa, l'Id e
+        /// l'operazione (I, U, D). Un aggiornamento della sola chiave di raccordo non tracciato non è registrato.
+        /// </summary>
+        public void Modificato(string risorsa, long id, string operazione, bool isTracciato = true)
+        {
+            if (isTracciato)
+            {
+                Modifiche.Add(new ChangeTrackingChangedTableObject { TabellaZefiro = risorsa.ToLowerInvariant(), Id = id, SYS_CHANGE_OPERATION = operazione, SYS_CHANGE_VERSION = VersioneChangeTracking + 1 });
+            }
+
+            Modificato();
         }
 
         /// <summary>

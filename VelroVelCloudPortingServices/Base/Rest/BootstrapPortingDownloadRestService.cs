@@ -3,6 +3,7 @@ using RestSharp;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Imposta;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.UnitaMisura;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Valuta;
+using VelroVel.Cloud.Core.Dto.ChangeTracking;
 using VelroVel.Cloud.Core.Dto.Documenti.CausaleDocumento;
 
 namespace VelroVel.Cloud.Porting.Services.Base.Rest
@@ -23,6 +24,16 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         public long? GetChangeTrackingCurrentVersion()
         {
             return SendSimpleRequest<long?>(NuovaRichiestaCloudPorting("ChangeTrackingCurrentVersion", Method.GET));
+        }
+
+        /// <summary>
+        /// Le entità del cloud cambiate dopo la versione data, ciascuna con l'operazione e la versione della modifica.
+        /// </summary>
+        public List<ChangeTrackingChangedTableObject> GetChangeTrackingChangedTables(long? changeTrackingLastVersion)
+        {
+            var request = NuovaRichiestaCloudPorting("ChangeTrackingChangedTables", Method.GET);
+            request.AddParameter("changeTrackingLastVersion", changeTrackingLastVersion, ParameterType.QueryString);
+            return SendSimpleRequest<List<ChangeTrackingChangedTableObject>>(request) ?? new List<ChangeTrackingChangedTableObject>();
         }
 
         /// <summary>

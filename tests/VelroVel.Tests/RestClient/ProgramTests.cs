@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using VelroVel.Cloud.Porting.RestClient;
+using VelroVel.Cloud.Porting.Services.Base.Rest;
+using VelroVel.Tests.RestServices;
+using Xunit;
+
+namespace VelroVel.Tests.RestClient
+{
+    /// <summary>
+    /// Il programma come lo avvia lo scheduler, e il download.
+    /// </summary>
+    public class ProgramTests
+    {
+        [Fact]
+        public void ScheduledRun_WithTheDueDatabaseUnreachable_CallsTheCloudFirstAndEndsThroughGestioneErrore()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                // Il database DUE: una porta che chiude ogni connessione.
+                var databaseDue = new TcpListener(IPAddress.Loopback, 0);
+                databaseDue.Start();
+                Task.Run(async () => { while (true) (await databaseDue.AcceptTcpClientAsync()).Close(); });
+
+                var cartella = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                var cartellaProgramma = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+                foreach (var file in Directory.GetFiles(cartellaProgramma, "*", SearchOption.AllDirectories))
+                {
+                    var destinazione = Path.Combine(cartella, file.Substring(cartellaProgramma.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(destinazione));
+                    File.Copy(file, destinazione);
+                }
+
+                var configurazione = JObject.Parse(File.ReadAllText(Path.Combine(cartella, "Velrovel.Cloud.Porting.Config.json")));
+                configurazione["VelroVelCloudPorting"]["Configuration"]["AutoUpdate"] = true;
+                configurazione["VelroVelCloudPorting"]["Configuration"]["AutoUpdateServer"] = cloud.OptionManagerIdentifier.Config.VelroVelCloud.WebApi.WebApiAddress;
+                configurazione["VelroVelCloudPorting"]["Configuration"]["IsSendErrorByEmail"] = false;
+                configurazione["VelroVelCloud"]["WebApi"]["WebApiAddress"] = cloud.OptionManagerIdentifier.Config.VelroVelCloud.WebApi.WebApiAddress;
+                configurazione["Due"]["Database"] = JObject.FromObject(new { DataSource = $"127.0.0.1,{((IPEndPoint)databaseDue.LocalEndpoint).Port}", InitialCatalog = "DUE", Username = "due" });
+                File.WriteAllText(Path.Combine(cartella, "Velrovel.Cloud.Porting.Config.json"), configurazione.ToString());
+
+                var avvio = new ProcessStartInfo("mono", "VelroVel.Cloud.Porting.RestClient.exe") { WorkingDirectory = cartella, UseShellExecute = false, RedirectStandardOutput = true };
+                avvio.EnvironmentVariables["MONO_IOMAP"] = "all";
+                using (var programma = Process.Start(avvio))
+                {
+                    programma.StandardOutput.ReadToEnd();
+                    Assert.True(programma.WaitForExit(120000));
+                }
+
+                databaseDue.Stop();
+                Assert.StartsWith("GET /api/VelroVelCloudPorting/ServerCurrentCpuUsage", cloud.Richieste.First());
+                Assert.StartsWith("PUT /api/VelroVelCloudPorting/UploadLastError", cloud.Richieste.Last());
+                Assert.Contains("Il porting è stato interrotto", File.ReadAllText(Path.Combine(cartella, "Logs", "VelroVel.Cloud.Porting.RestClient.Upload.log")));
+                Directory.Delete(cartella, true);
+            }
+        }
+
+        [Fact]
+        public void Download_HandsEachChangedTableToItsStep_AndSkipsTablesWithoutOne()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                cloud.Risposte["/api/VelroVelCloudPorting/ChangeTrackingChangedTables"] =
+                    "{\"data\":[{\"TabellaZefiro\":\"reparti\",\"Id\":3,\"SYS_CHANGE_OPERATION\":\"U\"},{\"TabellaZefiro\":\"articoli/retail\",\"Id\":5,\"SYS_CHANGE_OPERATION\":\"U\"}]}";
+                cloud.Risposte["/api/articoli/retail/5"] = "{\"data\":{\"Id\":5,\"Descrizione\":\"Pane\",\"ChiaveRaccordo\":\"tabArticoli.IdArticolo:\"}}";
+
+                new ChangeTrackingDownload(cloud.OptionManagerIdentifier, new BootstrapPortingDownloadRestService(cloud.OptionManagerIdentifier)).Execute();
+
+                Assert.Contains("GET /api/articoli/retail/5", cloud.Richieste);
+                Assert.DoesNotContain(cloud.Richieste, x => x.StartsWith("GET /api/reparti"));
+            }
+        }
+    }
+}

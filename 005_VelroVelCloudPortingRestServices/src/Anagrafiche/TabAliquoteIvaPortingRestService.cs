@@ -2,7 +2,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.Imposta;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
-using VelroVel.Cloud.Porting.RestServices.Upload.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
@@ -164,7 +163,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
             // Delete goes by link key built from the code, so it needs no stored remote id.
-            var rowID = dueKeyWrapper.StringKey;
+            var rowID = dueKeyWrapper.StringKey?.Trim();
 
             var request = new RestRequest("/api/Imposte", Method.DELETE)
             {

@@ -3,8 +3,6 @@ using System;
 using AutoMapper;
 using RestSharp;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Ubicazioni;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.UdM;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -12,9 +10,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.AreaCompetenza;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
-using VelroVel.Cloud.Core.FwkUtility;
-using VelroVel.Cloud.Porting.Services.Base.SqlQuery;
-using VelroVel.Cloud.Porting.Services.Base.SqlQuery.SqlXmlMapping;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche

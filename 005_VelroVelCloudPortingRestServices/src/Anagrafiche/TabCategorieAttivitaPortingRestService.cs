@@ -4,7 +4,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.ChangeTracking.TableRelationship;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using RestSharp;
 using System;
@@ -44,7 +43,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 case CloudPortingType.AllTables:
                     // A forced upload ignores change tracking and takes every id returned by the
                     // query configured for this table.
-                    var tutti = new TabCassePortingService(_optionManagerIdentifier).GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query);
+                    var tutti = new TabCategorieAttivitaPortingService(_optionManagerIdentifier).GetAllId(_optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query);
                     foreach (var id in tutti)
                         ExecuteAction(tabellaDue, new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, id);
                     break;

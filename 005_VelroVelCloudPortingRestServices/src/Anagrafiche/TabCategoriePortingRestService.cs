@@ -5,7 +5,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.ChangeTracking.TableRelationship;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using RestSharp;

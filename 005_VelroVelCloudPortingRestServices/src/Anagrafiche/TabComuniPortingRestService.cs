@@ -1,6 +1,5 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Comune;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.Log;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;

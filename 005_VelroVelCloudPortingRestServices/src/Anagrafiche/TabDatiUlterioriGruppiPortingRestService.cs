@@ -10,7 +10,6 @@ using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using System;
 using System.Linq;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
-using VelroVel.Cloud.Porting.Services.ChangeTracking.ChangeTrackingService;
 using RestSharp;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using System.Threading;
@@ -151,7 +150,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                   Timeout       = 120_000,
                                   JsonSerializer = NewtonsoftJsonSerializer.Default
                               };
-            request.AddParameter("id", idCloud, ParameterType.UrlSegment);
+            request.AddParameter("id", idCloud, ParameterType.QueryString);
             request.AddJsonBody(datoUlterioreGruppoDtoSave);
 
             SendRequest<DatoUlterioreGruppoDto>(request, dueKeyWrapper);
@@ -169,7 +168,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                                   Timeout       = 120_000,
                                                   JsonSerializer = NewtonsoftJsonSerializer.Default
                                               };
-                request.AddParameter("chiaveRaccordo", string.Format(_tabDatiUlterioriGruppiPortingService.ChiaveRaccordo, value), ParameterType.UrlSegment);
+                request.AddParameter("chiaveRaccordo", string.Format(_tabDatiUlterioriGruppiPortingService.ChiaveRaccordo, value), ParameterType.QueryString);
 
                 SendRequest(request, dueKeyWrapper);
         }

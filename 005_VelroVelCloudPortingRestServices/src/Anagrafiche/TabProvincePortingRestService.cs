@@ -1,14 +1,11 @@
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Provincia;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
-using VelroVel.Cloud.Porting.RestServices.Classi;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
-using VelroVel.Cloud.Porting.Services.Upload.Configurazione;
-using VelroVel.Cloud.Porting.Services.Utils.Upload;
 using VelroVel.Cloud.Porting.Init;
 using Newtonsoft.Json;
 using RestSharp;

@@ -4,10 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using VelroVel.Cloud.Porting.Services.Upload.Configurazione;
-using VelroVel.Cloud.Porting.Services.Utils.Upload;
 using RestSharp.Serializers;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Configurazione;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
@@ -15,7 +12,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Init;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.RestServices.Classi;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 
 

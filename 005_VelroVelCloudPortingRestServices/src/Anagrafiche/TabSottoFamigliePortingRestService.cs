@@ -127,7 +127,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             switch (cloudPortingType)
             {
                 case CloudPortingType.ChangeTracking:
-                    var allIdChangeTracking = GetChangededTable<TabSottoFamiglieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
+                    var allIdChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabSottoFamiglieChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     // The count is set before sending so progress is measured against the full
                     // change set.

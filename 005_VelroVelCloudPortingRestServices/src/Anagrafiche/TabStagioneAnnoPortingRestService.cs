@@ -35,7 +35,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             switch (cloudPortingType)
             {
                 case CloudPortingType.ChangeTracking:
-                    var allIdChangeTracking = GetChangededTable<TabStagioneAnnoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
+                    var allIdChangeTracking = ChangeTrackingPortingService.GetChangededTable<TabStagioneAnnoChangeTracking>(tabellaDue, CloudPortingType.ChangeTracking);
 
                     ChangeTrackingTotaleModificheEntita = allIdChangeTracking.Count;
 

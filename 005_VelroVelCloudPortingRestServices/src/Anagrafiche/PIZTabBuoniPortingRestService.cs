@@ -238,7 +238,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     JsonSerializer = NewtonsoftJsonSerializer.Default
                 };
 
-                restRequest.AddParameter("id", idCloud, ParameterType.QueryString);
+                restRequest.AddParameter("id", buonoDtos.OggettoGraficoDto.Id, ParameterType.QueryString);
                 restRequest.AddJsonBody(buonoDtoSaves.OggettoGraficoDtoSave);
                 SendRequest<OggettoGraficoDto>(restRequest, dueKeyWrapper);
             }

@@ -6,7 +6,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.OggettoGrafico;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
-using VelroVel.Cloud.Core.Query;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;

@@ -223,7 +223,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                         var request3 = new RestRequest("/api/Prodotti", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default };
                                         var prodottoDtoSave = new Core.Dto.Anagrafiche.Prodotto.ProdottoDtoSave { ArticoloId = menuRistorazioneDettaglioDtoSave.IdCloudArticolo.Value, CombinazioneId = resultCombinazione?.CombinazioneId };
                                         request3.AddJsonBody(prodottoDtoSave);
-                                        var productPost = SendRequest<Core.Dto.Anagrafiche.Prodotto.ProdottoDto>(request3);
+                                        var productPost = SendRequest<Core.Dto.Anagrafiche.Prodotto.ProdottoDto>(request3, null);
                                         if (productPost?.Id != null)
                                         {
                                             menuRistorazioneDettaglioDtoSave.MenuRistorazioneDettaglioDtoSave.ProdottoId = productPost.Id.Value;

@@ -7,7 +7,6 @@ using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
-using VelroVel.Cloud.Porting.Services.Upload.Base;
 using RestSharp;
 using System.Linq;
 using CategoriaGruppo = VelroVel.Cloud.Core.Dto.Anagrafiche.CategoriaGruppo;

@@ -11,7 +11,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabArticoli;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.PIZTabPietanze;
 using Newtonsoft.Json;

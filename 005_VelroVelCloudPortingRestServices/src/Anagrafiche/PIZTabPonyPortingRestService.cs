@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Base;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Fattorino;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Core.Dto.Base;
@@ -10,8 +9,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.Enumeratori;
-using VelroVel.Cloud.Porting.Services.Icarus;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using RestSharp;
 

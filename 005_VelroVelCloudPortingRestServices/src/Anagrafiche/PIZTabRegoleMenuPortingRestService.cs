@@ -4,8 +4,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.Enumeratori;
-using VelroVel.Cloud.Porting.Services.Icarus;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using RestSharp;
 using System;

@@ -187,7 +187,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 var changeTracking = changeTrackingResult.FirstOrDefault();
 
                 ExecuteAction(tabellaDue:"PIZ_tabTavoli",
-                    baseChangeTrackingDue: changeTracking,
+                    baseChangeTracking: changeTracking,
                     new DueKeyWrapper()
                     {
                         IntKeys = new int[]

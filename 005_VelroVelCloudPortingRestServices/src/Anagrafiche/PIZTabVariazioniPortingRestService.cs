@@ -16,7 +16,6 @@ using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabArticoli;
 using RestSharp;

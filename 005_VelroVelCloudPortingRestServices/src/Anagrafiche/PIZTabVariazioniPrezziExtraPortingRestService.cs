@@ -101,7 +101,7 @@ public class PIZTabVariazioniPrezziExtraPortingRestService : PortingUploadRestSe
             case CloudPortingType.AllTables:
                 var articoloPortingService = new PIZTabVariazioniPrezziExtraPortingService(_optionManagerIdentifier);
                 // When the table has no configured query, null is passed on to GetAllId.
-                var query = OptionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
+                var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 
                 var articoloDueKeys = articoloPortingService.GetAllId(query);
                 

@@ -2,7 +2,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaAbi;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
-using VelroVel.Cloud.Porting.RestServices.Upload.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;

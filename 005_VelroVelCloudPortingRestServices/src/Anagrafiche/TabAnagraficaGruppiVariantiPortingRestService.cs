@@ -84,9 +84,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            // The id is supplied as a URL segment parameter, while the resource path itself
-            // carries no id placeholder.
-            restRequest.AddParameter("id", idCloud, ParameterType.UrlSegment);
+            restRequest.AddParameter("id", idCloud, ParameterType.QueryString);
             restRequest.AddBody(model);
 
             SendRequest<VarianteProdottoGruppoDto>(restRequest, dueKeyWrapper);
@@ -108,7 +106,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // The delete is keyed by a link key made by formatting the local integer id into the
             // service's ChiaveRaccordo pattern, not by the cloud id, so it works even when no
             // cloud id was ever stored.
-            restRequest.AddParameter("chiaveRaccordo", string.Format(_anagraficaGruppiVariantiPortingService!.ChiaveRaccordo, id), ParameterType.UrlSegment);
+            restRequest.AddParameter("chiaveRaccordo", string.Format(_anagraficaGruppiVariantiPortingService!.ChiaveRaccordo, id), ParameterType.QueryString);
 
             SendRequest(restRequest, dueKeyWrapper);
         }

@@ -98,9 +98,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            // The cloud id goes in as a URL segment parameter on a path that has no matching
-            // placeholder.
-            restRequest.AddParameter("id", idCloud, ParameterType.UrlSegment);
+            restRequest.AddParameter("id", idCloud, ParameterType.QueryString);
             restRequest.AddJsonBody(model);
 
             SendRequest<VarianteProdottoDto>(restRequest, dueKeyWrapper);
@@ -121,7 +119,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The delete targets the link key built from the local integer id with the
             // ChiaveRaccordo format, so it does not depend on a stored cloud id.
-            restRequest.AddParameter("chiaveRaccordo", string.Format(_anagraficaVariantiPortingService!.ChiaveRaccordo, id), ParameterType.UrlSegment);
+            restRequest.AddParameter("chiaveRaccordo", string.Format(_anagraficaVariantiPortingService!.ChiaveRaccordo, id), ParameterType.QueryString);
 
             SendRequest(restRequest, dueKeyWrapper);
         }

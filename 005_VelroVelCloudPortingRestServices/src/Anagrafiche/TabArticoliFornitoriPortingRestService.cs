@@ -5,8 +5,6 @@ using RestSharp;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Base;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Ubicazioni;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.UdM;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -14,9 +12,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.AreaCompetenza;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
-using VelroVel.Cloud.Core.FwkUtility;
-using VelroVel.Cloud.Porting.Services.Base.SqlQuery;
-using VelroVel.Cloud.Porting.Services.Base.SqlQuery.SqlXmlMapping;
 using VelroVel.Cloud.Core.Dto.Base.DtoSave;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloFornitore;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
@@ -140,7 +135,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 string codiceFornitore = dueKeyWrapper.StringKey;
 
                 // se non lo trova Crea
-                request.AddOrUpdateParameter("$filter", $"ChiaveRaccordo EqualTo ('{string.Format(_tabArticoliFornitoriPortingService.ChiaveRaccordo, idArticolo, idFornitore, codiceFornitore?.Replace(" ", "").Replace("'", "_APICE_"))}'", ParameterType.QueryString);
+                request.AddOrUpdateParameter("$filter", $"ChiaveRaccordo EqualTo ('{string.Format(_tabArticoliFornitoriPortingService.ChiaveRaccordo, idArticolo, idFornitore, codiceFornitore?.Replace(" ", "").Replace("'", "_APICE_"))}')", ParameterType.QueryString);
                 // Only the first result is used; the page size just bounds the response.
                 request.AddOrUpdateParameter("$pagesize", "200", ParameterType.QueryString);
                 request.AddOrUpdateParameter("$page", "1", ParameterType.QueryString);
@@ -198,9 +193,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            // The supplier code goes into the link key as it is here, without the space and quote
-            // replacement used in the ExecutePut search.
-            request.AddParameter("chiaveRaccordo", string.Format(_tabArticoliFornitoriPortingService.ChiaveRaccordo, id1, id2, id3), ParameterType.QueryString);
+            request.AddParameter("chiaveRaccordo", string.Format(_tabArticoliFornitoriPortingService.ChiaveRaccordo, id1, id2, id3?.Replace(" ", "").Replace("'", "_APICE_")), ParameterType.QueryString);
 
             SendRequest(request, dueKeyWrapper);
         }

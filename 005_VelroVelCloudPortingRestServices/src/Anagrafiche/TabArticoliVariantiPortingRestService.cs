@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VelroVel.Cloud.Core.Domain;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Anagrafica;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
 using VelroVel.Cloud.Core.Dto.Base;
-using VelroVel.Cloud.Core.Enumeratori;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.Interfaces.Anagrafiche;
-using VelroVel.Cloud.Core.Interfaces.Anagrafiche.Prodotti;
 using VelroVel.Cloud.Porting.Init;
 using RestSharp.Serializers;
 using RestSharp;
@@ -20,11 +15,9 @@ using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Combinazione;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo.Prezzi;
 using Newtonsoft.Json;
 using System.Net.Http;
 using RestSharp.Authenticators;
-using VelroVel.Cloud.Core.FwkErrori;
 
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {

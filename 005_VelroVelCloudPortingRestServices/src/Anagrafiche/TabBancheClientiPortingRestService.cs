@@ -53,7 +53,7 @@ public class TabBancheClientiPortingRestService : PortingUploadRestService
                 return changectTrackingRecords;
             case CloudPortingType.AllTables:
                 var tabBancheClientiPortingService = new TabBancheClientiPortingService(_optionManagerIdentifier);
-                var query = OptionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
+                var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 
                 var tabBancheClientiDueKeys = tabBancheClientiPortingService.GetAllId(query);
                 

@@ -10,7 +10,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.ChangeTrackingSaved;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode;
 using RestSharp;

@@ -3,7 +3,6 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaCab;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
-using VelroVel.Cloud.Porting.Services.Base.JsonSerializer;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;

@@ -173,5 +173,21 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             deleteRequest.AddParameter("chiaveRaccordo", string.Format(_tabPrezziVenditaPortingService.ChiaveRaccordo, idListino, idArticolo, idVariante1, idVariante2, idVariante3), ParameterType.QueryStringWithoutEncode);
             SendRequest(deleteRequest, dueKeyWrapper);
         }
+
+        /// <summary>
+        /// Le chiavi DUE della tabella che il cloud esclude dal caricamento forzato; nessuna se il cloud non ne dà.
+        /// </summary>
+        private List<string> GetExcludedPortingIds(ExcludedPortingIdsRequest excludedPortingIdsRequest)
+        {
+            var request = new RestRequest("/api/VelroVelCloudPorting/ExcludedPortingIds", Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                Timeout = 120000,
+                JsonSerializer = NewtonsoftJsonSerializer.Default
+            };
+            request.AddParameter("clientIdentifier", _optionManagerIdentifier?.Config?.VelroVelCloud?.WebApi?.ClientIdentifier, ParameterType.QueryString);
+            request.AddJsonBody(excludedPortingIdsRequest);
+            return SendRequest<List<string>>(request, null) ?? new List<string>();
+        }
     }
 }

@@ -1,9 +1,13 @@
+using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
+using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
 using VelroVel.Cloud.Porting.Services.Base;
 
 namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabClienti
 {
     /// <summary>
-    /// I clienti (tabClienti), soggetti con il loro indirizzo nel cloud.
+    /// I clienti (tabClienti), soggetti con il loro indirizzo nel cloud; l'indirizzo porta la chiave di raccordo del
+    /// cliente, con cui il rest service lo cerca e lo cancella. DUE non mostra l'agente del cliente: il legame resta
+    /// vuoto.
     /// </summary>
     public class TabClientiPortingService : BaseUploadPortingService<SoggettoDtoSaveObject, SoggettoDtoSaveObject, SoggettoDtoObject>
     {
@@ -14,5 +18,35 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabClienti
         protected override string TabellaDue => "tabClienti";
 
         protected override string[] ChiaviTabellaDue => new[] { "IdCliente" };
+
+        public override string ChiaveRaccordo => "tabClienti.IdCLiente:{0}";
+
+        protected override string ColonneDto => "CAST(t.IdCliente AS nvarchar(20)) AS Codice, CAST(1 AS bit) AS IsCliente, " +
+                                                "(SELECT IdCloud FROM tabValute WHERE Valuta = t.valuta) AS ValutaAcquistoId, t.IdCloud AS SoggettoId, CAST(1 AS bit) AS IsIndirizzoPredefinito";
+
+        public override SoggettoDtoSaveObject FromDbToDtoInsert(DueKeyWrapper dueKeyWrapper, SoggettoDtoObject entityDto = null)
+        {
+            var rigaDue = GetRigaDue(dueKeyWrapper);
+            return rigaDue == null ? null : new SoggettoDtoSaveObject
+            {
+                SoggettoDtoSave = FromRigaDue<SoggettoDtoSave>(rigaDue, entityDto?.SoggettoDto),
+                SoggettoIndirizzoDtoSave = FromRigaDue<SoggettoIndirizzoDtoSave>(rigaDue, entityDto?.SoggettoIndirizzoDto)
+            };
+        }
+
+        public override SoggettoDtoSaveObject FromDbToDtoUpdate(DueKeyWrapper dueKeyWrapper, SoggettoDtoObject entityDto = null)
+        {
+            return FromDbToDtoInsert(dueKeyWrapper, entityDto);
+        }
+
+        public SoggettoDtoSaveObject FromDbToDtoInsertSoggetto(DueKeyWrapper dueKeyWrapper, SoggettoDtoObject entityDto = null)
+        {
+            return FromDbToDtoInsert(dueKeyWrapper, entityDto);
+        }
+
+        public SoggettoDtoSaveObject FromDbToDtoUpdateSoggetto(DueKeyWrapper dueKeyWrapper, SoggettoDtoObject entityDto = null)
+        {
+            return FromDbToDtoInsert(dueKeyWrapper, entityDto);
+        }
     }
 }

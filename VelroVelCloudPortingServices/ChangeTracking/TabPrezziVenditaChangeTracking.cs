@@ -1,0 +1,13 @@
+using VelroVel.Cloud.Porting.Services.Base;
+
+namespace VelroVel.Cloud.Porting.Services.ChangeTracking
+{
+    public class TabPrezziVenditaChangeTracking : BaseChangeTracking
+    {
+        public int IdListino { get; set; }
+        public int IdArticolo { get; set; }
+        public int idVariante1 { get; set; }
+        public int idVariante2 { get; set; }
+        public int idVariante3 { get; set; }
+    }
+}

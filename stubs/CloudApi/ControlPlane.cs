@@ -177,6 +177,11 @@ namespace VelroVel.Cloud.CloudApi
                 case "AddCombinationsRistorazione":
                     AddCombinationsRistorazione(corpo.ToObject<List<long>>(), richiesta.Utente?.AziendaId);
                     return null;
+                case "ExcludedPortingIds":
+                    // Le esclusioni sono entità della risorsa EsclusioniPorting: la tabella DUE e la chiave esclusa.
+                    var tabellaDue = corpo?.Value<string>("TabellaDue");
+                    return _stato.Risorsa("EsclusioniPorting").Where(x => string.Equals(x.Value<string>("TabellaDue"), tabellaDue, StringComparison.OrdinalIgnoreCase))
+                        .Select(x => x.Value<string>("ChiaveDue")).ToList();
                 default:
                     throw new RichiestaException(404, "NotFound", $"POST {metodo} non esiste nel piano di controllo.");
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Reflection;
 using log4net;
@@ -93,6 +94,22 @@ namespace VelroVel.Cloud.Porting.Services.Base.Rest
         public T SendSimpleRequest<T>(IRestRequest request)
         {
             return SendRequest<T>(request, null);
+        }
+
+        /// <summary>
+        /// Le chiavi DUE della tabella che il cloud esclude dal caricamento forzato; nessuna se il cloud non ne dà.
+        /// </summary>
+        protected List<string> GetExcludedPortingIds(ExcludedPortingIdsRequest excludedPortingIdsRequest)
+        {
+            var request = new RestRequest("/api/VelroVelCloudPorting/ExcludedPortingIds", Method.POST)
+            {
+                RequestFormat = DataFormat.Json,
+                Timeout = 120000,
+                JsonSerializer = NewtonsoftJsonSerializer.Default
+            };
+            request.AddParameter("clientIdentifier", _optionManagerIdentifier?.Config?.VelroVelCloud?.WebApi?.ClientIdentifier, ParameterType.QueryString);
+            request.AddJsonBody(excludedPortingIdsRequest);
+            return SendRequest<List<string>>(request, null) ?? new List<string>();
         }
 
         /// <summary>

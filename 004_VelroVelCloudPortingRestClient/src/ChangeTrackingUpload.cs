@@ -1,12 +1,10 @@
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzinoDettaglio;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Init;
-using VelroVel.Cloud.Porting.Models.ChangeTracking;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Chiusure;
 using VelroVel.Cloud.Porting.RestServices.Upload.Documenti;
@@ -1130,7 +1128,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                                 IudOperationType = IudOperationType.Insert,
                                 Id = -1, //non necessario in caso di insert
                                 NumeroDocumento = -1, //non obbligatorio
-                                TipoDocumentoCausaleDocumentoId = (long)TipoDocumentoCausaleDocumentoType.DDT,
+                                TipoDocumentoCausaleDocumentoId = (long)TemplateDocumentoType.DocumentoTrasportoAttivo,
                                 SoggettoId = 553029,
                                 MagazzinoId = 1348,
                                 MagazzinoSecondarioId = 1357,

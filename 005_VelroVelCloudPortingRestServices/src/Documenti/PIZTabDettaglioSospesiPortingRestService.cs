@@ -2,7 +2,6 @@ using System.Linq;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkMappingProfile;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services;

@@ -13,7 +13,6 @@ using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using VelroVel.Cloud.Porting.Init;
 using RestSharp;

@@ -1,14 +1,12 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.MiniComanda;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkExtensions;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Documenti;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using RestSharp;
 using System.Linq;

@@ -1,12 +1,10 @@
 using VelroVel.Cloud.Porting.RestServices.Base;
-using VelroVel.Cloud.Porting.Services.Backup;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
 using VelroVel.Cloud.Core.Dto.Documenti.Sospeso;
 using VelroVel.Cloud.Porting.Init;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using RestSharp;

@@ -137,7 +137,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         #endregion
 
         #region specific methods
-        private bool ManageErrors(VelroVel.Cloud.Porting.Services.Base.Rest.DTOApiResponse<VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio.FatturaDettaglioDto> response, VelroVel.Cloud.Porting.Services.Base.DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio.FatturaDettaglioDto> response, VelroVel.Cloud.Porting.Services.Base.DueKeyWrapper dueKeyWrapper)
         {
             // Livello counts the header re-uploads made for this wrapper. Past 20 the line is
             // logged as discarded and marked with IdCloud -1, which stops the recursion through

@@ -332,7 +332,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             }
         }
 
-        private bool ManageErrors(Porting.Services.Base.Rest.DTOApiResponse<MovimentoMagazzinoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<MovimentoMagazzinoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
             // A conflict naming dbo.MovimentoMagazzino means the header is missing in the cloud.
             // The header is sent first, and the caller then retries the detail.

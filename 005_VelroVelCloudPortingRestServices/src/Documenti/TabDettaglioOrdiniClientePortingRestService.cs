@@ -10,7 +10,6 @@ using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.Original;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using VelroVel.Cloud.Porting.Init;
 using RestSharp;
@@ -213,7 +212,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// Returns true when the cause was repaired and the POST should be retried. It returns
         /// false to discard the change, including for any unrecognised result code.
         /// </summary>
-        private bool ManageErrors(DTOApiResponse<OrdineClienteDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<OrdineClienteDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
             if (response.result_code == "NotFoundUnitaMisuraConversione")
             {

@@ -192,7 +192,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         }
 
         #region Private Methods
-        private bool ManageErrors(DTOApiResponse<OrdineFornitoreDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<OrdineFornitoreDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
             if (response.result_code == "NotFoundUnitaMisuraConversione")
             {

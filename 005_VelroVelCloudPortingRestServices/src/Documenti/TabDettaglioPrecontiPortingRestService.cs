@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.Articoli;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoDettaglio;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscaleDettaglio;
@@ -7,7 +6,6 @@ using static VelroVel.Cloud.Core.FwkEnumeratori;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.Utils.FunctionUtil;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
@@ -15,10 +13,8 @@ using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
+using VelroVel.Cloud.Porting.Services.ORM;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
-using VelroVel.Cloud.Porting.Services.Utility;
-using VelroVel.Cloud.Porting.Services.Utility;
 using VelroVel.Cloud.Porting.Services;
 using Newtonsoft.Json;
 using RestSharp;
@@ -349,7 +345,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// header was pushed successfully. Every other outcome returns false, and the line is
         /// marked -1 whenever the depth cap is hit or the local header is missing.
         /// </summary>
-        private bool ManageErrors(DTOApiResponse<PrecontoDettaglioDto>? response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PrecontoDettaglioDto>? response, DueKeyWrapper dueKeyWrapper)
         {
             // Livello counts the header pushes already tried for this wrapper. Past 20 the line is
             // discarded, which stops the POST/PUT recursion from running indefinitely.
@@ -395,7 +391,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// It also returns true after the header push whatever that push returned, so the retry
         /// then depends on the Livello cap alone.
         /// </summary>
-        private bool ManageErrors(DTOApiResponse<ScontrinoNonFiscaleDettaglioDto>? response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ScontrinoNonFiscaleDettaglioDto>? response, DueKeyWrapper dueKeyWrapper)
         {
             if (dueKeyWrapper.Livello > 20)
             {
@@ -628,7 +624,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// </summary>
         public override bool ExecuteImportRelatedEntity(DueKeyWrapper dueKeyWrapper)
         {
-            TabDettaglioPreconti? record = _tabDettaglioPrecontiPortingService.GetRecordDue(dueKeyWrapper);
+            tabDettaglioPreconti? record = _tabDettaglioPrecontiPortingService.GetRecordDue(dueKeyWrapper);
             if (record is null)
             {
                 return false;

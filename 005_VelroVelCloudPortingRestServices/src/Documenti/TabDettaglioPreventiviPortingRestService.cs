@@ -7,7 +7,6 @@ using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using RestSharp;
 using RestSharp.Serializers;
@@ -170,7 +169,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// Tries to repair the cause of a failed post or put; true means the caller may resend,
         /// false means the row is given up.
         /// </summary>
-        private bool ManageErrors(Services.Base.Rest.DTOApiResponse<PreventivoDettaglioDto> response,
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PreventivoDettaglioDto> response,
             DueKeyWrapper dueKeyWrapper)
         {
             //2.1 Se restituisce un errore perchè non è presente la Unità di misura del dettaglio preventivo 

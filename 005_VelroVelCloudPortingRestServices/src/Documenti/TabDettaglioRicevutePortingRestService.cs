@@ -9,7 +9,6 @@ using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using System.Linq;
 using RestSharp;
@@ -163,7 +162,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         }
 
         private bool ManageErrors(
-            DTOApiResponse<RicevutaDettaglioDto> response,
+            VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<RicevutaDettaglioDto> response,
             DueKeyWrapper dueKeyWrapper)
         {
             // Only a constraint conflict that names dbo.Ricevuta is handled here, meaning the

@@ -11,7 +11,6 @@ using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using static Newtonsoft.Json.JsonConvert;
@@ -320,7 +319,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
         }
 
-        private bool ManageErrors(DTOApiResponse<ScontrinoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ScontrinoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
             // Recursion cap. Each header resend raises Livello and the caller then retries the
             // detail, so after more than 20 rounds the line is marked -1 and dropped instead of
@@ -364,7 +363,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
         }
 
-        private bool ManageErrors(DTOApiResponse<PrecontoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
+        private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PrecontoDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
             // This shares the same cap of 20 rounds as the receipt overload, but here the line is
             // only logged, not marked -1.
@@ -507,11 +506,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 return false;
             }
 
-            // The recovered id is saved with AggiornaIdCloudDue, not with the pre-bill variant.
+            // The recovered id is saved in the pre-bill column.
             if (apiResponse != null && apiResponse.data != null && apiResponse.data.Id != null)
             {
                 dueKeyWrapper.IdCloud = apiResponse?.data?.Id.Value;
-                _tabDettaglioScontriniPortingService?.AggiornaIdCloudDue(dueKeyWrapper);
+                _tabDettaglioScontriniPortingService?.AggiornaIdCloudDuePreconto(dueKeyWrapper);
             }
 
             return true;

@@ -1,7 +1,6 @@
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaPagamento;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
-using VelroVel.Cloud.Core.FwkUtils;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;

@@ -1,8 +1,6 @@
 using AutoMapper;
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Dto.Anagrafiche.FidelityConfig;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
-using VelroVel.Cloud.Core.Dto.Coupon.CouponMagazzino;
 using VelroVel.Cloud.Core.Dto.Coupon.CouponRegola;
 using VelroVel.Cloud.Core.Dto.Documenti.Fattura;
 using VelroVel.Cloud.Core.Dto.Documenti.FatturaDettaglio;
@@ -10,7 +8,6 @@ using VelroVel.Cloud.Core.Dto.Fidelity;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Logger;
-using VelroVel.Cloud.Core.Object._PortingObject;
 using VelroVel.Cloud.Core.Object.Coupon;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
@@ -19,13 +16,10 @@ using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using VelroVel.Cloud.Porting.Services.ORM;
-using VelroVel.Cloud.Porting.Services.Rest;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
-using VelroVel.Cloud.Porting.Services.Util;
 using Newtonsoft.Json;
 using RestSharp;
 using System;
@@ -37,10 +31,8 @@ using VelroVel.Cloud.Core.Dto.Fidelity.Base;
 using VelroVel.Cloud.Core.Object.Coupon;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
 using VelroVel.Cloud.Porting.Services.Config.TableConfig;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
 using VelroVel.Cloud.Porting.Services.ORM;
-using VelroVel.Cloud.Porting.Services.Util;
 using Newtonsoft.Json;
 using RestSharp;
 using System;
@@ -272,7 +264,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// </summary>
         public override bool ExecuteImportRelatedEntity(DueKeyWrapper dueKeyWrapper)
         {
-            TabTestateFatture fatturaDue = _tabTestateFatturePortingService.GetRecordDue(dueKeyWrapper);
+            tabTestateFatture fatturaDue = _tabTestateFatturePortingService.GetRecordDue(dueKeyWrapper);
 
             if (fatturaDue == null)
                 return false;

@@ -1,5 +1,4 @@
 using VelroVel.Cloud.Core;
-using VelroVel.Cloud.Core.Dto.Documenti.DataContracts.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Dto.Documenti.MovimentoMagazzino;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
@@ -7,7 +6,6 @@ using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.RestServices.Base;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Services.Upload;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;

@@ -5,10 +5,8 @@ using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
 using VelroVel.Cloud.Core.Dto.Base;
 using VelroVel.Cloud.Core.Dto.Documenti.Preconto;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoDettaglio;
-using VelroVel.Cloud.Core.Dto.Documenti.PreloadScontrinoNonFiscale;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscale;
 using VelroVel.Cloud.Core.Dto.Fidelity;
-using VelroVel.Cloud.Core.Enumerators;
 using VelroVel.Cloud.Core.Exception;
 using static VelroVel.Cloud.Core.FwkEnumeratori;
 using VelroVel.Cloud.Core.Object.Coupon;
@@ -18,12 +16,10 @@ using VelroVel.Cloud.Porting.Services;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Base.Rest;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
 using VelroVel.Cloud.Porting.Init;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabClienti;
 using VelroVel.Cloud.Porting.Services.Upload.Documenti;
-using VelroVel.Cloud.Porting.Services.Upload.Documentig;
 using RestSharp;
 using System;
 using System.Collections.Generic;
@@ -92,7 +88,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 };
                 request.AddJsonBody(precontoDtoSave);
 
-                DTOApiResponse<PrecontoDto> dtoApiResponse = SendRequestForApiResponse<PrecontoDto>(request, dueKeyWrapper);
+                VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PrecontoDto> dtoApiResponse = SendRequestForApiResponse<PrecontoDto>(request, dueKeyWrapper);
 
                 // On IndexUnique the document already exists in the cloud. Its id is saved locally
                 // and the data is sent as an update, so a repeated insert becomes an update
@@ -115,7 +111,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 // of the local record.
                 if (!string.IsNullOrEmpty(dtoApiResponse?.result_code))
                 {
-                    TabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
+                    tabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
                     return ManageErrorsSezionale(dtoApiResponse.result_code, dtoApiResponse.error_message, tabTestatePreconti?.Bollettario, _tabBollettariPortingService);
 
                 }
@@ -164,7 +160,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 };
                 request.AddJsonBody(scontrinoNonFiscaleDtoSave);
 
-                DTOApiResponse<ScontrinoNonFiscaleDto> dtoApiResponse = SendRequestForApiResponse<ScontrinoNonFiscaleDto>(request, dueKeyWrapper);
+                VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ScontrinoNonFiscaleDto> dtoApiResponse = SendRequestForApiResponse<ScontrinoNonFiscaleDto>(request, dueKeyWrapper);
 
                 if (dtoApiResponse.result_code == "IndexUnique")
                 {
@@ -180,7 +176,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                 if (!string.IsNullOrEmpty(dtoApiResponse?.result_code))
                 {
-                    TabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
+                    tabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
                     return ManageErrorsSezionale(dtoApiResponse.result_code, dtoApiResponse.error_message, tabTestatePreconti?.Bollettario, _tabBollettariPortingService);
 
                 }
@@ -231,10 +227,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                 request.AddJsonBody(precontoDtoSave);
 
-                DTOApiResponse<PrecontoDto> dtoApiResponse = SendRequestForApiResponse<PrecontoDto>(request, dueKeyWrapper);
+                VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PrecontoDto> dtoApiResponse = SendRequestForApiResponse<PrecontoDto>(request, dueKeyWrapper);
                 if (!string.IsNullOrEmpty(dtoApiResponse?.result_code))
                 {
-                    TabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
+                    tabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
                     return ManageErrorsSezionale(dtoApiResponse.result_code, dtoApiResponse.error_message, tabTestatePreconti?.Bollettario, _tabBollettariPortingService);
                 }
 
@@ -265,10 +261,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
                 request.AddJsonBody(scontrinoNonFiscaleDtoSave);
 
-                DTOApiResponse<ScontrinoNonFiscaleDto> dtoApiResponse = SendRequestForApiResponse<ScontrinoNonFiscaleDto>(request, dueKeyWrapper);
+                VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ScontrinoNonFiscaleDto> dtoApiResponse = SendRequestForApiResponse<ScontrinoNonFiscaleDto>(request, dueKeyWrapper);
                 if (!string.IsNullOrEmpty(dtoApiResponse?.result_code))
                 {
-                    TabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
+                    tabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService?.GetRecordDue(dueKeyWrapper);
                     return ManageErrorsSezionale(dtoApiResponse.result_code, dtoApiResponse.error_message, tabTestatePreconti?.Bollettario, _tabBollettariPortingService);
                 }
 
@@ -350,7 +346,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
             // A header that is missing locally stops the import with false, so nothing related to
             // it is sent.
-            TabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService.GetRecordDue(dueKeyWrapper);
+            tabTestatePreconti tabTestatePreconti = _tabTestatePrecontiPortingService.GetRecordDue(dueKeyWrapper);
 
             if (tabTestatePreconti == null)
             {

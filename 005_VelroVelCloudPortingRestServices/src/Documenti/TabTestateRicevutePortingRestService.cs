@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VelroVel.Cloud.Porting.Services.ChangeTracking;
-using VelroVel.Cloud.Porting.Services.DbObject;
-using VelroVel.Cloud.Porting.Services.Option;
 using VelroVel.Cloud.Porting.Services.ORM;
 using VelroVel.Cloud.Core;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Prodotto;
@@ -73,7 +71,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
       };
       request.AddJsonBody((object) recordPosting);
-      DTOApiResponse<RicevutaDto> detailResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
+      VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<RicevutaDto> detailResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
       // "IndexUnique" means the cloud already holds this receipt. Its existing id is adopted, and
       // the local data is then sent with a PUT so the cloud copy matches.
       if (detailResponse.result_code == "IndexUnique")
@@ -93,7 +91,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       // header is passed along so that errors tied to the numbering series can be handled.
       if (!string.IsNullOrEmpty(detailResponse?.result_code))
       {
-        TabTestateRicevute recordDue = this._tabTestateRicevutePortingService?.GetRecordDue(dueKeyWrapper);
+        tabTestateRicevute recordDue = this._tabTestateRicevutePortingService?.GetRecordDue(dueKeyWrapper);
         return this.ManageErrorsSezionale(detailResponse.result_code, detailResponse.error_message, recordDue?.Bollettario, this._tabBollettariPortingService);
       }
       // A successful response without an id leaves the local cloud id unchanged.
@@ -129,12 +127,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
       };
       request.AddJsonBody((object) recordPosting);
-      DTOApiResponse<RicevutaDto> dtoApiResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
+      VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<RicevutaDto> dtoApiResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
       // An empty result code means success. Otherwise the same receipt-book error handling as in
       // ExecutePost decides the return value.
       if (string.IsNullOrEmpty(dtoApiResponse?.result_code))
         return true;
-      TabTestateRicevute recordDue = this._tabTestateRicevutePortingService?.GetRecordDue(dueKeyWrapper);
+      tabTestateRicevute recordDue = this._tabTestateRicevutePortingService?.GetRecordDue(dueKeyWrapper);
       return this.ManageErrorsSezionale(dtoApiResponse.result_code, dtoApiResponse.error_message, recordDue?.Bollettario, this._tabBollettariPortingService);
     }
 
@@ -202,7 +200,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
     /// </summary>
     public override bool ExecuteImportRelatedEntity(DueKeyWrapper dueKeyWrapper)
     {
-      TabTestateRicevute tabTestateRicevute = this._tabTestateRicevutePortingService.GetRecordDue(dueKeyWrapper);
+      tabTestateRicevute tabTestateRicevute = this._tabTestateRicevutePortingService.GetRecordDue(dueKeyWrapper);
       // Returns false only when the header is missing. Failures in the later steps surface as
       // exceptions.
       if (tabTestateRicevute == null)
@@ -551,7 +549,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
           };
           request2.AddJsonBody((object) recordZefiroFidelity1);
-          DTOApiResponse<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request2);
+          VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request2);
           if (!string.IsNullOrEmpty(dtoApiResponse.result_code))
           {
             int errorCode = -999;
@@ -672,7 +670,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
           };
           request.AddJsonBody((object) recordZefiro);
-          DTOApiResponse<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request);
+          VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request);
           if (!string.IsNullOrEmpty(dtoApiResponse.result_code))
           {
             int errorCode = -999;

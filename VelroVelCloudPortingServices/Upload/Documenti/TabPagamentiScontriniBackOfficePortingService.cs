@@ -1,10 +1,11 @@
+using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoPagamento;
 using VelroVel.Cloud.Porting.Services.Base;
 
 namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 {
     /// <summary>
-    /// I pagamenti degli scontrini (tabPagamentiScontriniBackOffice).
+    /// I pagamenti degli scontrini e dei preconti (tabPagamentiScontriniBackOffice).
     /// </summary>
     public class TabPagamentiScontriniBackOfficePortingService : BaseUploadPortingService<ScontrinoPagamentoDtoSave, ScontrinoPagamentoDtoSave, ScontrinoPagamentoDto>
     {
@@ -15,5 +16,41 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         protected override string TabellaDue => "tabPagamentiScontriniBackOffice";
 
         protected override string[] ChiaviTabellaDue => new[] { "id" };
+
+        protected override string ColonneDto => string.Join(", ",
+            DocumentiDue.DiTestataNonNullo("ScontrinoId", "tabTestateScontrini"),
+            DocumentiDue.DiTestataNonNullo("PrecontoId", "tabTestateScontrini", "IdCloudPreconto"),
+            DocumentiDue.Pagamento);
+
+        /// <summary>
+        /// Se il pagamento è di uno scontrino, non di un preconto (la sua testata).
+        /// </summary>
+        public bool IsScontrino(int id)
+        {
+            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabPagamentiScontriniBackOffice p JOIN tabTestateScontrini t ON t.idTestata = p.IdTestata WHERE p.id = @Id AND t.IsPreconto = 1", id);
+        }
+
+        #region I pagamenti dei preconti: PrecontoPagamento, con l'IdCloud in IdCloudPreconto
+        public PrecontoPagamentoDtoSave FromDbToDtoInsertPreconto(DueKeyWrapper dueKeyWrapper, PrecontoPagamentoDto entityDto = null)
+        {
+            var rigaDue = GetRigaDue(dueKeyWrapper);
+            return rigaDue == null ? null : FromRigaDue<PrecontoPagamentoDtoSave>(rigaDue, entityDto);
+        }
+
+        public PrecontoPagamentoDtoSave FromDbToDtoUpdatePreconto(DueKeyWrapper dueKeyWrapper, PrecontoPagamentoDto entityDto = null)
+        {
+            return FromDbToDtoInsertPreconto(dueKeyWrapper, entityDto);
+        }
+
+        public long? GetIdCloudFromChiaveTabellaDuePreconto(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudPreconto FROM tabPagamentiScontriniBackOffice WHERE id = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        public void AggiornaIdCloudDuePreconto(DueKeyWrapper dueKeyWrapper)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabPagamentiScontriniBackOffice SET IdCloudPreconto = @Valore WHERE id = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+        }
+        #endregion
     }
 }

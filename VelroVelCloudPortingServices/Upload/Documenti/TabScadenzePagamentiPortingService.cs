@@ -15,5 +15,10 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         protected override string TabellaDue => "tabScadenzePagamenti";
 
         protected override string[] ChiaviTabellaDue => new[] { "ID" };
+
+        protected override string ColonneDto => string.Join(", ",
+            DocumentiDue.DiTestataNonNullo("FatturaId", "tabTestateFatture"),
+            DocumentiDue.RifNonNullo("ModalitaIncassoId", "ModalitaIncasso", "Id", "IdPagamento"),
+            "t.DataPagamento AS DataScadenza");
     }
 }

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using VelroVel.Cloud.Core.Dto.Documenti.Fattura;
 using VelroVel.Cloud.Porting.Services.Base;
+using VelroVel.Cloud.Porting.Services.ORM;
 
 namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 {
     /// <summary>
-    /// Le testate delle fatture (tabTestateFatture).
+    /// Le testate delle fatture (tabTestateFatture), con le loro righe e scadenze e i passi di fidelity e coupon fatti nel cloud.
     /// </summary>
     public class TabTestateFatturePortingService : BaseUploadPortingService<FatturaDtoSave, FatturaDtoSave, FatturaDto>
     {
@@ -15,5 +17,49 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         protected override string TabellaDue => "tabTestateFatture";
 
         protected override string[] ChiaviTabellaDue => new[] { "idTestata" };
+
+        protected override string ColonneDto => string.Join(", ",
+            DocumentiDue.TestataVendita("idMagazzinoPartenza", "IdCassa", "IdTessera", "GuidDocumento"),
+            DocumentiDue.Rif("SoggettoIndirizzoDestinatarioId", "tabDestinazioni", "idDestinazione", "IdDestinazione", "IdCloudSoggettoIndirizzoRagioneSociale"),
+            DocumentiDue.Rif("MovimentoMagazzinoId", "tabTestateMagazzino", "IdTestata", "IdTestataMagazzino"));
+
+        /// <summary>
+        /// La riga DUE della fattura, con gli IdCloud del magazzino e del cliente; null se non c'è più.
+        /// </summary>
+        public tabTestateFatture GetRecordDue(DueKeyWrapper dueKeyWrapper)
+        {
+            var rigaDue = GetRigaDue(dueKeyWrapper);
+            return rigaDue == null ? null : Popola(new tabTestateFatture { IdCloudMagazzino = (long?)rigaDue["MagazzinoId"], IdCloudSoggetto = (long?)rigaDue["SoggettoId"] }, rigaDue);
+        }
+
+        public List<int> GetIdTabDettaglioFattureFromIdTestata(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioFatture WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        public List<int> GetIdTabScadenzePagamentiFromIdTestata(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiId(ConnectionString, "SELECT ID FROM tabScadenzePagamenti WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        #region Fidelity e coupon eseguiti nel cloud
+        public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+        }
+
+        public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+        }
+
+        /// <summary>
+        /// La riga (tabDettaglioFatture) il cui coupon rientrato è stato bruciato nel cloud.
+        /// </summary>
+        public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioFatture SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+        }
+        #endregion
     }
 }

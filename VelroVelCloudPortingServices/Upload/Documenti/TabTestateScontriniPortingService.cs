@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using VelroVel.Cloud.Core.Dto.Documenti.Preconto;
 using VelroVel.Cloud.Core.Dto.Documenti.Scontrino;
 using VelroVel.Cloud.Core.Object;
 using VelroVel.Cloud.Porting.Services.Base;
+using VelroVel.Cloud.Porting.Services.ORM;
 
 namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 {
     /// <summary>
-    /// Le testate degli scontrini (tabTestateScontrini), con i conteggi per cassa dei documenti del giorno di esercizio.
+    /// Le testate degli scontrini e dei preconti (tabTestateScontrini; IsPreconto dice quali sono preconti), con le loro righe e pagamenti, i passi di fidelity e coupon fatti nel cloud e i conteggi per cassa dei documenti del giorno di esercizio.
     /// </summary>
     public class TabTestateScontriniPortingService : BaseUploadPortingService<ScontrinoDtoSave, ScontrinoDtoSave, ScontrinoDto>
     {
@@ -19,6 +21,78 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         protected override string TabellaDue => "tabTestateScontrini";
 
         protected override string[] ChiaviTabellaDue => new[] { "idTestata" };
+
+        protected override string ColonneDto => DocumentiDue.TestataVendita("idMagazzino", "IdCassa", "IdFidelityCard", "GuidScontrino");
+
+        /// <summary>
+        /// Se la testata è uno scontrino, non un preconto; una testata che non c'è più conta come scontrino.
+        /// </summary>
+        public bool IsScontrino(int idTestata)
+        {
+            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabTestateScontrini WHERE idTestata = @Id AND IsPreconto = 1", idTestata);
+        }
+
+        /// <summary>
+        /// La riga DUE della testata, con gli IdCloud del magazzino e del cliente; null se non c'è più.
+        /// </summary>
+        public tabTestateScontrini GetRecordDue(DueKeyWrapper dueKeyWrapper)
+        {
+            var rigaDue = GetRigaDue(dueKeyWrapper);
+            return rigaDue == null ? null : Popola(new tabTestateScontrini { IdCloudMagazzino = (long?)rigaDue["MagazzinoId"], IdCloudSoggetto = (long?)rigaDue["SoggettoId"] }, rigaDue);
+        }
+
+        public List<int> GetIdTabDettaglioScontriniFromIdTestata(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioScontrini WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        public List<int> GetIdTabPagamentiScontriniFromIdTestata(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiId(ConnectionString, "SELECT id FROM tabPagamentiScontriniBackOffice WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        #region Fidelity e coupon eseguiti nel cloud
+        public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+        }
+
+        public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+        }
+
+        /// <summary>
+        /// La riga (tabDettaglioScontrini) il cui coupon rientrato è stato bruciato nel cloud.
+        /// </summary>
+        public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioScontrini SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+        }
+        #endregion
+
+        #region I preconti: Preconto, con l'IdCloud in IdCloudPreconto
+        public PrecontoDtoSave FromDbToDtoInsertPreconto(DueKeyWrapper dueKeyWrapper, PrecontoDto entityDto = null)
+        {
+            var rigaDue = GetRigaDue(dueKeyWrapper);
+            return rigaDue == null ? null : FromRigaDue<PrecontoDtoSave>(rigaDue, entityDto);
+        }
+
+        public PrecontoDtoSave FromDbToDtoUpdatePreconto(DueKeyWrapper dueKeyWrapper, PrecontoDto entityDto = null)
+        {
+            return FromDbToDtoInsertPreconto(dueKeyWrapper, entityDto);
+        }
+
+        public long? GetIdCloudFromChiaveTabellaDuePreconto(DueKeyWrapper dueKeyWrapper)
+        {
+            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudPreconto FROM tabTestateScontrini WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0]);
+        }
+
+        public void AggiornaIdCloudDuePreconto(DueKeyWrapper dueKeyWrapper)
+        {
+            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET IdCloudPreconto = @Valore WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+        }
+        #endregion
 
         #region Conteggi
         /// <summary>

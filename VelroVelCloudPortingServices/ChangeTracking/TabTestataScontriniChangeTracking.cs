@@ -1,0 +1,9 @@
+using VelroVel.Cloud.Porting.Services.Base;
+
+namespace VelroVel.Cloud.Porting.Services.ChangeTracking
+{
+    public class TabTestataScontriniChangeTracking : BaseChangeTracking
+    {
+        public int idTestata { get; set; }
+    }
+}

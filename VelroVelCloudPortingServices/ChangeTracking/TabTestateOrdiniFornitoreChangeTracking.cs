@@ -1,0 +1,9 @@
+using VelroVel.Cloud.Porting.Services.Base;
+
+namespace VelroVel.Cloud.Porting.Services.ChangeTracking
+{
+    public class TabTestateOrdiniFornitoreChangeTracking : BaseChangeTracking
+    {
+        public int IdOrdine { get; set; }
+    }
+}

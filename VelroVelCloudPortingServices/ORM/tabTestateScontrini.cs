@@ -1,0 +1,32 @@
+using System;
+
+namespace VelroVel.Cloud.Porting.Services.ORM
+{
+    /// <summary>
+    /// La testata di uno scontrino o di un preconto (tabTestateScontrini) come la legge GetRecordDue, con gli IdCloud del magazzino e del cliente.
+    /// </summary>
+    public partial class tabTestateScontrini
+    {
+        public int IdTestata { get; set; }
+        public int? IdMagazzino { get; set; }
+        public DateTime? DataCreaz { get; set; }
+        public long? IdCloud { get; set; }
+        public long? IdCloudPreconto { get; set; }
+        public string Bollettario { get; set; }
+        public Guid? GuidScontrino { get; set; }
+        public int? IdCassa { get; set; }
+        public int? IdCliente { get; set; }
+        public int? IdSala { get; set; }
+        public int? IdTavolo { get; set; }
+        public int? IdPony { get; set; }
+        public int? IdFidelityCard { get; set; }
+        public string CodiceTessera { get; set; }
+        public int? IdComanda { get; set; }
+        public int? IdUtenteCreazione { get; set; }
+        public string Valuta { get; set; }
+        public bool Zefiro_IsTransazioneFidelityEseguita { get; set; }
+        public bool Zefiro_IsTransazioneCouponEseguita { get; set; }
+        public long? IdCloudMagazzino { get; set; }
+        public long? IdCloudSoggetto { get; set; }
+    }
+}

@@ -2,6 +2,10 @@ using System.IO;
 using VelroVel.Cloud.Porting.Services.Config;
 using Xunit;
 
+// Questo test riscrive il file di configurazione della cartella dei test, che i servizi e il programma leggono: i test
+// girano uno alla volta.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VelroVel.Tests.Services
 {
     public class ConfigReaderTests

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 
 namespace VelroVel.Cloud.Porting.Services.Base
@@ -38,21 +37,13 @@ namespace VelroVel.Cloud.Porting.Services.Base
         {
             var colonne = FromDtoToDb(entityDto);
             var nomi = colonne.Keys.ToList();
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(ContextChangeTrackingDownload +
+            var parametri = nomi.Select((nome, i) => (nome, i)).ToDictionary(x => $"Valore{x.i}", x => colonne[x.nome]);
+            parametri["IdCloud"] = idCloud;
+            var chiave = EseguiDue(ContextChangeTrackingDownload +
                 $"UPDATE {TabellaDue} SET {string.Join(", ", nomi.Select((x, i) => $"{x} = @Valore{i}"))} WHERE IdCloud = @IdCloud;" +
                 $"\nIF @@ROWCOUNT = 0 INSERT INTO {TabellaDue} ({string.Join(", ", nomi)}, IdCloud) VALUES ({string.Join(", ", nomi.Select((x, i) => $"@Valore{i}"))}, @IdCloud);" +
-                $"\nSELECT {ChiaveTabellaDue} FROM {TabellaDue} WHERE IdCloud = @IdCloud", connection))
-            {
-                for (var i = 0; i < nomi.Count; i++)
-                {
-                    command.Parameters.AddWithValue($"@Valore{i}", colonne[nomi[i]] ?? System.DBNull.Value);
-                }
-
-                command.Parameters.AddWithValue("@IdCloud", idCloud);
-                connection.Open();
-                return $"{TabellaDue}.{ChiaveTabellaDue}:{command.ExecuteScalar()}";
-            }
+                $"\nSELECT {ChiaveTabellaDue} FROM {TabellaDue} WHERE IdCloud = @IdCloud", parametri);
+            return $"{TabellaDue}.{ChiaveTabellaDue}:{chiave}";
         }
 
         /// <summary>
@@ -60,13 +51,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
         /// </summary>
         public void Delete(long idCloud)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"{ContextChangeTrackingDownload}DELETE FROM {TabellaDue} WHERE IdCloud = @IdCloud", connection))
-            {
-                command.Parameters.AddWithValue("@IdCloud", idCloud);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            EseguiDue($"{ContextChangeTrackingDownload}DELETE FROM {TabellaDue} WHERE IdCloud = @IdCloud", new { IdCloud = idCloud });
         }
 
         /// <summary>
@@ -74,18 +59,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
         /// </summary>
         protected object GetChiaveDue(string tabellaDue, string chiaveTabellaDue, long? idCloud)
         {
-            if (idCloud == null)
-            {
-                return null;
-            }
-
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"SELECT {chiaveTabellaDue} FROM {tabellaDue} WHERE IdCloud = @IdCloud", connection))
-            {
-                command.Parameters.AddWithValue("@IdCloud", idCloud);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            return idCloud == null ? null : EseguiDue($"SELECT {chiaveTabellaDue} FROM {tabellaDue} WHERE IdCloud = @IdCloud", new { IdCloud = idCloud });
         }
     }
 }

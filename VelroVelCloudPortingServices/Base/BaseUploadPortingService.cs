@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -71,66 +70,29 @@ namespace VelroVel.Cloud.Porting.Services.Base
         /// </summary>
         public virtual List<DueKeyWrapper> GetAllId(string queryGetAllId)
         {
-            var dueKeyWrappers = new List<DueKeyWrapper>();
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(queryGetAllId ?? $"SELECT {string.Join(", ", Chiavi.Select(x => x.Colonna))} FROM {TabellaDue}", connection))
-            {
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        dueKeyWrappers.Add(LeggiChiavi(reader));
-                    }
-                }
-            }
-
-            return dueKeyWrappers;
+            return LeggiRigheDue(queryGetAllId ?? $"SELECT {string.Join(", ", Chiavi.Select(x => x.Colonna))} FROM {TabellaDue}").Select(LeggiChiavi).ToList();
         }
 
         public virtual long? GetIdCloudFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"SELECT IdCloud FROM {TabellaDue} WHERE {WhereChiavi()}", connection))
-            {
-                AddParametriChiavi(command, dueKeyWrapper);
-                connection.Open();
-                var idCloud = command.ExecuteScalar();
-                return idCloud == null || idCloud == DBNull.Value ? (long?)null : Convert.ToInt64(idCloud);
-            }
+            return EseguiDue($"SELECT IdCloud FROM {TabellaDue} WHERE {WhereChiavi()}", dueKeyWrapper) is object idCloud ? Convert.ToInt64(idCloud) : (long?)null;
         }
 
         public virtual DueKeyWrapper GetChiaveTabellaDueFromIdCloud(long idCloud)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"SELECT {string.Join(", ", Chiavi.Select(x => x.Colonna))} FROM {TabellaDue} WHERE IdCloud = @IdCloud", connection))
+            var dueKeyWrapper = LeggiRigheDue($"SELECT {string.Join(", ", Chiavi.Select(x => x.Colonna))} FROM {TabellaDue} WHERE IdCloud = @IdCloud", new { IdCloud = idCloud })
+                .Select(LeggiChiavi).FirstOrDefault();
+            if (dueKeyWrapper != null)
             {
-                command.Parameters.AddWithValue("@IdCloud", idCloud);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    if (!reader.Read())
-                    {
-                        return null;
-                    }
-
-                    var dueKeyWrapper = LeggiChiavi(reader);
-                    dueKeyWrapper.IdCloud = idCloud;
-                    return dueKeyWrapper;
-                }
+                dueKeyWrapper.IdCloud = idCloud;
             }
+
+            return dueKeyWrapper;
         }
 
         public virtual void AggiornaIdCloudDue(DueKeyWrapper dueKeyWrapper)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"{ContextChangeTracking}UPDATE {TabellaDue} SET IdCloud = @IdCloud WHERE {WhereChiavi()}", connection))
-            {
-                command.Parameters.AddWithValue("@IdCloud", (object)dueKeyWrapper.IdCloud ?? DBNull.Value);
-                AddParametriChiavi(command, dueKeyWrapper);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            EseguiDue($"{ContextChangeTracking}UPDATE {TabellaDue} SET IdCloud = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { dueKeyWrapper.IdCloud });
         }
 
         /// <summary>
@@ -185,34 +147,14 @@ namespace VelroVel.Cloud.Porting.Services.Base
         protected JObject GetRigaDue(DueKeyWrapper dueKeyWrapper)
         {
             var colonne = string.IsNullOrWhiteSpace(ColonneDto) ? "t.*" : $"{ColonneDto}, t.*";
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"SELECT {colonne} FROM {TabellaDue} t WHERE {WhereChiavi("t.")}", connection))
+            var rigaDue = LeggiRigheDue($"SELECT {colonne} FROM {TabellaDue} t WHERE {WhereChiavi("t.")}", ParametriChiavi(dueKeyWrapper)).FirstOrDefault();
+            if (rigaDue != null)
             {
-                AddParametriChiavi(command, dueKeyWrapper);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    if (!reader.Read())
-                    {
-                        return null;
-                    }
-
-                    var rigaDue = new JObject
-                    {
-                        ["ChiaveRaccordo"] = string.Format(ChiaveRaccordo, ValoriChiaveRaccordo(dueKeyWrapper)),
-                        ["AziendaId"] = _optionManagerIdentifier?.Config?.VelroVelCloud?.Configuration?.AziendaIngressoId
-                    };
-                    for (var i = 0; i < reader.FieldCount; i++)
-                    {
-                        if (rigaDue.Property(reader.GetName(i), StringComparison.OrdinalIgnoreCase) == null)
-                        {
-                            rigaDue[reader.GetName(i)] = reader.IsDBNull(i) ? JValue.CreateNull() : JToken.FromObject(reader.GetValue(i));
-                        }
-                    }
-
-                    return rigaDue;
-                }
+                rigaDue["ChiaveRaccordo"] = string.Format(ChiaveRaccordo, ValoriChiaveRaccordo(dueKeyWrapper));
+                rigaDue["AziendaId"] = _optionManagerIdentifier?.Config?.VelroVelCloud?.Configuration?.AziendaIngressoId;
             }
+
+            return rigaDue;
         }
 
         /// <summary>
@@ -266,28 +208,43 @@ namespace VelroVel.Cloud.Porting.Services.Base
             }
         }
 
-        private DueKeyWrapper LeggiChiavi(SqlDataReader reader)
+        private DueKeyWrapper LeggiChiavi(JObject riga)
         {
             var dueKeyWrapper = new DueKeyWrapper();
+            var valori = riga.Properties().Select(x => ((JValue)x.Value).Value).ToList();
             foreach (var (chiave, i) in Chiavi.Select((chiave, i) => (chiave, i)))
             {
-                chiave.Scrivi(dueKeyWrapper, reader[i]);
+                chiave.Scrivi(dueKeyWrapper, valori[i]);
             }
 
             return dueKeyWrapper;
         }
 
-        private string WhereChiavi(string alias = "")
+        /// <summary>
+        /// La condizione sulla riga delle chiavi: "Colonna0 = @Chiave0 AND ...".
+        /// </summary>
+        protected string WhereChiavi(string alias = "")
         {
             return string.Join(" AND ", Chiavi.Select((chiave, i) => $"{alias}{chiave.Colonna} = @Chiave{i}"));
         }
 
-        private void AddParametriChiavi(SqlCommand command, DueKeyWrapper dueKeyWrapper)
+        /// <summary>
+        /// Come EseguiDue, con i valori delle chiavi della riga in @Chiave0, @Chiave1, ... per WhereChiavi.
+        /// </summary>
+        protected object EseguiDue(string sql, DueKeyWrapper dueKeyWrapper, object parametri = null)
         {
+            return EseguiDue(sql, ParametriChiavi(dueKeyWrapper, parametri));
+        }
+
+        protected Dictionary<string, object> ParametriChiavi(DueKeyWrapper dueKeyWrapper, object parametri = null)
+        {
+            var tutti = Parametri(parametri);
             foreach (var (chiave, i) in Chiavi.Select((chiave, i) => (chiave, i)))
             {
-                command.Parameters.AddWithValue($"@Chiave{i}", chiave.Leggi(dueKeyWrapper) ?? DBNull.Value);
+                tutti[$"Chiave{i}"] = chiave.Leggi(dueKeyWrapper);
             }
+
+            return tutti;
         }
         #endregion
     }

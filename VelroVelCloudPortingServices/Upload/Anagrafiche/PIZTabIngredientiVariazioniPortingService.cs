@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.VarianteProdotto;
 using VelroVel.Cloud.Core.Object;
@@ -74,14 +73,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaIdCloudDuePersonalizzata(DueKeyWrapper dueKeyWrapper, long? idCloud, string colonna)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"{ContextChangeTracking}UPDATE PIZ_tabIngredientiVariazioni SET [{colonna}] = @IdCloud WHERE idRiga = @idRiga", connection))
-            {
-                command.Parameters.AddWithValue("@IdCloud", (object)idCloud ?? DBNull.Value);
-                command.Parameters.AddWithValue("@idRiga", dueKeyWrapper.IntKeys[0]);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            EseguiDue($"{ContextChangeTracking}UPDATE PIZ_tabIngredientiVariazioni SET [{colonna}] = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { IdCloud = idCloud });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Fattorino;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -61,8 +60,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public long? GetIdSoggettoFromIdPersonalePony(DueKeyWrapper dueKeyWrapper)
         {
-            var idCloud = EseguiPony("SELECT p.IdCloud FROM PIZ_tabPony t INNER JOIN tabPersonale p ON p.Id = t.IdPersonale WHERE t.idPony = @idPony", dueKeyWrapper);
-            return idCloud == null || idCloud == DBNull.Value ? (long?)null : Convert.ToInt64(idCloud);
+            return EseguiDue($"SELECT p.IdCloud FROM PIZ_tabPony t INNER JOIN tabPersonale p ON p.Id = t.IdPersonale WHERE {WhereChiavi("t.")}", dueKeyWrapper) is object idCloud ? Convert.ToInt64(idCloud) : (long?)null;
         }
 
         /// <summary>
@@ -70,19 +68,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public int? GetIdPersonaleFromPony(DueKeyWrapper dueKeyWrapper)
         {
-            var idPersonale = EseguiPony("SELECT ISNULL(IdPersonale, -1) FROM PIZ_tabPony WHERE idPony = @idPony", dueKeyWrapper);
-            return idPersonale == null || idPersonale == DBNull.Value ? (int?)null : Convert.ToInt32(idPersonale);
-        }
-
-        private object EseguiPony(string sql, DueKeyWrapper dueKeyWrapper)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@idPony", dueKeyWrapper.IntKeys[0]);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            return EseguiDue($"SELECT ISNULL(IdPersonale, -1) FROM PIZ_tabPony WHERE {WhereChiavi()}", dueKeyWrapper) is object idPersonale ? Convert.ToInt32(idPersonale) : (int?)null;
         }
         #endregion
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using Newtonsoft.Json.Linq;
 using VelroVel.Cloud.Porting.Services.Base;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabArticoli;
@@ -33,27 +32,8 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
                 return new ArticoloPortingSave { IsScartaRigaPizTabVariazioniPrezziExtraChangeTracking = true };
             }
 
-            var righePrezzi = new List<JObject>();
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT (SELECT IdCloud FROM tabTipoListini WHERE IdListino = p.IdListino) AS ListinoId, p.* FROM PIZ_tabVariazioniPrezziExtra p " +
-                "WHERE p.idVariazione = (SELECT idVariazione FROM PIZ_tabVariazioniPrezziExtra WHERE ID = @ID) ORDER BY p.ID", connection))
-            {
-                command.Parameters.AddWithValue("@ID", dueKeyWrapper.IntKeys[0]);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        var rigaPrezzo = new JObject();
-                        for (var i = 0; i < reader.FieldCount; i++)
-                        {
-                            rigaPrezzo[reader.GetName(i)] = reader.IsDBNull(i) ? JValue.CreateNull() : JToken.FromObject(reader.GetValue(i));
-                        }
-
-                        righePrezzi.Add(rigaPrezzo);
-                    }
-                }
-            }
+            var righePrezzi = LeggiRigheDue("SELECT (SELECT IdCloud FROM tabTipoListini WHERE IdListino = p.IdListino) AS ListinoId, p.* FROM PIZ_tabVariazioniPrezziExtra p " +
+                "WHERE p.idVariazione = (SELECT idVariazione FROM PIZ_tabVariazioniPrezziExtra WHERE ID = @ID) ORDER BY p.ID", new { ID = dueKeyWrapper.IntKeys[0] });
 
             return Popola(new ArticoloPortingSave { PrezziDue = PIZTabCategoriePortingService.PrezziDue(righePrezzi.ToArray()) }, rigaDue);
         }

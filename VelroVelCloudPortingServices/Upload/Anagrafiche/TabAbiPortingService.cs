@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaAbi;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -25,13 +24,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public int AddAbiMancante(string abi)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(ContextChangeTracking + "INSERT INTO tabAbi (Abi) OUTPUT INSERTED.idAbi VALUES (@Abi)", connection))
-            {
-                command.Parameters.AddWithValue("@Abi", (object)abi ?? DBNull.Value);
-                connection.Open();
-                return Convert.ToInt32(command.ExecuteScalar());
-            }
+            return Convert.ToInt32(EseguiDue(ContextChangeTracking + "INSERT INTO tabAbi (Abi) OUTPUT INSERTED.idAbi VALUES (@Abi)", new { Abi = abi }));
         }
     }
 }

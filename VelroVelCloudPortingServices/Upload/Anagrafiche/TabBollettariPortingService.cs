@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Sezionale;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -23,7 +22,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         #region Bollettario mancante nel cloud
         public bool IsEsisteBollettario(string bollettario)
         {
-            return Convert.ToInt32(EseguiBollettario("SELECT COUNT(*) FROM tabBollettari WHERE Bollettario = @Bollettario", bollettario)) > 0;
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabBollettari WHERE Bollettario = @Bollettario", new { Bollettario = bollettario })) > 0;
         }
 
         /// <summary>
@@ -31,23 +30,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaBollettario(string bollettario)
         {
-            EseguiBollettario("UPDATE tabBollettari SET Bollettario = Bollettario WHERE Bollettario = @Bollettario", bollettario);
+            EseguiDue("UPDATE tabBollettari SET Bollettario = Bollettario WHERE Bollettario = @Bollettario", new { Bollettario = bollettario });
         }
 
         public void InserisciBollettario(string bollettario)
         {
-            EseguiBollettario("INSERT INTO tabBollettari (Bollettario, Descrizione) VALUES (@Bollettario, @Bollettario)", bollettario);
-        }
-
-        private object EseguiBollettario(string sql, string bollettario)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Bollettario", bollettario);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            EseguiDue("INSERT INTO tabBollettari (Bollettario, Descrizione) VALUES (@Bollettario, @Bollettario)", new { Bollettario = bollettario });
         }
         #endregion
     }

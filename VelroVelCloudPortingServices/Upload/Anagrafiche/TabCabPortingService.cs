@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.BancaCab;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -25,14 +24,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public int AddCabMancante(string abi, string cab)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(ContextChangeTracking + "INSERT INTO tabcab (Abi, Cab) OUTPUT INSERTED.idAbiCab VALUES (@Abi, @Cab)", connection))
-            {
-                command.Parameters.AddWithValue("@Abi", (object)abi ?? DBNull.Value);
-                command.Parameters.AddWithValue("@Cab", (object)cab ?? DBNull.Value);
-                connection.Open();
-                return Convert.ToInt32(command.ExecuteScalar());
-            }
+            return Convert.ToInt32(EseguiDue(ContextChangeTracking + "INSERT INTO tabcab (Abi, Cab) OUTPUT INSERTED.idAbiCab VALUES (@Abi, @Cab)", new { Abi = abi, Cab = cab }));
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Destinazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Soggetto;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.SoggettoIndirizzo;
@@ -63,7 +62,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaIdCloudSoggettoRagioneSocialeDue(DueKeyWrapper dueKeyWrapper)
         {
-            Esegui($"{ContextChangeTracking}UPDATE tabDestinazioni SET IdCloudSoggettoRagioneSociale = @IdCloud WHERE idDestinazione = @idDestinazione", dueKeyWrapper.IdCloud, dueKeyWrapper.IntKeys[0]);
+            EseguiDue($"{ContextChangeTracking}UPDATE tabDestinazioni SET IdCloudSoggettoRagioneSociale = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { dueKeyWrapper.IdCloud });
         }
 
         /// <summary>
@@ -71,7 +70,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaIdCloudSoggettoIndirizzoRagioneSocialeDue(DueKeyWrapper dueKeyWrapper)
         {
-            Esegui($"{ContextChangeTracking}UPDATE tabDestinazioni SET IdCloudSoggettoIndirizzoRagioneSociale = @IdCloud WHERE idDestinazione = @idDestinazione", dueKeyWrapper.IdCloud, dueKeyWrapper.IntKeys[0]);
+            EseguiDue($"{ContextChangeTracking}UPDATE tabDestinazioni SET IdCloudSoggettoIndirizzoRagioneSociale = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { dueKeyWrapper.IdCloud });
         }
 
         /// <summary>
@@ -80,19 +79,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaIdCloudDueToNull(long idCloud)
         {
-            Esegui("UPDATE tabDestinazioni SET IdCloud = NULL WHERE IdCloud = @IdCloud", idCloud, null);
-        }
-
-        private void Esegui(string sql, long? idCloud, int? idDestinazione)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@IdCloud", (object)idCloud ?? System.DBNull.Value);
-                command.Parameters.AddWithValue("@idDestinazione", (object)idDestinazione ?? System.DBNull.Value);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            EseguiDue("UPDATE tabDestinazioni SET IdCloud = NULL WHERE IdCloud = @IdCloud", new { IdCloud = idCloud });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBase;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.DistintaBaseDettaglio;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -63,12 +62,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         #region Distinta del padre
         public long? GetIdCloudDistintaBaseFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            return Esegui("SELECT IdCloudDistintaBase FROM tabGestioneDistinteBase WHERE Id = @Id", dueKeyWrapper);
+            return LeggiLongDue("SELECT IdCloudDistintaBase FROM tabGestioneDistinteBase WHERE Id = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public int? GetIdArticoloPadreFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            return (int?)Esegui("SELECT idArticoloPadre FROM tabGestioneDistinteBase WHERE Id = @Id", dueKeyWrapper);
+            return EseguiDue("SELECT idArticoloPadre FROM tabGestioneDistinteBase WHERE Id = @Id", new { Id = dueKeyWrapper.IntKeys[0] }) is object idArticoloPadre ? Convert.ToInt32(idArticoloPadre) : (int?)null;
         }
 
         /// <summary>
@@ -76,7 +75,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public long? GetIdCloudDistintaBaseFromIdArticoloPadre(DueKeyWrapper dueKeyWrapper)
         {
-            return Esegui("SELECT TOP 1 IdCloudDistintaBase FROM tabGestioneDistinteBase WHERE idArticoloPadre = @idArticoloPadre AND IdCloudDistintaBase IS NOT NULL", dueKeyWrapper);
+            return LeggiLongDue("SELECT TOP 1 IdCloudDistintaBase FROM tabGestioneDistinteBase WHERE idArticoloPadre = @idArticoloPadre AND IdCloudDistintaBase IS NOT NULL", new { idArticoloPadre = IdArticoloPadre(dueKeyWrapper) });
         }
 
         /// <summary>
@@ -84,22 +83,10 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public void AggiornaIdCloudSecondDue(DueKeyWrapper dueKeyWrapper)
         {
-            Esegui($"{ContextChangeTracking}UPDATE tabGestioneDistinteBase SET IdCloudDistintaBase = @IdCloudSecond WHERE idArticoloPadre = @idArticoloPadre", dueKeyWrapper);
+            EseguiDue($"{ContextChangeTracking}UPDATE tabGestioneDistinteBase SET IdCloudDistintaBase = @IdCloudSecond WHERE idArticoloPadre = @idArticoloPadre", new { dueKeyWrapper.IdCloudSecond, idArticoloPadre = IdArticoloPadre(dueKeyWrapper) });
         }
 
-        private long? Esegui(string sql, DueKeyWrapper dueKeyWrapper)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Id", dueKeyWrapper.IntKeys[0]);
-                command.Parameters.AddWithValue("@idArticoloPadre", dueKeyWrapper.IntKeys.Length > 1 ? dueKeyWrapper.IntKeys[1] : (object)DBNull.Value);
-                command.Parameters.AddWithValue("@IdCloudSecond", (object)dueKeyWrapper.IdCloudSecond ?? DBNull.Value);
-                connection.Open();
-                var valore = command.ExecuteScalar();
-                return valore == null || valore == DBNull.Value ? (long?)null : Convert.ToInt64(valore);
-            }
-        }
+        private static int? IdArticoloPadre(DueKeyWrapper dueKeyWrapper) => dueKeyWrapper.IntKeys.Length > 1 ? dueKeyWrapper.IntKeys[1] : (int?)null;
         #endregion
     }
 }

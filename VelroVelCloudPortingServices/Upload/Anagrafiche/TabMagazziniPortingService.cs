@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Magazzino;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -24,13 +23,8 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public long? GetIdCloudCategoriaAziendaMagazzinoCorrente()
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT g.IdCloud FROM tabMagazzini m JOIN tabGruppiMagazzini g ON g.idGruppo = m.IdGruppo WHERE m.IdMagazzino = @IdMagazzino", connection))
-            {
-                command.Parameters.AddWithValue("@IdMagazzino", new OptionManagerService(_optionManagerIdentifier).IdMagazzinoCorrente.OptionValue);
-                connection.Open();
-                return command.ExecuteScalar() as long?;
-            }
+            return EseguiDue("SELECT g.IdCloud FROM tabMagazzini m JOIN tabGruppiMagazzini g ON g.idGruppo = m.IdGruppo WHERE m.IdMagazzino = @IdMagazzino",
+                new { IdMagazzino = new OptionManagerService(_optionManagerIdentifier).IdMagazzinoCorrente.OptionValue }) as long?;
         }
     }
 }

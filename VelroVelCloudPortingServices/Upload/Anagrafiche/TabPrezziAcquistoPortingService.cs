@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.PrezzoAcquisto;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -54,27 +54,9 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public IEnumerable<Tuple<long?, long?, int?>> GetFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            var prodotti = new List<Tuple<long?, long?, int?>>();
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand($"SELECT t.IdCloud, p.IdCloud, p.IdFornitore FROM TabPrezziAcquisto t CROSS APPLY (SELECT v.IdCloud, af.IdFornitore {Prodotto}) p " +
-                                                "WHERE t.idFornitore = @idFornitore AND t.CodiceArticoloFornitore = @Codice AND t.idVariante1 = @idVariante1 AND t.idVariante2 = @idVariante2 AND t.idVariante3 = @idVariante3", connection))
-            {
-                command.Parameters.AddWithValue("@idFornitore", dueKeyWrapper.IntKeys[0]);
-                command.Parameters.AddWithValue("@Codice", (object)dueKeyWrapper.StringKey ?? DBNull.Value);
-                command.Parameters.AddWithValue("@idVariante1", dueKeyWrapper.IntKeys[1]);
-                command.Parameters.AddWithValue("@idVariante2", dueKeyWrapper.IntKeys[2]);
-                command.Parameters.AddWithValue("@idVariante3", dueKeyWrapper.IntKeys[3]);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        prodotti.Add(Tuple.Create(reader.IsDBNull(0) ? (long?)null : Convert.ToInt64(reader[0]), reader.IsDBNull(1) ? (long?)null : Convert.ToInt64(reader[1]), reader.IsDBNull(2) ? (int?)null : Convert.ToInt32(reader[2])));
-                    }
-                }
-            }
-
-            return prodotti;
+            return LeggiRigheDue($"SELECT t.IdCloud AS IdCloudPrezzo, p.IdCloud AS IdCloudProdotto, p.IdFornitore FROM TabPrezziAcquisto t CROSS APPLY (SELECT v.IdCloud, af.IdFornitore {Prodotto}) p " +
+                                 $"WHERE {WhereChiavi("t.")}", ParametriChiavi(dueKeyWrapper))
+                .Select(x => Tuple.Create(x.Value<long?>("IdCloudPrezzo"), x.Value<long?>("IdCloudProdotto"), x.Value<int?>("IdFornitore"))).ToList();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Provincia;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -37,19 +36,8 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
             return dueKeyWrappers;
         }
 
-        public int? GetIdDueFromCodiceProvincia(string codice) => Leggi("SELECT id FROM tabProvince WHERE Codice = @Valore", codice) as int?;
+        public int? GetIdDueFromCodiceProvincia(string codice) => EseguiDue("SELECT id FROM tabProvince WHERE Codice = @Codice", new { Codice = codice }) as int?;
 
-        private string GetCodice(DueKeyWrapper dueKeyWrapper) => Leggi("SELECT Codice FROM tabProvince WHERE id = @Valore", dueKeyWrapper.IntKeys[0]) as string;
-
-        private object Leggi(string sql, object valore)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Valore", valore);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
+        private string GetCodice(DueKeyWrapper dueKeyWrapper) => EseguiDue($"SELECT Codice FROM tabProvince WHERE {WhereChiavi()}", dueKeyWrapper) as string;
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Valuta;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -30,14 +29,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche
         /// </summary>
         public long? GetIdCloudFromValutaDue(string valuta)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT IdCloud FROM tabValute WHERE Valuta = @Valuta", connection))
-            {
-                command.Parameters.AddWithValue("@Valuta", (object)valuta ?? DBNull.Value);
-                connection.Open();
-                var idCloud = command.ExecuteScalar();
-                return idCloud == null || idCloud == DBNull.Value ? (long?)null : Convert.ToInt64(idCloud);
-            }
+            return LeggiLongDue("SELECT IdCloud FROM tabValute WHERE Valuta = @Valuta", new { Valuta = valuta });
         }
     }
 }

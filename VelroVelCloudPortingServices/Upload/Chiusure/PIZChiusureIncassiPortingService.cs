@@ -1,4 +1,3 @@
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Chiusura.ChiusuraIncasso;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -47,16 +46,10 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Chiusure
         /// </summary>
         public int AddPagamentoMancante(int idPagamento, int idTipoPagamento)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(ContextChangeTracking +
+            EseguiDue(ContextChangeTracking +
                 "INSERT INTO ModalitaIncasso (Id, IdTipoPagamento, Descrizione) SELECT @IdPagamento, @IdTipoPagamento, " +
-                "ISNULL((SELECT Descrizione FROM tabTipoPagamenti WHERE IdPagamento = @IdTipoPagamento), CAST(@IdPagamento AS nvarchar(20)))", connection))
-            {
-                command.Parameters.AddWithValue("@IdPagamento", idPagamento);
-                command.Parameters.AddWithValue("@IdTipoPagamento", idTipoPagamento);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+                "ISNULL((SELECT Descrizione FROM tabTipoPagamenti WHERE IdPagamento = @IdTipoPagamento), CAST(@IdPagamento AS nvarchar(20)))",
+                new { IdPagamento = idPagamento, IdTipoPagamento = idTipoPagamento });
 
             return idPagamento;
         }

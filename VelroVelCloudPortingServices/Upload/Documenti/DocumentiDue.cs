@@ -1,13 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Data.SqlClient;
-
 namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 {
     /// <summary>
     /// Quello che testate, righe e pagamenti dei documenti DUE hanno in comune: le espressioni di ColonneDto dei
-    /// riferimenti alle altre entità cloud (l'IdCloud della riga DUE a cui la colonna punta) e le letture e scritture
-    /// per chiave che i loro servizi aggiungono alla base, ognuna con un solo comando e la chiave in @Id.
+    /// riferimenti alle altre entità cloud (l'IdCloud della riga DUE a cui la colonna punta).
     /// </summary>
     internal static class DocumentiDue
     {
@@ -82,48 +77,6 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         internal static string DiTestataNonNullo(string alias, string tabellaTestata, string colonnaIdCloud = "IdCloud") => RifNonNullo(alias, tabellaTestata, "idTestata", "IdTestata", colonnaIdCloud);
 
         internal static readonly string Pagamento = string.Join(", ", RifNonNullo("ModalitaIncassoId", "ModalitaIncasso", "Id", "IdPagamento"), "t.DataPagamento AS DataIncasso");
-        #endregion
-
-        #region Letture e scritture per chiave
-        internal static object Esegui(string connectionString, string sql, int id, object valore = null)
-        {
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Id", id);
-                command.Parameters.AddWithValue("@Valore", valore ?? DBNull.Value);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
-        internal static long? LeggiLong(string connectionString, string sql, int id)
-        {
-            var valore = Esegui(connectionString, sql, id);
-            return valore == null || valore == DBNull.Value ? (long?)null : Convert.ToInt64(valore);
-        }
-
-        internal static bool Esiste(string connectionString, string sql, int id) => Convert.ToInt32(Esegui(connectionString, sql, id) ?? 0) > 0;
-
-        internal static List<int> LeggiId(string connectionString, string sql, int id)
-        {
-            var ids = new List<int>();
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Id", id);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        ids.Add(Convert.ToInt32(reader[0]));
-                    }
-                }
-            }
-
-            return ids;
-        }
         #endregion
     }
 }

@@ -41,13 +41,13 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void RefreshDocumentiPerMiniComanda(int idComanda)
         {
-            DocumentiDue.Esegui(ConnectionString, "UPDATE tabTestateScontrini SET IdComanda = IdComanda WHERE IdComanda = @Id; UPDATE tabTestatePreconti SET IdComanda = IdComanda WHERE IdComanda = @Id; " +
-                "UPDATE tabTestateRicevute SET IdComanda = IdComanda WHERE IdComanda = @Id; UPDATE tabTestateFatture SET IdComanda = IdComanda WHERE IdComanda = @Id", idComanda);
+            EseguiDue("UPDATE tabTestateScontrini SET IdComanda = IdComanda WHERE IdComanda = @Id; UPDATE tabTestatePreconti SET IdComanda = IdComanda WHERE IdComanda = @Id; " +
+                "UPDATE tabTestateRicevute SET IdComanda = IdComanda WHERE IdComanda = @Id; UPDATE tabTestateFatture SET IdComanda = IdComanda WHERE IdComanda = @Id", new { Id = idComanda });
         }
 
         public List<int> GetIdPIZTabMiniComandeDettaglioFromIdComanda(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT id FROM PIZ_tabMiniComande_Dettaglio WHERE IdComanda = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT id FROM PIZ_tabMiniComande_Dettaglio WHERE IdComanda = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
     }
 }

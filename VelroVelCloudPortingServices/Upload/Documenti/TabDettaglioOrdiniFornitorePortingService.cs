@@ -31,7 +31,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public bool IsEsisteTestataOrdineFornitore(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabTestateOrdiniFornitore WHERE IdOrdine = @Id", dueKeyWrapper.IntKeys[0]);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabTestateOrdiniFornitore WHERE IdOrdine = @Id", new { Id = dueKeyWrapper.IntKeys[0] })) > 0;
         }
     }
 }

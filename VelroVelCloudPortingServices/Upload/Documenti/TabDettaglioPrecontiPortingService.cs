@@ -29,7 +29,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsPreconto(int idDettaglio)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabDettaglioPreconti r JOIN tabTestatePreconti t ON t.idTestata = r.IdTestata WHERE r.IdDettaglio = @Id AND t.IsScontrinoNonFiscale = 1", idDettaglio);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabDettaglioPreconti r JOIN tabTestatePreconti t ON t.idTestata = r.IdTestata WHERE r.IdDettaglio = @Id AND t.IsScontrinoNonFiscale = 1", new { Id = idDettaglio })) == 0;
         }
 
         /// <summary>
@@ -63,12 +63,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudScontrinoNonFiscale FROM tabDettaglioPreconti WHERE IdDettaglio = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudScontrinoNonFiscale FROM tabDettaglioPreconti WHERE IdDettaglio = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioPreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE IdDettaglio = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioPreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE IdDettaglio = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
     }

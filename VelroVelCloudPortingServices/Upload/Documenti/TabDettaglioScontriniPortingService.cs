@@ -29,7 +29,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsScontrino(int idDettaglio)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabDettaglioScontrini r JOIN tabTestateScontrini t ON t.idTestata = r.IdTestata WHERE r.IdDettaglio = @Id AND t.IsPreconto = 1", idDettaglio);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabDettaglioScontrini r JOIN tabTestateScontrini t ON t.idTestata = r.IdTestata WHERE r.IdDettaglio = @Id AND t.IsPreconto = 1", new { Id = idDettaglio })) == 0;
         }
 
         /// <summary>
@@ -63,12 +63,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudPreconto FROM tabDettaglioScontrini WHERE IdDettaglio = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudPreconto FROM tabDettaglioScontrini WHERE IdDettaglio = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioScontrini SET IdCloudPreconto = @Valore WHERE IdDettaglio = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioScontrini SET IdCloudPreconto = @Valore WHERE IdDettaglio = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
     }

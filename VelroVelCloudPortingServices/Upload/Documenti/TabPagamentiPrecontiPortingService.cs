@@ -1,3 +1,4 @@
+using System;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscalePagamento;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -27,7 +28,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsPreconto(int id)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabPagamentiPreconti p JOIN tabTestatePreconti t ON t.idTestata = p.IdTestata WHERE p.Id = @Id AND t.IsScontrinoNonFiscale = 1", id);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabPagamentiPreconti p JOIN tabTestatePreconti t ON t.idTestata = p.IdTestata WHERE p.Id = @Id AND t.IsScontrinoNonFiscale = 1", new { Id = id })) == 0;
         }
 
         #region I pagamenti degli scontrini non fiscali: ScontrinoNonFiscalePagamento, con l'IdCloud in IdCloudScontrinoNonFiscale
@@ -44,12 +45,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudScontrinoNonFiscale FROM tabPagamentiPreconti WHERE Id = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudScontrinoNonFiscale FROM tabPagamentiPreconti WHERE Id = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabPagamentiPreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE Id = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabPagamentiPreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE Id = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
     }

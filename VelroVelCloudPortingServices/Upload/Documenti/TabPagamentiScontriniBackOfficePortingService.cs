@@ -1,3 +1,4 @@
+using System;
 using VelroVel.Cloud.Core.Dto.Documenti.PrecontoPagamento;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoPagamento;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -27,7 +28,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsScontrino(int id)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabPagamentiScontriniBackOffice p JOIN tabTestateScontrini t ON t.idTestata = p.IdTestata WHERE p.id = @Id AND t.IsPreconto = 1", id);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabPagamentiScontriniBackOffice p JOIN tabTestateScontrini t ON t.idTestata = p.IdTestata WHERE p.id = @Id AND t.IsPreconto = 1", new { Id = id })) == 0;
         }
 
         #region I pagamenti dei preconti: PrecontoPagamento, con l'IdCloud in IdCloudPreconto
@@ -44,12 +45,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudPreconto FROM tabPagamentiScontriniBackOffice WHERE id = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudPreconto FROM tabPagamentiScontriniBackOffice WHERE id = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabPagamentiScontriniBackOffice SET IdCloudPreconto = @Valore WHERE id = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabPagamentiScontriniBackOffice SET IdCloudPreconto = @Valore WHERE id = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
     }

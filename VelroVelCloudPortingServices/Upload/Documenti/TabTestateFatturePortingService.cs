@@ -34,23 +34,23 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public List<int> GetIdTabDettaglioFattureFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioFatture WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT IdDettaglio FROM tabDettaglioFatture WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public List<int> GetIdTabScadenzePagamentiFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT ID FROM tabScadenzePagamenti WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT ID FROM tabScadenzePagamenti WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         #region Fidelity e coupon eseguiti nel cloud
         public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateFatture SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioFatture SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioFatture SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", new { Id = idDettaglio, Valore = valore });
         }
         #endregion
     }

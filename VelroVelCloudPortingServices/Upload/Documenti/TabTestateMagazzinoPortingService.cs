@@ -36,7 +36,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void RefreshFatturaAccompagnatoria(int idTestata)
         {
-            DocumentiDue.Esegui(ConnectionString, "UPDATE tabTestateFatture SET IdTestataMagazzino = IdTestataMagazzino WHERE IdTestataMagazzino = @Id", idTestata);
+            EseguiDue("UPDATE tabTestateFatture SET IdTestataMagazzino = IdTestataMagazzino WHERE IdTestataMagazzino = @Id", new { Id = idTestata });
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using VelroVel.Cloud.Core.Dto.Documenti.Preconto;
 using VelroVel.Cloud.Core.Dto.Documenti.ScontrinoNonFiscale;
@@ -26,7 +27,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsPreconto(int idTestata)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabTestatePreconti WHERE idTestata = @Id AND IsScontrinoNonFiscale = 1", idTestata);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabTestatePreconti WHERE idTestata = @Id AND IsScontrinoNonFiscale = 1", new { Id = idTestata })) == 0;
         }
 
         /// <summary>
@@ -40,23 +41,23 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public List<int> GetIdTabDettaglioPrecontiFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioPreconti WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT IdDettaglio FROM tabDettaglioPreconti WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public List<int> GetIdTabPagamentiPrecontiFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT Id FROM tabPagamentiPreconti WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT Id FROM tabPagamentiPreconti WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         #region Fidelity e coupon eseguiti nel cloud
         public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestatePreconti SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestatePreconti SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestatePreconti SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestatePreconti SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         /// <summary>
@@ -64,7 +65,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioPreconti SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioPreconti SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", new { Id = idDettaglio, Valore = valore });
         }
         #endregion
 
@@ -82,12 +83,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudScontrinoNonFiscale FROM tabTestatePreconti WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudScontrinoNonFiscale FROM tabTestatePreconti WHERE idTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDueScontrinoNonFiscale(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestatePreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestatePreconti SET IdCloudScontrinoNonFiscale = @Valore WHERE idTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
     }

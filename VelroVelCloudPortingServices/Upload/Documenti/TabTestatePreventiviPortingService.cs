@@ -31,7 +31,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public List<int> GetIdTabDettaglioPreventiviFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioPreventivi WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT IdDettaglio FROM tabDettaglioPreventivi WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
     }
 }

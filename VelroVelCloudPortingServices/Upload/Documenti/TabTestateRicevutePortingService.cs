@@ -31,23 +31,23 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public List<int> GetIdTabDettaglioRicevuteFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioRicevute WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT IdDettaglio FROM tabDettaglioRicevute WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public List<int> GetIdTabPagamentiRicevuteFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT Id FROM tabPagamentiRicevute WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT Id FROM tabPagamentiRicevute WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         #region Fidelity e coupon eseguiti nel cloud
         public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateRicevute SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateRicevute SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateRicevute SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateRicevute SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioRicevute SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioRicevute SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", new { Id = idDettaglio, Valore = valore });
         }
         #endregion
     }

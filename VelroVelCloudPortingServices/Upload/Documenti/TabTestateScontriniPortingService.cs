@@ -29,7 +29,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public bool IsScontrino(int idTestata)
         {
-            return !DocumentiDue.Esiste(ConnectionString, "SELECT COUNT(*) FROM tabTestateScontrini WHERE idTestata = @Id AND IsPreconto = 1", idTestata);
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabTestateScontrini WHERE idTestata = @Id AND IsPreconto = 1", new { Id = idTestata })) == 0;
         }
 
         /// <summary>
@@ -43,23 +43,23 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public List<int> GetIdTabDettaglioScontriniFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT IdDettaglio FROM tabDettaglioScontrini WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT IdDettaglio FROM tabDettaglioScontrini WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public List<int> GetIdTabPagamentiScontriniFromIdTestata(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiId(ConnectionString, "SELECT id FROM tabPagamentiScontriniBackOffice WHERE IdTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiColonnaDue<int>("SELECT id FROM tabPagamentiScontriniBackOffice WHERE IdTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         #region Fidelity e coupon eseguiti nel cloud
         public void AggiornaIsTransazioneFidelityEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneFidelityEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         public void AggiornaIsTransazioneCouponEseguitaDue(int idTestata, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", idTestata, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateScontrini SET Zefiro_IsTransazioneCouponEseguita = @Valore WHERE idTestata = @Id", new { Id = idTestata, Valore = valore });
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
         /// </summary>
         public void AggiornaIsBruciaturaCouponEseguitaEseguitaDue(int idDettaglio, bool valore = true)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabDettaglioScontrini SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", idDettaglio, valore);
+            EseguiDue(ContextChangeTracking + "UPDATE tabDettaglioScontrini SET Zefiro_IsBruciaturaCouponEseguita = @Valore WHERE IdDettaglio = @Id", new { Id = idDettaglio, Valore = valore });
         }
         #endregion
 
@@ -85,12 +85,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Documenti
 
         public long? GetIdCloudFromChiaveTabellaDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            return DocumentiDue.LeggiLong(ConnectionString, "SELECT IdCloudPreconto FROM tabTestateScontrini WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0]);
+            return LeggiLongDue("SELECT IdCloudPreconto FROM tabTestateScontrini WHERE idTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0] });
         }
 
         public void AggiornaIdCloudDuePreconto(DueKeyWrapper dueKeyWrapper)
         {
-            DocumentiDue.Esegui(ConnectionString, ContextChangeTracking + "UPDATE tabTestateScontrini SET IdCloudPreconto = @Valore WHERE idTestata = @Id", dueKeyWrapper.IntKeys[0], dueKeyWrapper.IdCloud);
+            EseguiDue(ContextChangeTracking + "UPDATE tabTestateScontrini SET IdCloudPreconto = @Valore WHERE idTestata = @Id", new { Id = dueKeyWrapper.IntKeys[0], Valore = dueKeyWrapper.IdCloud });
         }
         #endregion
 

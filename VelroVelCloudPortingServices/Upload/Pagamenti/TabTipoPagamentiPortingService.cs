@@ -1,5 +1,4 @@
-using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Linq;
 using VelroVel.Cloud.Core.Dto.Pagamenti.Pagamento;
 using VelroVel.Cloud.Core.Dto.Pagamenti.PagamentoModalitaIncasso;
 using VelroVel.Cloud.Porting.Services.Base;
@@ -30,30 +29,16 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Pagamenti
                 return null;
             }
 
-            var pagamentoModalitaIncassoDtoSave = new List<PagamentoModalitaIncassoDtoSave>();
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT IdCloud FROM ModalitaIncasso WHERE IdTipoPagamento = @IdPagamento AND IdCloud IS NOT NULL ORDER BY Id", connection))
-            {
-                command.Parameters.AddWithValue("@IdPagamento", dueKeyWrapper.IntKeys[0]);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        pagamentoModalitaIncassoDtoSave.Add(new PagamentoModalitaIncassoDtoSave
-                        {
-                            ModalitaIncassoId = reader.GetInt64(0),
-                            Priorita = pagamentoModalitaIncassoDtoSave.Count + 1,
-                            ChiaveRaccordo = (string)rigaDue["ChiaveRaccordo"]
-                        });
-                    }
-                }
-            }
-
+            var modalitaIncassoIds = LeggiColonnaDue<long>("SELECT IdCloud FROM ModalitaIncasso WHERE IdTipoPagamento = @IdPagamento AND IdCloud IS NOT NULL ORDER BY Id", new { IdPagamento = dueKeyWrapper.IntKeys[0] });
             return new TabTipoPagamentiPortingSaveObject
             {
                 PagamentoDtoSave = FromRigaDue<PagamentoDtoSave>(rigaDue, entityDto),
-                PagamentoModalitaIncassoDtoSave = pagamentoModalitaIncassoDtoSave
+                PagamentoModalitaIncassoDtoSave = modalitaIncassoIds.Select((modalitaIncassoId, i) => new PagamentoModalitaIncassoDtoSave
+                {
+                    ModalitaIncassoId = modalitaIncassoId,
+                    Priorita = i + 1,
+                    ChiaveRaccordo = (string)rigaDue["ChiaveRaccordo"]
+                }).ToList()
             };
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Articolo;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloRetail;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.ArticoloRistorazione;
@@ -73,25 +72,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.PIZTabPietanze
         /// </summary>
         public void AggiornaIdCloudProdottoDue(DueKeyWrapper dueKeyWrapper)
         {
-            EseguiProdotto($"{ContextChangeTracking}UPDATE {TabellaDue} SET IdCloudProdotto = @IdCloud WHERE {ChiaviTabellaDue[0]} = @Chiave", dueKeyWrapper, dueKeyWrapper.IdCloud);
+            EseguiDue($"{ContextChangeTracking}UPDATE {TabellaDue} SET IdCloudProdotto = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { dueKeyWrapper.IdCloud });
         }
 
         public long? GetIdCloudProdottoFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            var idCloud = EseguiProdotto($"SELECT IdCloudProdotto FROM {TabellaDue} WHERE {ChiaviTabellaDue[0]} = @Chiave", dueKeyWrapper);
-            return idCloud == null || idCloud == DBNull.Value ? (long?)null : Convert.ToInt64(idCloud);
-        }
-
-        private object EseguiProdotto(string sql, DueKeyWrapper dueKeyWrapper, long? idCloud = null)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Chiave", dueKeyWrapper.IntKeys[0]);
-                command.Parameters.AddWithValue("@IdCloud", (object)idCloud ?? DBNull.Value);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            return EseguiDue($"SELECT IdCloudProdotto FROM {TabellaDue} WHERE {WhereChiavi()}", dueKeyWrapper) is object idCloud ? Convert.ToInt64(idCloud) : (long?)null;
         }
         #endregion
     }

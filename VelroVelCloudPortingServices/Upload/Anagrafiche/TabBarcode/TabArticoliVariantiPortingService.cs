@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Combinazione;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.CombinazioneDettaglio;
@@ -67,7 +66,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
         /// </summary>
         public int ArticoloPresenteInTabArticoliVariantiDue(int idArticolo)
         {
-            return Convert.ToInt32(Esegui("SELECT COUNT(*) FROM tabarticoli_varianti WHERE idArticolo = @Chiave0", new DueKeyWrapper { IntKeys = new[] { idArticolo, 0, 0, 0 } }));
+            return Convert.ToInt32(EseguiDue("SELECT COUNT(*) FROM tabarticoli_varianti WHERE idArticolo = @IdArticolo", new { IdArticolo = idArticolo }));
         }
 
         /// <summary>
@@ -75,12 +74,12 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
         /// </summary>
         public void InserisciRigaDue(DueKeyWrapper dueKeyWrapper)
         {
-            Esegui($"{ContextChangeTracking}INSERT INTO tabarticoli_varianti (idArticolo, idVariante1, idVariante2, idVariante3) VALUES (@Chiave0, @Chiave1, @Chiave2, @Chiave3)", dueKeyWrapper);
+            EseguiDue($"{ContextChangeTracking}INSERT INTO tabarticoli_varianti (idArticolo, idVariante1, idVariante2, idVariante3) VALUES (@Chiave0, @Chiave1, @Chiave2, @Chiave3)", dueKeyWrapper);
         }
 
         public void DeleteRecordFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper)
         {
-            Esegui($"{ContextChangeTracking}DELETE FROM tabarticoli_varianti WHERE {WhereChiavi}", dueKeyWrapper);
+            EseguiDue($"{ContextChangeTracking}DELETE FROM tabarticoli_varianti WHERE {WhereChiavi()}", dueKeyWrapper);
         }
 
         /// <summary>
@@ -88,7 +87,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
         /// </summary>
         public void AggiornaIdCloudDue(DueKeyWrapper dueKeyWrapper, string nomeColonna)
         {
-            Esegui($"{ContextChangeTracking}UPDATE tabarticoli_varianti SET {nomeColonna} = @IdCloud WHERE {WhereChiavi}", dueKeyWrapper);
+            EseguiDue($"{ContextChangeTracking}UPDATE tabarticoli_varianti SET {nomeColonna} = @IdCloud WHERE {WhereChiavi()}", dueKeyWrapper, new { dueKeyWrapper.IdCloud });
         }
 
         public long? GetIdCloudCombinazioneFromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper) => LeggiIdCloud(dueKeyWrapper, "IdCloudCombinazione");
@@ -99,28 +98,9 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
 
         public long? GetIdCloudCombinazioneDettaglioVariante3FromChiaveTabellaDue(DueKeyWrapper dueKeyWrapper) => LeggiIdCloud(dueKeyWrapper, "IdCloudCombinazioneDettaglioVariante3");
 
-        private const string WhereChiavi = "idArticolo = @Chiave0 AND idVariante1 = @Chiave1 AND idVariante2 = @Chiave2 AND idVariante3 = @Chiave3";
-
         private long? LeggiIdCloud(DueKeyWrapper dueKeyWrapper, string nomeColonna)
         {
-            var idCloud = Esegui($"SELECT {nomeColonna} FROM tabarticoli_varianti WHERE {WhereChiavi}", dueKeyWrapper);
-            return idCloud == null || idCloud == DBNull.Value ? (long?)null : Convert.ToInt64(idCloud);
-        }
-
-        private object Esegui(string sql, DueKeyWrapper dueKeyWrapper)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                for (var i = 0; i < 4; i++)
-                {
-                    command.Parameters.AddWithValue($"@Chiave{i}", dueKeyWrapper.IntKeys[i]);
-                }
-
-                command.Parameters.AddWithValue("@IdCloud", (object)dueKeyWrapper.IdCloud ?? DBNull.Value);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            return EseguiDue($"SELECT {nomeColonna} FROM tabarticoli_varianti WHERE {WhereChiavi()}", dueKeyWrapper) is object idCloud ? Convert.ToInt64(idCloud) : (long?)null;
         }
         #endregion
     }

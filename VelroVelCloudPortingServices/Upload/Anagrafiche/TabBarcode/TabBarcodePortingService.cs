@@ -1,5 +1,5 @@
 using System;
-using System.Data.SqlClient;
+using System.Linq;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Barcode;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -28,18 +28,8 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
         /// </summary>
         public DueKeyWrapper GetChiaviBarcodeFromChiaveTabellaDue(string barcode)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("SELECT IdArticolo, idVariante1, idVariante2, idVariante3 FROM tabBarcode WHERE BarCode = @BarCode", connection))
-            {
-                command.Parameters.AddWithValue("@BarCode", barcode);
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    return reader.Read()
-                        ? new DueKeyWrapper { StringKey = barcode, IntKeys = new[] { Convert.ToInt32(reader[0]), Convert.ToInt32(reader[1]), Convert.ToInt32(reader[2]), Convert.ToInt32(reader[3]) } }
-                        : null;
-                }
-            }
+            var riga = LeggiRigheDue("SELECT IdArticolo, idVariante1, idVariante2, idVariante3 FROM tabBarcode WHERE BarCode = @BarCode", new { BarCode = barcode }).FirstOrDefault();
+            return riga == null ? null : new DueKeyWrapper { StringKey = barcode, IntKeys = riga.Properties().Select(x => x.Value.ToObject<int>()).ToArray() };
         }
 
         /// <summary>
@@ -48,13 +38,7 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabBarcode
         /// </summary>
         public void AggiornaTabArticoli(string barcode)
         {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand("UPDATE tabArticoli SET IdCloud = IdCloud WHERE idArticolo = (SELECT TOP 1 IdArticolo FROM tabBarcode WHERE BarCode = @BarCode)", connection))
-            {
-                command.Parameters.AddWithValue("@BarCode", barcode);
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
+            EseguiDue("UPDATE tabArticoli SET IdCloud = IdCloud WHERE idArticolo = (SELECT TOP 1 IdArticolo FROM tabBarcode WHERE BarCode = @BarCode)", new { BarCode = barcode });
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using VelroVel.Cloud.Core.Dto.Anagrafiche.Comune;
 using VelroVel.Cloud.Porting.Services.Base;
 
@@ -35,19 +34,8 @@ namespace VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabComuni
             return dueKeyWrappers;
         }
 
-        public int? GetIdDueFromCodiceComune(string codice) => Leggi("SELECT id FROM tabComuni WHERE Codice = @Valore", codice) as int?;
+        public int? GetIdDueFromCodiceComune(string codice) => EseguiDue("SELECT id FROM tabComuni WHERE Codice = @Codice", new { Codice = codice }) as int?;
 
-        private string GetCodice(DueKeyWrapper dueKeyWrapper) => Leggi("SELECT Codice FROM tabComuni WHERE id = @Valore", dueKeyWrapper.IntKeys[0]) as string;
-
-        private object Leggi(string sql, object valore)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                command.Parameters.AddWithValue("@Valore", valore);
-                connection.Open();
-                return command.ExecuteScalar();
-            }
-        }
+        private string GetCodice(DueKeyWrapper dueKeyWrapper) => EseguiDue($"SELECT Codice FROM tabComuni WHERE {WhereChiavi()}", dueKeyWrapper) as string;
     }
 }

@@ -611,7 +611,7 @@ namespace VelroVel.Cloud.Porting.Init
                     {
                         FileName = fromPath,
                         UseShellExecute = false,
-                        Arguments = autoUpdateServer + "Updater/VelroVel.Cloud.Porting.RestClient/VelroVel.Cloud.Porting.RestClient.xml " + Process.GetCurrentProcess().MainModule?.FileName + " " + processo,
+                        Arguments = autoUpdateServer + "Updater/VelroVel.Cloud.Porting.RestClient/VelroVel.Cloud.Porting.RestClient.xml " + Assembly.GetEntryAssembly()?.Location + " " + processo,
                         Verb = string.Empty,
                         WindowStyle = ProcessWindowStyle.Minimized
                     };

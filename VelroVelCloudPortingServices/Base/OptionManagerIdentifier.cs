@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
         public bool IsRistorazioneDb { get; set; }
         public bool IsNuovaGestioneVariazioni { get; set; }
         public bool IsAttivoRibaltatorePagineEasyPos { get; set; }
-        public List<int> MenuPagineTestateIds { get; set; }
+        public List<int> MenuPagineTestateIds { get; set; } = new List<int>();
         public BootstrapResponse BootstrapResponse { get; set; }
         public CloudPortingActionResponse CloudPortingActionResponse { get; set; }
         public GruppoAbilitativoDto GruppoAbilitativoDto { get; set; }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using VelroVel.Cloud.Porting.RestClient;
@@ -19,7 +20,7 @@ namespace VelroVel.Tests.RestClient
     public class ProgramTests
     {
         [Fact]
-        public void ScheduledRun_WithTheDueDatabaseUnreachable_CallsTheCloudFirstAndEndsThroughGestioneErrore()
+        public void ScheduledRun_WithTheDueDatabaseUnreachable_RunsTheUploadAndDownloadPassesAndEndsTheUploadThroughGestioneErrore()
         {
             using (var cloud = new CloudDiTest())
             {
@@ -49,16 +50,33 @@ namespace VelroVel.Tests.RestClient
                 avvio.EnvironmentVariables["MONO_IOMAP"] = "all";
                 using (var programma = Process.Start(avvio))
                 {
-                    programma.StandardOutput.ReadToEnd();
-                    Assert.True(programma.WaitForExit(120000));
+                    // Il processo è residente: lo fermo quando la prima passata dell'upload ha riportato il suo errore e
+                    // quella del download (il riallineamento della versione, con il download disabilitato) è finita.
+                    programma.BeginOutputReadLine();
+                    var limite = DateTime.Now.AddMinutes(2);
+                    while (!(Richiesta(cloud, "PUT /api/VelroVelCloudPorting/UploadLastError") && Richiesta(cloud, "PUT /api/VelroVelCloudPorting/DownloadLastError")) && DateTime.Now < limite)
+                    {
+                        Thread.Sleep(200);
+                    }
+
+                    programma.Kill();
+                    programma.WaitForExit();
                 }
 
                 databaseDue.Stop();
-                Assert.StartsWith("GET /api/VelroVelCloudPorting/ServerCurrentCpuUsage", cloud.Richieste.First());
-                Assert.StartsWith("PUT /api/VelroVelCloudPorting/UploadLastError", cloud.Richieste.Last());
-                Assert.Contains("Il porting è stato interrotto", File.ReadAllText(Path.Combine(cartella, "Logs", "VelroVel.Cloud.Porting.RestClient.Upload.log")));
+                var richieste = cloud.Richieste.ToList();
+                Assert.True(richieste.FindIndex(x => x.StartsWith("GET /api/VelroVelCloudPorting/ServerCurrentCpuUsage")) >= 0);
+                Assert.True(richieste.FindIndex(x => x.StartsWith("GET /api/VelroVelCloudPorting/ServerCurrentCpuUsage")) < richieste.FindIndex(x => x.StartsWith("PUT /api/VelroVelCloudPorting/UploadLastError")));
+                Assert.Contains(richieste, x => x.StartsWith("GET /api/VelroVelCloudPorting/ChangeTrackingCurrentVersion"));
+                Assert.Contains(richieste, x => x.StartsWith("PUT /api/VelroVelCloudPorting/DownloadLastError"));
+                Assert.Contains("Il porting è stato interrotto", File.ReadAllText(Path.Combine(cartella, "VelroVel.Cloud.Porting.RestClient.Upload.log")));
                 Directory.Delete(cartella, true);
             }
+        }
+
+        private static bool Richiesta(CloudDiTest cloud, string inizio)
+        {
+            lock (cloud.Richieste) return cloud.Richieste.Any(x => x.StartsWith(inizio));
         }
 
         [Fact]

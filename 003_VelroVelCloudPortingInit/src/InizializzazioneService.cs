@@ -361,6 +361,7 @@ namespace VelroVel.Cloud.Porting.Init
                     // InviaConteggiAlServer and other callers that need the upload service depend
                     // on it having been set elsewhere.
                     var ChangeTrackingDownloadCurrentVersion  = _bootstrapPortingDownloadRestService?.GetChangeTrackingCurrentVersion();
+                    OptionManagerIdentifier.ChangeTrackingCurrentVersion = ChangeTrackingDownloadCurrentVersion;
 
                     this.OnWriteLogInfo(new Tuple<string, bool>($"ChangeTrackingDownloadCurrentVersion: {ChangeTrackingDownloadCurrentVersion}.", AbilitaDownloadMassivo));
 

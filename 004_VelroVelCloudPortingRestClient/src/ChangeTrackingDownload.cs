@@ -74,7 +74,8 @@ namespace VelroVel.Cloud.Porting.RestClient
         /// <summary>
         /// Scarica le modifiche del cloud dopo l'ultima versione scaricata e passa ciascuna, nel loro ordine, al passo che
         /// gestisce la sua tabella; le tabelle senza passo sono solo registrate. Nel download massivo carica prima le
-        /// entità in memoria e accoda ogni articolo come inserimento. Alla fine salva la versione del cloud scaricata.
+        /// entità in memoria e accoda ogni articolo come inserimento, e alla fine invia le chiavi di raccordo accodate e
+        /// registra le entità non trovate. Alla fine salva la versione del cloud scaricata (non nella simulazione).
         /// </summary>
         public void Execute()
         {
@@ -83,8 +84,8 @@ namespace VelroVel.Cloud.Porting.RestClient
             _isAbilitaSimulazioneDownloadMassivo = _optionManagerIdentifier.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaSimulazioneDownloadMassivo ?? false;
 
             var changeTrackingDownloadLastVersion = new OptionManagerService(_optionManagerIdentifier).CHANGE_TRACKING_DOWNLOAD_LAST_VERSION.OptionValue;
-            var changeTrackingCurrentVersion = _bootstrapPortingDownloadRestService.GetChangeTrackingCurrentVersion();
-            WriteDoubleLogInfo($"CHANGE_TRACKING_DOWNLOAD_LAST_VERSION: {changeTrackingDownloadLastVersion}, versione corrente del cloud: {changeTrackingCurrentVersion}.", _isAbilitaDownloadMassivo);
+            _optionManagerIdentifier.ChangeTrackingCurrentVersion = _bootstrapPortingDownloadRestService.GetChangeTrackingCurrentVersion();
+            WriteDoubleLogInfo($"CHANGE_TRACKING_DOWNLOAD_LAST_VERSION: {changeTrackingDownloadLastVersion}, versione corrente del cloud: {_optionManagerIdentifier.ChangeTrackingCurrentVersion}.", _isAbilitaDownloadMassivo);
 
             var changedTables = _bootstrapPortingDownloadRestService.GetChangeTrackingChangedTables(changeTrackingDownloadLastVersion);
             if (_isAbilitaDownloadMassivo)
@@ -114,7 +115,17 @@ namespace VelroVel.Cloud.Porting.RestClient
                 }
             }
 
-            _changeTrackingPortingService.SaveChangeTrackingDownloadCurrentVersion(changeTrackingCurrentVersion);
+            if (_isAbilitaDownloadMassivo)
+            {
+                _optionManagerIdentifier.EntitiesNotFoundObjects.ForEach(x => WriteDoubleLogInfo($"Entità {x.NomeEntita} con id {x.IdEntita} non trovata.", _isAbilitaDownloadMassivo));
+                new PortingDownloadRestService<ArticoloDto, ArticoloDtoSave>(_optionManagerIdentifier, "articoli/retail", null, _optionManagerIdentifier.ArticoloDtos).InviaChiaviRaccordoAccodate();
+            }
+
+            // La simulazione non scrive nulla nel database DUE, quindi non salva neanche la versione scaricata.
+            if (!_isAbilitaSimulazioneDownloadMassivo)
+            {
+                _changeTrackingPortingService.SaveChangeTrackingDownloadCurrentVersion(_optionManagerIdentifier.ChangeTrackingCurrentVersion);
+            }
         }
         #endregion
 

@@ -18,7 +18,7 @@ namespace VelroVel.Cloud.Porting.RestClient
 
         public static void Main(string[] args)
         {
-            AutoMapper.Mapper.Initialize(configuration => configuration.CreateMissingTypeMaps = true);
+            InizializzaAutoMapper();
 
             var threads = new List<Thread>
             {
@@ -29,6 +29,19 @@ namespace VelroVel.Cloud.Porting.RestClient
 
             threads.ForEach(thread => thread.Start());
             threads.ForEach(thread => thread.Join());
+        }
+
+        /// <summary>
+        /// Lo statico Mapper.Map dei servizi: le mappe create al primo uso, senza chiedere una sorgente per i membri che
+        /// il chiamante imposta dopo (IsAggiornaChiaveRaccordoNotTracking).
+        /// </summary>
+        public static void InizializzaAutoMapper()
+        {
+            AutoMapper.Mapper.Initialize(configuration =>
+            {
+                configuration.CreateMissingTypeMaps = true;
+                configuration.ValidateInlineMaps = false;
+            });
         }
 
         private static void Ripeti(Action passata)

@@ -30,8 +30,8 @@ namespace VelroVel.Cloud.Porting.Services.Base
         protected abstract Dictionary<string, object> FromDtoToDb(TEntityDto entityDto);
 
         /// <summary>
-        /// Aggiorna la riga DUE dell'entità cloud, o la inserisce se manca; restituisce la chiave di raccordo della riga
-        /// nel formato dell'upload ("tabX.IdX:{0}").
+        /// Aggiorna la riga DUE dell'entità cloud, o la inserisce se manca, con il contesto del download su ogni
+        /// scrittura; restituisce la chiave di raccordo della riga nel formato dell'upload ("tabX.IdX:{0}").
         /// </summary>
         public string InsertOrUpdate(long idCloud, TEntityDto entityDto)
         {
@@ -41,7 +41,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
             parametri["IdCloud"] = idCloud;
             var chiave = EseguiDue(ContextChangeTrackingDownload +
                 $"UPDATE {TabellaDue} SET {string.Join(", ", nomi.Select((x, i) => $"{x} = @Valore{i}"))} WHERE IdCloud = @IdCloud;" +
-                $"\nIF @@ROWCOUNT = 0 INSERT INTO {TabellaDue} ({string.Join(", ", nomi)}, IdCloud) VALUES ({string.Join(", ", nomi.Select((x, i) => $"@Valore{i}"))}, @IdCloud);" +
+                $"\nWITH CHANGE_TRACKING_CONTEXT(@context) INSERT INTO {TabellaDue} ({string.Join(", ", nomi)}, IdCloud) SELECT {string.Join(", ", nomi.Select((x, i) => $"@Valore{i}"))}, @IdCloud WHERE NOT EXISTS (SELECT 1 FROM {TabellaDue} WHERE IdCloud = @IdCloud);" +
                 $"\nSELECT {ChiaveTabellaDue} FROM {TabellaDue} WHERE IdCloud = @IdCloud", parametri);
             return $"{TabellaDue}.{ChiaveTabellaDue}:{chiave}";
         }

@@ -96,7 +96,7 @@ namespace VelroVel.Cloud.Porting.Services.Base
             object valore = value == null ? (object)DBNull.Value : Convert.ToString(value is bool b ? (b ? 1 : 0) : (object)value, CultureInfo.InvariantCulture);
             string commandText = BaseDALService.ContextChangeTracking +
                                  "UPDATE tabImpostazioni SET Valore = @valore WHERE descrizione = @descrizione;" +
-                                 "\nIF @@ROWCOUNT = 0 INSERT INTO tabImpostazioni (descrizione, Valore) VALUES (@descrizione, @valore);";
+                                 "\nWITH CHANGE_TRACKING_CONTEXT(@context) INSERT INTO tabImpostazioni (descrizione, Valore) SELECT @descrizione, @valore WHERE NOT EXISTS (SELECT 1 FROM tabImpostazioni WHERE descrizione = @descrizione);";
 
             var connection = transaction?.Connection ?? new SqlConnection(_connectionString);
             try

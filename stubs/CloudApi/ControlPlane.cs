@@ -209,15 +209,17 @@ namespace VelroVel.Cloud.CloudApi
 
         /// <summary>
         /// Le opzioni DUE da clonare o ripristinare: quelle dell'azienda, del magazzino, della postazione o dell'utente
-        /// d'origine (i campi ...Lettura dell'input), con le descrizioni e le opzioni non clonabili.
+        /// d'origine (i campi ...Lettura dell'input), ognuno con le sue righe (il negozio senza postazione né utente, la
+        /// postazione senza utente), con le descrizioni e le opzioni non clonabili.
         /// </summary>
         private TabOpzioniResponseObject TabOpzioni(JObject input)
         {
             var condizioni = input.Properties().Where(x => x.Value.Type != JTokenType.Null)
                 .Select(x => new { Campo = x.Name.Replace("Lettura", string.Empty), Valore = x.Value.Value<long>() }).ToList();
+            var senzaValore = new[] { "PostazioneId", "UtenteId" }.Where(x => condizioni.All(c => c.Campo != x)).ToList();
             return new TabOpzioniResponseObject
             {
-                TabOpzioni = Entita("TabOpzioni", x => condizioni.All(c => x.Value<long?>(c.Campo) == c.Valore))
+                TabOpzioni = Entita("TabOpzioni", x => condizioni.All(c => x.Value<long?>(c.Campo) == c.Valore) && senzaValore.All(c => x.Value<long?>(c) == null))
                     .Select(x => x.ToObject<Core.Entities.Due.TabOpzioni>()).ToList(),
                 TabOpzioniDescrizione = Entita("TabOpzioniDescrizioni").Select(x => x.ToObject<Core.Entities.Due.TabOpzioniDescrizione>()).ToList(),
                 TabOpzioniNonClonabili = Entita("TabOpzioniNonClonabili").Select(x => x.ToObject<Core.Entities.Due.TabOpzioniNonClonabili>()).ToList(),
@@ -311,7 +313,7 @@ namespace VelroVel.Cloud.CloudApi
         #region Aiuti
         private IEnumerable<JObject> Entita(string risorsa, Func<JObject, bool> condizione = null)
         {
-            return _stato.RisorsaConViste(risorsa).Where(condizione ?? (x => true)).OrderBy(x => x.Value<long?>("Id")).ToList();
+            return _stato.RisorsaConViste(risorsa).Where(x => !StatoCloud.IsEliminata(x)).Where(condizione ?? (x => true)).OrderBy(x => x.Value<long?>("Id")).ToList();
         }
 
         private static bool Uguale(JObject entita, string campo, string valore)

@@ -254,7 +254,8 @@ namespace VelroVel.Cloud.CloudApi
         #region Entità
         /// <summary>
         /// /api/&lt;Risorsa&gt;[/id]: POST crea con un nuovo Id, GET legge per id o cerca ($filter, $page, $pagesize),
-        /// PUT aggiorna (?id= o /id), DELETE cancella per id o per ?chiaveRaccordo=.
+        /// PUT aggiorna (?id= o /id), DELETE cancella per id o per ?chiaveRaccordo=. Un'entità cancellata resta, con
+        /// IsEliminato e DataEliminazione: GET per id la legge ancora, le ricerche la saltano.
         /// </summary>
         private static (int, object) Entita(Richiesta richiesta)
         {
@@ -293,7 +294,7 @@ namespace VelroVel.Cloud.CloudApi
                     return trovata == null ? NonTrovata(risorsa, id) : (200, Busta(trovata));
 
                 case "GET":
-                    var filtrate = entita.Where(StatoCloud.Filtro(richiesta.Query["$filter"])).OrderBy(x => x.Value<long?>("Id")).ToList();
+                    var filtrate = entita.Where(x => !StatoCloud.IsEliminata(x)).Where(StatoCloud.Filtro(richiesta.Query["$filter"])).OrderBy(x => x.Value<long?>("Id")).ToList();
                     var pagina = int.TryParse(richiesta.Query["$page"], out var numeroPagina) && numeroPagina > 0 ? numeroPagina : 1;
                     var dimensione = int.TryParse(richiesta.Query["$pagesize"], out var numeroRighe) && numeroRighe > 0 ? numeroRighe : filtrate.Count;
                     return (200, Busta(new QueryResultDto<JObject>
@@ -320,9 +321,9 @@ namespace VelroVel.Cloud.CloudApi
 
                 case "DELETE":
                     var chiaveRaccordo = richiesta.Query["chiaveRaccordo"];
-                    var cancellate = entita.Where(x => id != null
+                    var cancellate = entita.Where(x => !StatoCloud.IsEliminata(x) && (id != null
                         ? x.Value<long?>("Id") == id
-                        : chiaveRaccordo != null && string.Equals(x.Value<string>("ChiaveRaccordo"), chiaveRaccordo, StringComparison.OrdinalIgnoreCase)).ToList();
+                        : chiaveRaccordo != null && string.Equals(x.Value<string>("ChiaveRaccordo"), chiaveRaccordo, StringComparison.OrdinalIgnoreCase))).ToList();
                     if (cancellate.Count == 0)
                     {
                         return NonTrovata(risorsa, id ?? (object)chiaveRaccordo);
@@ -330,7 +331,8 @@ namespace VelroVel.Cloud.CloudApi
 
                     foreach (var cancellata in cancellate)
                     {
-                        entita.Remove(cancellata);
+                        cancellata["IsEliminato"] = true;
+                        cancellata["DataEliminazione"] = DateTime.Now;
                         _stato.Modificato(risorsa, (long)cancellata["Id"], "D");
                     }
 

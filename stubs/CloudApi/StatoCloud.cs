@@ -95,6 +95,8 @@ namespace VelroVel.Cloud.CloudApi
             return id == null ? null : RisorsaConViste(risorsa).FirstOrDefault(x => x.Value<long?>("Id") == id);
         }
 
+        public static bool IsEliminata(JObject entita) => entita.Value<bool?>("IsEliminato") == true;
+
         /// <summary>
         /// Una modifica delle entità: avanza la versione del change tracking del cloud e scrive lo stato.
         /// </summary>

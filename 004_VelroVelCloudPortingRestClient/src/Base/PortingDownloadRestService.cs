@@ -244,6 +244,22 @@ namespace VelroVel.Cloud.Porting.RestClient.Base
         }
 
 
+
+        /// <summary>
+        /// Alla fine del download massivo invia le chiavi di raccordo che AggiornaChiaveRaccordoOnline ha accodato per
+        /// le entità di questo servizio, come le invia una a una fuori dal download massivo.
+        /// </summary>
+        public void InviaChiaviRaccordoAccodate()
+        {
+            foreach (var aggiornaChiaveRaccordoObject in _optionManagerIdentifier.AggiornaChiaveRaccordoObjects.Where(x => x.ApiName == _apiName))
+            {
+                var entityDto = _entityDtos.First(x => x.Id == aggiornaChiaveRaccordoObject.Id);
+                entityDto.ChiaveRaccordo = aggiornaChiaveRaccordoObject.ChiaveRaccordo;
+                var entityDtoSave = AutoMapper.Mapper.Map<TEntityDto, TEntityDtoSave>(entityDto);
+                entityDtoSave.IsAggiornaChiaveRaccordoNotTracking = true;
+                ExecutePut(aggiornaChiaveRaccordoObject.Id, entityDtoSave);
+            }
+        }
         #endregion
     }
 }

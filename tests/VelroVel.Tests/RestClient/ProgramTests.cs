@@ -92,6 +92,44 @@ namespace VelroVel.Tests.RestClient
 
                 Assert.Contains("GET /api/articoli/retail/5", cloud.Richieste);
                 Assert.DoesNotContain(cloud.Richieste, x => x.StartsWith("GET /api/reparti"));
+                Assert.Contains(cloud.ComandiDue, x => x.Contains("WITH CHANGE_TRACKING_CONTEXT(@context) INSERT INTO tabArticoli"));
+            }
+        }
+
+        [Fact]
+        public void Download_OfADeletedArticle_DeletesItsDueRowWithTheDownloadContext_AndKeepsTheCloudVersionWhereInitReportsIt()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                cloud.Risposte["/api/VelroVelCloudPorting/ChangeTrackingCurrentVersion"] = "{\"data\":7}";
+                cloud.Risposte["/api/VelroVelCloudPorting/ChangeTrackingChangedTables"] = "{\"data\":[{\"TabellaZefiro\":\"articoli/retail\",\"Id\":5,\"SYS_CHANGE_OPERATION\":\"D\",\"SYS_CHANGE_VERSION\":7}]}";
+                cloud.Risposte["/api/articoli/retail/5"] = "{\"data\":{\"Id\":5,\"IsEliminato\":true}}";
+
+                new ChangeTrackingDownload(cloud.OptionManagerIdentifier, new BootstrapPortingDownloadRestService(cloud.OptionManagerIdentifier)).Execute();
+
+                Assert.Contains(cloud.ComandiDue, x => x.Contains("N'VelroVel.Cloud.Porting.Download'") && x.Contains("DELETE FROM tabArticoli WHERE IdCloud = @IdCloud"));
+                Assert.Equal(7, cloud.OptionManagerIdentifier.ChangeTrackingCurrentVersion);
+            }
+        }
+
+        [Fact]
+        public void BulkDownload_SendsTheQueuedChiaveRaccordoAtTheEnd()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                Program.InizializzaAutoMapper();
+                cloud.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.IsAbilitaDownloadMassivo = true;
+                cloud.Risposte["/api/VelroVelCloudPorting/ChangeTrackingChangedTables"] = "{\"data\":[]}";
+                foreach (var risorsa in new[] { "categorie/retail", "reparti", "unitamisuraconversioni", "variantiprodotti" })
+                {
+                    cloud.Risposte[$"/api/{risorsa}"] = "{\"data\":{\"Items\":[]}}";
+                }
+
+                cloud.Risposte["/api/articoli/retail"] = "{\"data\":{\"Items\":[{\"Id\":5,\"Descrizione\":\"Pane\"}]}}";
+
+                new ChangeTrackingDownload(cloud.OptionManagerIdentifier, new BootstrapPortingDownloadRestService(cloud.OptionManagerIdentifier)).Execute();
+
+                Assert.Contains("PUT /api/articoli/retail/5", cloud.Richieste);
             }
         }
     }

@@ -51,6 +51,11 @@ namespace VelroVel.Tests.RestServices
 
         public Dictionary<string, string> Risposte { get; } = new Dictionary<string, string>();
 
+        /// <summary>
+        /// Il testo dei comandi ricevuti dal database DUE.
+        /// </summary>
+        public List<string> ComandiDue => _databaseDue.Comandi;
+
         public void Dispose()
         {
             _listener.Close();

@@ -14,7 +14,7 @@ namespace VelroVel.Cloud.Porting.RestClient
         /// <summary>
         /// La pausa di ogni thread tra una passata e la successiva.
         /// </summary>
-        public static readonly TimeSpan PausaTraLePassate = TimeSpan.FromMinutes(1);
+        private static readonly TimeSpan PausaTraLePassate = TimeSpan.FromMinutes(1);
 
         public static void Main(string[] args)
         {

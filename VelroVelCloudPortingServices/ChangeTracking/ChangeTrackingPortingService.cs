@@ -60,10 +60,18 @@ namespace VelroVel.Cloud.Porting.Services.ChangeTracking
 
         #region Modifiche
         /// <summary>
-        /// Le tabelle DUE sotto change tracking con modifiche dopo l'ultima versione caricata.
+        /// Le tabelle DUE sotto change tracking con modifiche dopo l'ultima versione caricata; per il caricamento completo
+        /// (AllTables, AllTablesJson) le tabelle di AllTables_PortingTables, nel loro ordine.
         /// </summary>
         public IEnumerable<ChangeTrackingChangedTableDueObject> GetChangededTables(CloudPortingType cloudPortingType)
         {
+            if (cloudPortingType == CloudPortingType.AllTables || cloudPortingType == CloudPortingType.AllTablesJson)
+            {
+                return _optionManagerIdentifier.TableConfig.AllTables_PortingTables
+                    .Select(x => new ChangeTrackingChangedTableDueObject { TabellaDue = x.TabellaDUE, TipoTabella = GetTipoTabella(x.TabellaDUE) })
+                    .ToList();
+            }
+
             using (var context = NewContext())
             {
                 var tabelle = context.Database.SqlQuery<string>("SELECT OBJECT_NAME(object_id) FROM sys.change_tracking_tables ORDER BY 1").ToList();

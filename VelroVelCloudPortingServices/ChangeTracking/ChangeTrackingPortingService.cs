@@ -148,13 +148,21 @@ namespace VelroVel.Cloud.Porting.Services.ChangeTracking
         }
 
         /// <summary>
-        /// Testate e dettagli dei documenti (anche i sospesi, Piz_tab...): il resto sono anagrafiche.
+        /// Le tabelle dei documenti come le elencano ChangeTrackingUpload (PortingDatiStoriciObjects: testate le tabelle
+        /// senza TabellaTestata, dettagli le altre), l'upload documenti e Init: righe, pagamenti, scadenze, aliquote e
+        /// info DDT sono dettagli.
+        /// </summary>
+        private static readonly string[] TabelleTestataDocumento = { "tabTestateScontrini", "tabTestateFatture", "tabTestateRicevute", "tabTestatePreconti", "tabTestateMagazzino", "PIZ_tabMiniComande", "tabTestateScontriniDigitali" };
+        private static readonly string[] TabelleDettaglioDocumento = { "tabDettaglioScontrini", "tabPagamentiScontriniBackOffice", "tabDettaglioFatture", "tabScadenzePagamenti", "tabRiepilogoAliquoteFattura", "tabDettaglioRicevute", "tabPagamentiRicevute", "tabDettaglioPreconti", "tabPagamentiPreconti", "tabDettaglioMagazzino", "tabInfoDDT", "PIZ_tabMiniComande_Dettaglio" };
+
+        /// <summary>
+        /// Testate e dettagli dei documenti: il resto sono anagrafiche.
         /// </summary>
         private static string GetTipoTabella(string tabellaDue)
         {
-            if (tabellaDue.StartsWith("tabTestate", StringComparison.Ordinal) || tabellaDue.StartsWith("Piz_tabTestate", StringComparison.Ordinal))
+            if (TabelleTestataDocumento.Contains(tabellaDue))
                 return TestataDocumento;
-            if (tabellaDue.StartsWith("tabDettaglio", StringComparison.Ordinal) || tabellaDue.StartsWith("Piz_tabDettaglio", StringComparison.Ordinal))
+            if (TabelleDettaglioDocumento.Contains(tabellaDue))
                 return DettaglioDocumento;
             return "Anagrafica";
         }

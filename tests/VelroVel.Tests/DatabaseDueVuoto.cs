@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -10,7 +11,8 @@ namespace VelroVel.Tests
 {
     /// <summary>
     /// Un database DUE vuoto per i test: risponde in TDS, su 127.0.0.1, all'accesso e a ogni comando senza righe, così
-    /// che il codice che legge le opzioni o le chiavi trovi null. Registra il testo dei comandi ricevuti.
+    /// che il codice che legge le opzioni o le chiavi trovi null, o la riga di Righe per un comando che ne contiene la
+    /// chiave. Registra il testo dei comandi ricevuti.
     /// </summary>
     public sealed class DatabaseDueVuoto : IDisposable
     {
@@ -25,6 +27,11 @@ namespace VelroVel.Tests
         public string DataSource => $"127.0.0.1,{((IPEndPoint)_listener.LocalEndpoint).Port}";
 
         public List<string> Comandi { get; } = new List<string>();
+
+        /// <summary>
+        /// Per un testo che il comando contiene, la riga che riceve: colonne e valori, come nvarchar.
+        /// </summary>
+        public Dictionary<string, Dictionary<string, string>> Righe { get; } = new Dictionary<string, Dictionary<string, string>>();
 
         public void Dispose() => _listener.Stop();
 
@@ -78,8 +85,10 @@ namespace VelroVel.Tests
                                 Scrivi(stream, Done(0xFD));
                                 break;
                             case 0x03: // RPC (sp_executesql): il testo è il primo parametro
-                                lock (Comandi) Comandi.Add(Encoding.Unicode.GetString(dati));
+                                var testo = Encoding.Unicode.GetString(dati);
+                                lock (Comandi) Comandi.Add(testo);
                                 var rpc = new MemoryStream();
+                                Riga(rpc, testo);
                                 rpc.Write(new byte[] { 0x79, 0, 0, 0, 0 }, 0, 5);
                                 rpc.Write(Done(0xFE), 0, 13);
                                 Scrivi(stream, rpc.ToArray());
@@ -94,6 +103,35 @@ namespace VelroVel.Tests
                 {
                 }
             }
+        }
+
+        /// <summary>
+        /// COLMETADATA e ROW della riga di Righe che il comando chiede, poi il DONE della SELECT; niente per gli altri.
+        /// </summary>
+        private void Riga(MemoryStream risposta, string comando)
+        {
+            var riga = Righe.Where(x => comando.Contains(x.Key)).Select(x => x.Value).FirstOrDefault();
+            if (riga == null) return;
+
+            var writer = new BinaryWriter(risposta);
+            writer.Write((byte)0x81);
+            writer.Write((ushort)riga.Count);
+            foreach (var colonna in riga.Keys)
+            {
+                writer.Write(0);
+                writer.Write((ushort)1);
+                writer.Write(new byte[] { 0xE7, 0x40, 0x1F, 0x09, 0x04, 0xD0, 0x00, 0x34, (byte)colonna.Length });
+                writer.Write(Encoding.Unicode.GetBytes(colonna));
+            }
+
+            writer.Write((byte)0xD1);
+            foreach (var valore in riga.Values.Select(Encoding.Unicode.GetBytes))
+            {
+                writer.Write((ushort)valore.Length);
+                writer.Write(valore);
+            }
+
+            writer.Write(Done(0xFF));
         }
 
         private static int SaltaIntestazioni(byte[] dati) => dati.Length >= 4 ? BitConverter.ToInt32(dati, 0) : 0;

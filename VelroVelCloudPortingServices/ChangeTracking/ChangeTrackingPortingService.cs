@@ -60,10 +60,18 @@ namespace VelroVel.Cloud.Porting.Services.ChangeTracking
 
         #region Modifiche
         /// <summary>
-        /// Le tabelle DUE sotto change tracking con modifiche dopo l'ultima versione caricata.
+        /// Le tabelle DUE sotto change tracking con modifiche dopo l'ultima versione caricata; per il caricamento completo
+        /// (AllTables, AllTablesJson) le tabelle di AllTables_PortingTables, nel loro ordine.
         /// </summary>
         public IEnumerable<ChangeTrackingChangedTableDueObject> GetChangededTables(CloudPortingType cloudPortingType)
         {
+            if (cloudPortingType == CloudPortingType.AllTables || cloudPortingType == CloudPortingType.AllTablesJson)
+            {
+                return _optionManagerIdentifier.TableConfig.AllTables_PortingTables
+                    .Select(x => new ChangeTrackingChangedTableDueObject { TabellaDue = x.TabellaDUE, TipoTabella = GetTipoTabella(x.TabellaDUE) })
+                    .ToList();
+            }
+
             using (var context = NewContext())
             {
                 var tabelle = context.Database.SqlQuery<string>("SELECT OBJECT_NAME(object_id) FROM sys.change_tracking_tables ORDER BY 1").ToList();
@@ -140,13 +148,21 @@ namespace VelroVel.Cloud.Porting.Services.ChangeTracking
         }
 
         /// <summary>
-        /// Testate e dettagli dei documenti (anche i sospesi, Piz_tab...): il resto sono anagrafiche.
+        /// Le tabelle dei documenti come le elencano ChangeTrackingUpload (PortingDatiStoriciObjects: testate le tabelle
+        /// senza TabellaTestata, dettagli le altre), l'upload documenti e Init: righe, pagamenti, scadenze, aliquote e
+        /// info DDT sono dettagli.
+        /// </summary>
+        private static readonly string[] TabelleTestataDocumento = { "tabTestateScontrini", "tabTestateFatture", "tabTestateRicevute", "tabTestatePreconti", "tabTestateMagazzino", "PIZ_tabMiniComande", "tabTestateScontriniDigitali" };
+        private static readonly string[] TabelleDettaglioDocumento = { "tabDettaglioScontrini", "tabPagamentiScontriniBackOffice", "tabDettaglioFatture", "tabScadenzePagamenti", "tabRiepilogoAliquoteFattura", "tabDettaglioRicevute", "tabPagamentiRicevute", "tabDettaglioPreconti", "tabPagamentiPreconti", "tabDettaglioMagazzino", "tabInfoDDT", "PIZ_tabMiniComande_Dettaglio" };
+
+        /// <summary>
+        /// Testate e dettagli dei documenti: il resto sono anagrafiche.
         /// </summary>
         private static string GetTipoTabella(string tabellaDue)
         {
-            if (tabellaDue.StartsWith("tabTestate", StringComparison.Ordinal) || tabellaDue.StartsWith("Piz_tabTestate", StringComparison.Ordinal))
+            if (TabelleTestataDocumento.Contains(tabellaDue))
                 return TestataDocumento;
-            if (tabellaDue.StartsWith("tabDettaglio", StringComparison.Ordinal) || tabellaDue.StartsWith("Piz_tabDettaglio", StringComparison.Ordinal))
+            if (TabelleDettaglioDocumento.Contains(tabellaDue))
                 return DettaglioDocumento;
             return "Anagrafica";
         }

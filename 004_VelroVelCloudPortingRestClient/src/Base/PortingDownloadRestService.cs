@@ -243,8 +243,6 @@ namespace VelroVel.Cloud.Porting.RestClient.Base
             }
         }
 
-
-
         /// <summary>
         /// Alla fine del download massivo invia le chiavi di raccordo che AggiornaChiaveRaccordoOnline ha accodato per
         /// le entità di questo servizio, come le invia una a una fuori dal download massivo.

@@ -23,6 +23,7 @@ using System.Net.Mime;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
+using System.Transactions;
 
 namespace VelroVel.Cloud.Porting.Init
 {
@@ -34,8 +35,8 @@ namespace VelroVel.Cloud.Porting.Init
         /// <summary>
         /// Replaces the local options of the user with the cloud's IdCloud UtenteIdScrittura with
         /// those the cloud returns for UtenteIdLettura in AziendaLetturaId. Each statement runs on
-        /// its own connection through ExecuteQueryClean with no enclosing transaction, so if a
-        /// later step throws, the deletes and inserts already run stay in place.
+        /// its own connection through ExecuteQueryClean inside one ambient transaction, so if a
+        /// later step throws, the deletes and inserts already run are rolled back.
         /// </summary>
         public void ClonaUtente(TabOpzioniChangeTrackingInputObject tabOpzioniChangeTrackingInputObject)
         {
@@ -74,16 +75,7 @@ namespace VelroVel.Cloud.Porting.Init
                 new SqlParameter("@idUtente",SqlDbType.Int) { Value = idUtente },
             };
 
-
-            ExecuteQueryClean(sql, sqlParameters.ToArray());
-            // These two tables are emptied completely, not per user, because the cloud sends their
-            // full content and it is reloaded below.
-            ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new List<SqlParameter>().ToArray());
-            ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new List<SqlParameter>().ToArray());
-
-
-            // Called only after the local deletes, so if the cloud call fails the user is left
-            // with no user-level options and empty description tables.
+            // The options are fetched from the cloud before any local row is touched.
             var getTabOpzioniClonaUtenteOutputObject = _bootstrapPortingUploadRestService.GetTabOpzioniClonaUtente(new TabOpzioniClonaUtenteInputObject()
             {
                 AziendaLetturaId = tabOpzioniChangeTrackingInputObject.AziendaLetturaId,
@@ -91,16 +83,25 @@ namespace VelroVel.Cloud.Porting.Init
 
             });
 
-            // A null or empty list from the cloud leaves the user with no user-level options,
-            // since the old rows are already deleted.
-            if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioni != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioni.Any())
+            using (var transactionScope = new TransactionScope())
             {
-                foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioni)
+                ExecuteQueryClean(sql, sqlParameters.ToArray());
+                // These two tables are emptied completely, not per user, because the cloud sends their
+                // full content and it is reloaded below.
+                ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new List<SqlParameter>().ToArray());
+                ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new List<SqlParameter>().ToArray());
+
+
+                // A null or empty list from the cloud leaves the user with no user-level options,
+                // since the old rows are already deleted.
+                if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioni != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioni.Any())
                 {
-                    // GetNewId reserves the next tabOpzioni ID within the same batch as the
-                    // insert. IdCloud is written as NULL because these rows are created locally
-                    // and are not yet linked to a cloud record.
-                    sql = @" 
+                    foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioni)
+                    {
+                        // GetNewId reserves the next tabOpzioni ID within the same batch as the
+                        // insert. IdCloud is written as NULL because these rows are created locally
+                        // and are not yet linked to a cloud record.
+                        sql = @" 
                             
                                 DECLARE @idTabTipologiaPagamenti INT;
                                 EXEC [dbo].[GetNewId] 'dbo', 'tabOpzioni', 'ID',  1, @idTabTipologiaPagamenti OUTPUT;
@@ -128,25 +129,25 @@ namespace VelroVel.Cloud.Porting.Init
                                            ,NULL
                                            ,NULL);";
 
-                    // A null idUtente or option value goes to the database as NULL, not as an
-                    // empty string.
-                    sqlParameters = new List<SqlParameter>()
+                        // A null idUtente or option value goes to the database as NULL, not as an
+                        // empty string.
+                        sqlParameters = new List<SqlParameter>()
 
-                {
+                    {
 
-                    new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
-                    new SqlParameter("@idUtente",SqlDbType.Int) { Value = (object)idUtente ?? System.DBNull.Value },
-                    new SqlParameter("@valoreOpzione",SqlDbType.NVarChar) { Value = (object)item.ValoreOpzione ?? System.DBNull.Value }
-                };
-                    ExecuteQueryClean(sql, sqlParameters.ToArray());
+                        new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
+                        new SqlParameter("@idUtente",SqlDbType.Int) { Value = (object)idUtente ?? System.DBNull.Value },
+                        new SqlParameter("@valoreOpzione",SqlDbType.NVarChar) { Value = (object)item.ValoreOpzione ?? System.DBNull.Value }
+                    };
+                        ExecuteQueryClean(sql, sqlParameters.ToArray());
+                    }
                 }
-            }
 
-            if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioniDescrizione != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioniDescrizione.Any())
-            {
-                foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioniDescrizione)
+                if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioniDescrizione != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioniDescrizione.Any())
                 {
-                    sql = @" 
+                    foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioniDescrizione)
+                    {
+                        sql = @" 
 
                                 INSERT INTO tabOpzioniDescrizione
                                            (ChiaveOpzione
@@ -169,25 +170,25 @@ namespace VelroVel.Cloud.Porting.Init
                                            ,'VelroVel.Cloud.Porting.RestClient'
                                            ,NULL);";
 
-                    sqlParameters = new List<SqlParameter>()
+                        sqlParameters = new List<SqlParameter>()
 
-                {
-                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
-                                   new SqlParameter("@dataTypeOpzione",SqlDbType.Int) { Value = (object)item.DataTypeOpzione ?? System.DBNull.Value },
-                                   new SqlParameter("@area",SqlDbType.NVarChar) { Value = (object)item.Area ?? System.DBNull.Value },
-                                   new SqlParameter("@gruppo",SqlDbType.NVarChar) { Value = (object)item.Gruppo ?? System.DBNull.Value },
-                                   new SqlParameter("@sottoGruppo",SqlDbType.NVarChar) { Value = (object)item.SottoGruppo ?? System.DBNull.Value },
-                                   new SqlParameter("@descrizione",SqlDbType.NVarChar) { Value = (object)item.Descrizione ?? System.DBNull.Value }
-                };
-                    ExecuteQueryClean(sql, sqlParameters.ToArray());
+                    {
+                                       new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value },
+                                       new SqlParameter("@dataTypeOpzione",SqlDbType.Int) { Value = (object)item.DataTypeOpzione ?? System.DBNull.Value },
+                                       new SqlParameter("@area",SqlDbType.NVarChar) { Value = (object)item.Area ?? System.DBNull.Value },
+                                       new SqlParameter("@gruppo",SqlDbType.NVarChar) { Value = (object)item.Gruppo ?? System.DBNull.Value },
+                                       new SqlParameter("@sottoGruppo",SqlDbType.NVarChar) { Value = (object)item.SottoGruppo ?? System.DBNull.Value },
+                                       new SqlParameter("@descrizione",SqlDbType.NVarChar) { Value = (object)item.Descrizione ?? System.DBNull.Value }
+                    };
+                        ExecuteQueryClean(sql, sqlParameters.ToArray());
+                    }
                 }
-            }
 
-            if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioniNonClonabili != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioniNonClonabili.Any())
-            {
-                foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioniNonClonabili)
+                if (getTabOpzioniClonaUtenteOutputObject?.TabOpzioniNonClonabili != null && getTabOpzioniClonaUtenteOutputObject.TabOpzioniNonClonabili.Any())
                 {
-                    sql = @" 
+                    foreach (var item in getTabOpzioniClonaUtenteOutputObject.TabOpzioniNonClonabili)
+                    {
+                        sql = @" 
 
                                 INSERT INTO tabOpzioniNonClonabili
                                            (ChiaveOpzione
@@ -200,13 +201,15 @@ namespace VelroVel.Cloud.Porting.Init
                                            ,'VelroVel.Cloud.Porting.RestClient'
                                            ,NULL);";
 
-                    sqlParameters = new List<SqlParameter>()
+                        sqlParameters = new List<SqlParameter>()
 
-                {
-                                   new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value }
-                };
-                    ExecuteQueryClean(sql, sqlParameters.ToArray());
+                    {
+                                       new SqlParameter("@chiaveOpzione",SqlDbType.NVarChar) { Value = (object)item.ChiaveOpzione ?? System.DBNull.Value }
+                    };
+                        ExecuteQueryClean(sql, sqlParameters.ToArray());
+                    }
                 }
+                transactionScope.Complete();
             }
             // Runs only if every insert above succeeded, because any failing statement throws
             // before this point.
@@ -278,8 +281,8 @@ namespace VelroVel.Cloud.Porting.Init
         {
             OnWriteLogInfo(new Tuple<string, bool>("Lancio query.", AbilitaDownloadMassivo));
             var baseDALService = new BaseDALService(OptionManagerIdentifier);
-            // A new connection is opened for every call, so separate calls never share a
-            // transaction.
+            // A new connection is opened for every call, so separate calls share a
+            // transaction only through an ambient TransactionScope.
             using (var sqlConnection = new SqlConnection(baseDALService.ConnectionString))
             {
                 sqlConnection.Open();

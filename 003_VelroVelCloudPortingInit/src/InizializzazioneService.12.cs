@@ -48,7 +48,8 @@ namespace VelroVel.Cloud.Porting.Init
             }
 
             // This flag is the guard against concurrent runs. Every early return and the
-            // configured throw reset it first, so exceptions from the steps below leave it set.
+            // configured throw reset it first; an exception from the steps below reaches the
+            // caller's GestioneErrore, which resets every shared guard.
             CommonContext.IsExecutingScriptSuSynctool = true;
 
             // A restart is either requested by the server response or left pending by a run that
@@ -233,7 +234,7 @@ namespace VelroVel.Cloud.Porting.Init
                 {
                     var version = new Version(dbVersion);
 
-                    var stringRappresentation = version.Major.ToString() + version.Minor.ToString().PadLeft(2, '0') + version.Build.ToString().PadLeft(5, '0') + version.Revision.ToString().PadLeft(5, '0');
+                    var stringRappresentation = version.Major.ToString() + version.Minor.ToString().PadLeft(2, '0') + Math.Max(0, version.Build).ToString().PadLeft(5, '0') + Math.Max(0, version.Revision).ToString().PadLeft(5, '0');
 
                     var currVers = UInt64.Parse(stringRappresentation);
 

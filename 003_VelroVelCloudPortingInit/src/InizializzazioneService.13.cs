@@ -425,17 +425,17 @@ namespace VelroVel.Cloud.Porting.Init
 
             if (this._cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaRefreshDatiUlterioriDati.HasValue)
             {
-                this._bootstrapPortingUploadRestService.UpdateVelroVelCloudPortingIsAbilitaRefreshDatiUlterioriDati();
+                this._bootstrapPortingUploadRestService?.UpdateVelroVelCloudPortingIsAbilitaRefreshDatiUlterioriDati();
             }
 
             if (this._cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaRefreshPrezziVendita.HasValue)
             {
-                this._bootstrapPortingUploadRestService.UpdateVelroVelCloudPortingIsAbilitaRefreshPrezziVendita();
+                this._bootstrapPortingUploadRestService?.UpdateVelroVelCloudPortingIsAbilitaRefreshPrezziVendita();
             }
 
             if (this._cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaRefreshCausali.HasValue)
             {
-                this._bootstrapPortingUploadRestService.UpdateVelroVelCloudPortingIsAbilitaRefreshCausali();
+                this._bootstrapPortingUploadRestService?.UpdateVelroVelCloudPortingIsAbilitaRefreshCausali();
             }
 
             // The background document porting settings are each persisted, acknowledged and
@@ -513,7 +513,7 @@ namespace VelroVel.Cloud.Porting.Init
             if (this._cloudPortingActionResponse.IsStatusBackgroundPortingDocumentiRequested.HasValue)
             {
                 this._bootstrapPortingUploadRestService?.UpdateVelroVelCloudPortingIsStatusBackgroundPortingDocumentiRequested();
-                this._bootstrapPortingUploadRestService.VelroVelCloudPortingConfigUpdate(ConfigReader.ReadAllText());
+                this._bootstrapPortingUploadRestService?.VelroVelCloudPortingConfigUpdate(ConfigReader.ReadAllText());
             }
         #endregion
 

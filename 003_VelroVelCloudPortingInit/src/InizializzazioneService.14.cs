@@ -181,11 +181,12 @@ namespace VelroVel.Cloud.Porting.Init
                 }
             }
 
-            // The first error seen after ResetErrore only initialises the tuple, so the comparison
-            // below treats it as already known and IsErrorSent keeps its previous value.
+            // The first error seen after ResetErrore initialises the tuple and counts as new, so
+            // IsErrorSent is cleared and the error is reported.
             if (ExceptionTuple == null)
             {
                 ExceptionTuple = Tuple.Create(e.GetType(), e.Message);
+                IsErrorSent = false;
             }
 
 

@@ -115,9 +115,9 @@ namespace VelroVel.Cloud.Porting.Init
                                             cmdUpdate.Parameters["@idCloud"].Value = causaleRigaDto.Id;
 
                                             cmdUpdate.Parameters.Add("@causale", SqlDbType.NVarChar);
-                                            // Unlike the lookup, this parameter passes Codice
-                                            // without the empty-string substitution.
-                                            cmdUpdate.Parameters["@causale"].Value = causaleRigaDto.Codice;
+                                            // As in the lookup, a null code is sent as an
+                                            // empty string.
+                                            cmdUpdate.Parameters["@causale"].Value = (object)causaleRigaDto.Codice ?? string.Empty;
 
                                             cmdUpdate.CommandType = CommandType.Text;
 

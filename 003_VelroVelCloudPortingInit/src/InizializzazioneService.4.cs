@@ -131,6 +131,8 @@ namespace VelroVel.Cloud.Porting.Init
 
                                 command.CommandType = CommandType.Text;
 
+                                bool aggiorna = false;
+
                                 using (SqlDataReader reader = command.ExecuteReader())
                                 {
                                     while (reader.Read())
@@ -149,27 +151,32 @@ namespace VelroVel.Cloud.Porting.Init
                                                 continue;
                                             }
 
-                                            using (SqlCommand update = connessione.CreateCommand())
-                                            {
-                                                // The WHERE clause matches on the code alone, so
-                                                // every local row with that Causale receives the
-                                                // same cloud id.
-                                                update.CommandText = @" 
+                                            aggiorna = true;
+                                        }
+                                    }
+                                }
+
+                                if (aggiorna)
+                                {
+                                    using (SqlCommand update = connessione.CreateCommand())
+                                    {
+                                        // The WHERE clause matches on the code alone, so
+                                        // every local row with that Causale receives the
+                                        // same cloud id.
+                                        update.CommandText = @" 
                                                             UPDATE  tabCausali
                                                             SET IdCloud = @idCloud 
                                                             WHERE Causale = @causale";
 
-                                                update.Parameters.Add("@idCloud", SqlDbType.BigInt);
-                                                update.Parameters["@idCloud"].Value = causaleRigaDocumentoDto.Id;
+                                        update.Parameters.Add("@idCloud", SqlDbType.BigInt);
+                                        update.Parameters["@idCloud"].Value = causaleRigaDocumentoDto.Id;
 
-                                                update.Parameters.Add("@causale", SqlDbType.NVarChar);
-                                                update.Parameters["@causale"].Value = causaleRigaDocumentoDto.Codice;
+                                        update.Parameters.Add("@causale", SqlDbType.NVarChar);
+                                        update.Parameters["@causale"].Value = causaleRigaDocumentoDto.Codice;
 
-                                                update.CommandType = CommandType.Text;
+                                        update.CommandType = CommandType.Text;
 
-                                                update.ExecuteNonQuery();
-                                            }
-                                        }
+                                        update.ExecuteNonQuery();
                                     }
                                 }
                             }

@@ -298,9 +298,9 @@ namespace VelroVel.Cloud.Porting.Init
             ConfigReader confgReader = new ConfigReader();
             confgReader.Load();
 
-            // This reads the identifier left over from an earlier call, before it may be rebuilt
-            // below. On a fresh instance it is null, so IsFirstRun is false.
-            IsFirstRun = OptionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.FirstRun?.IsFirstRun ?? false;
+            // This reads the first-run flag from the config just loaded, before the identifier may
+            // be rebuilt below.
+            IsFirstRun = confgReader.Config?.VelroVelCloudPorting?.Configuration?.FirstRun?.IsFirstRun ?? false;
             if (IsFirstRun)
             {
                 OnWriteLogInfo(new Tuple<string, bool>("", AbilitaDownloadMassivo));

@@ -325,6 +325,7 @@ WHERE valuta IS NULL";
       using (SqlConnection destinationConnection = new SqlConnection(_service.ConnectionStringVelroVelCloud))
       {
         destinationConnection.Open();
+        SqlTransaction transaction = destinationConnection.BeginTransaction();
 
         DataTable dataTable = new DataTable();
         var i = 0;
@@ -333,7 +334,7 @@ WHERE valuta IS NULL";
           DateTime writeStartTime;
           // CheckConstraints makes the server enforce the destination table's constraints while
           // writing, so a violating row fails the copy.
-          using (SqlBulkCopy bulkCopy = new SqlBulkCopy(destinationConnection, SqlBulkCopyOptions.CheckConstraints, null))
+          using (SqlBulkCopy bulkCopy = new SqlBulkCopy(destinationConnection, SqlBulkCopyOptions.CheckConstraints, transaction))
           {
             bulkCopy.BatchSize = batchsize;
             bulkCopy.NotifyAfter = notifyAfter;
@@ -388,6 +389,7 @@ WHERE valuta IS NULL";
             bulkCopy.WriteToServer(dataTable);
           }
 
+          transaction.Commit();
           WriteDoubleLogInfo($"FINE CloudBulkInsert {tableImportObject.AliasTabella}. COMMIT eseguito.");
           var writeSecondsElapsed = DateTime.Now.Subtract(writeStartTime).TotalSeconds;
           WriteDoubleLogInfo($"Tempo impiegato: {writeSecondsElapsed:N0} secondi.");
@@ -397,7 +399,8 @@ WHERE valuta IS NULL";
           // This tests the global NotifyAfter setting, not the per-table override. Only when it is
           // 1 does Rows[i] point at the row in progress. For example, an error on the fourth row
           // comes after three events, so i is 3.
-          if (_optionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.AllTablesSql_NotifyAfter == 1)
+          if (_optionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.AllTablesSql_NotifyAfter == 1
+              && i < dataTable.Rows.Count)
           {
             #region Log dell'errore della riga
 
@@ -420,6 +423,8 @@ WHERE valuta IS NULL";
             WriteDoubleLogError($"CloudBulkInsert {tableImportObject.AliasTabella}: Settare la proprietà [Config.VelroVelCloudPorting.Configuration.AllTablesSql_NotifyAfter] a [1] sul file [Velrovel.Cloud.Porting.Config.json] per vedere il record andato in errore.");
           }
 
+          if (transaction.Connection != null)
+            transaction.Rollback();
           WriteDoubleLogError($"CloudBulkInsert {tableImportObject.AliasTabella}: ROLLBACK eseguito.");
 
           // Rethrowing stops Execute, so the remaining tables are not ported and the change
@@ -602,17 +607,18 @@ WHERE valuta IS NULL";
       string serverSignalrUri = $"{_optionManagerIdentifier?.Config?.VelroVelCloud?.WebApi?.WebApiAddress}/signalr";
       SignalRConnection = new HubConnection(serverSignalrUri);
       SignalRConnection.Closed += Connection_Closed;
-      // The token is read before connecting. If the stored token is empty, a remote token is
-      // fetched and stored for later runs.
-      SignalRConnection.Headers.Add("Authorization", "Bearer " + GetTokenForNotification());
-
-      SignalRHubProxy = SignalRConnection.CreateHubProxy(@"PortingHub");
 
       try
       {
+        // The token is read before connecting. If the stored token is empty, a remote token is
+        // fetched and stored for later runs.
+        SignalRConnection.Headers.Add("Authorization", "Bearer " + GetTokenForNotification());
+
+        SignalRHubProxy = SignalRConnection.CreateHubProxy(@"PortingHub");
+
         await SignalRConnection.Start();
       }
-      catch (HttpRequestException)
+      catch (Exception)
       {
         WriteDoubleLogError($"SignalR: Non sono riuscito a connettermi al server {serverSignalrUri}");
         return;

@@ -48,8 +48,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 case CloudPortingType.AllTables:
                     var pizTabCategoriePortingService = new PIZTabCategoriePortingService(_optionManagerIdentifier);
-                    // The query configured for this table limits which ids are sent. If no
-                    // configuration matches, a null query is passed.
+                    // The query configured for this table limits which ids are sent.
                     var prs = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
                     foreach (var id in pizTabCategoriePortingService.GetAllId(prs))
                     {
@@ -102,7 +101,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             
             // Child data is only sent after the server returns an id, because every child request
             // needs the category's cloud id.
-            if (result?.data.Id != null)
+            if (result?.data?.Id != null)
             {
                 dueKeyWrapper.IdCloud = result.data.Id.Value;
                 // The cloud id is stored before the child uploads, so a failure there leaves a

@@ -71,7 +71,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // On a normal create, the new cloud id is stored locally so later updates and deletes
             // can address the record directly.
-            if (result != null && result.data.Id.HasValue)
+            if (result != null && result.data != null && result.data.Id.HasValue)
             {
                 dueKeyWrapper.IdCloud = (result == null ? null : result.data == null ? null : result.data.Id).Value;
                 (_pizTabGruppiCategoriePortingService as BaseUploadPortingService<CategoriaGruppoDtoSave, CategoriaGruppoDtoSave, CategoriaGruppoDto>)?.AggiornaIdCloudDue(dueKeyWrapper);

@@ -249,14 +249,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
         }
         var causaleEsterna = GetCausaleEsterna(causaleDue);
         // Valore carries the legacy external reason text as is, including null or empty.
-        if (causaleEsterna.Item1 != null)
+        if (causaleEsterna?.Item1 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
             .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = causaleEsterna.Item1.Value, Valore = causaleEsterna.Item2});
             SendRequest(causaleDocumentoDettaglio, dueKeyWrapper);
         }
         var causaleEsternaTrasporto = GetCausaleEsternaTrasporto(causaleDue);
-        if (causaleEsternaTrasporto.Item1 != null)
+        if (causaleEsternaTrasporto?.Item1 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
             .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = causaleEsternaTrasporto.Item1.Value, Valore = causaleEsternaTrasporto.Item2});
@@ -272,7 +272,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
         var causaleRettificaValidazione = GetCausaleRettificaValidazione(causaleDue);
         // As with the secondary movement, only the property Id is required. The referenced
         // reason's cloud Id may be null.
-        if (causaleRettificaValidazione.Item2 != null)
+        if (causaleRettificaValidazione?.Item2 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
             .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = causaleRettificaValidazione.Item2.Value, TipoDocumentoCausaleDocumentoId = causaleRettificaValidazione.Item1});
@@ -718,8 +718,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
             var restRequest = new RestRequest("/api/CausaliDocumenti", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
             .AddBody(new CausaleDocumentoDtoSave
             {
-                Codice = causaleDue.Causale,
-                Descrizione = causaleDue.TipoCausale,
+                Codice = causaleDue?.Causale,
+                Descrizione = causaleDue?.TipoCausale,
                 ChiaveRaccordo = string.Format(_causalePortingService.ChiaveRaccordo, causaleDue?.IdCausale),
                 TemplateDocumentoType = TemplateDocumentoType.MovimentoMagazzino
             });
@@ -733,8 +733,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
             var causaleDtoSave = Mapper.Map<CausaleDocumentoDto, CausaleDocumentoDtoSave>(causaleDocumentoDto);
             var restRequest = new RestRequest("/api/CausaliDocumenti", Method.PUT, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
                 .AddParameter("id", id, ParameterType.QueryString);
-            causaleDtoSave.Codice = causaleDue.Causale;
-            causaleDtoSave.Descrizione = causaleDue.TipoCausale;
+            causaleDtoSave.Codice = causaleDue?.Causale ?? causaleDtoSave.Codice;
+            causaleDtoSave.Descrizione = causaleDue?.TipoCausale ?? causaleDtoSave.Descrizione;
             restRequest.AddJsonBody(causaleDtoSave);
             return SendRequest<CausaleDocumentoDto>(restRequest, null);
         }

@@ -145,9 +145,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                 //Associa l'idCLoud al soggetto indirizzo
                 soggettoDtoSaveObject.SoggettoIndirizzoDtoSave.SoggettoId = result.Id.Value;
-                // A null agent id here removes any existing agent links of the new customer rather
-                // than creating one.
-                PortingAgente(dueKeyWrapper, dueKeyWrapper.IdCloud, null);
+                // Creates the agent link of the new customer from the mapped local data.
+                PortingAgente(dueKeyWrapper, dueKeyWrapper.IdCloud, soggettoDtoSaveObject.SoggettoLegameDtoSave?.SoggettoCollegatoId);
             }
 
             //Restituisce il soggetto indirizzo presente su Cloud (chiede tramite chiave raccordo)
@@ -262,9 +261,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             }
             else
             {   //Se il soggetto collegato non è presente lo inserisco, mentre se è presente effettuo solo un update
-                // A link is updated only when it already points to the same agent; a link to a
-                // different agent is left in place and a new one is posted.
-                var legameEsistente = items?.FirstOrDefault(x => x.SoggettoCollegatoId == idCloudSoggettoAgente);
+                // A link to the same agent is preferred; otherwise an existing link to a different
+                // agent is updated, and a new one is posted only when no link exists.
+                var legameEsistente = items?.FirstOrDefault(x => x.SoggettoCollegatoId == idCloudSoggettoAgente) ?? items?.FirstOrDefault();
                 if(legameEsistente is null)
                 {
                     //Se non trovo eseguo la post

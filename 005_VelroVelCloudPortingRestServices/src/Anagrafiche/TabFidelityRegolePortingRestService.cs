@@ -194,10 +194,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             request.AddJsonBody(fidelityPortingSaveUpdate?.FidelityRegolaDtoSave);
             FidelityRegolaDto fidelityRegola = base.SendRequest<FidelityRegolaDto>(request, dueKeyWrapper);
 
-            // Details and excluded payment methods are replaced after every update; the PUT
-            // response must carry an Id, otherwise these lines throw.
-            PortingFidelityRegolaDettaglio(dueKeyWrapper, fidelityPortingSaveUpdate.FidelityRegolaDettaglioDtoSaves, fidelityRegola.Id.Value);
-            PortingFidelityRegolaEscludiModalitaIncasso(dueKeyWrapper, fidelityPortingSaveUpdate.FidelityRegolaEscludiModalitaIncassoDtoSaves, fidelityRegola.Id.Value);
+            // Details and excluded payment methods are replaced after every update; without an
+            // Id in the PUT response the children are not sent.
+            if (fidelityRegola?.Id != null)
+            {
+                PortingFidelityRegolaDettaglio(dueKeyWrapper, fidelityPortingSaveUpdate.FidelityRegolaDettaglioDtoSaves, fidelityRegola.Id.Value);
+                PortingFidelityRegolaEscludiModalitaIncasso(dueKeyWrapper, fidelityPortingSaveUpdate.FidelityRegolaEscludiModalitaIncassoDtoSaves, fidelityRegola.Id.Value);
+            }
 
             return true;
         }
@@ -237,16 +240,28 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 Timeout = 120000,
                 JsonSerializer = Services.Base.Rest.NewtonsoftJsonSerializer.Default
             };
-            // Only the first page of 20 existing details is fetched, so only those ids are deleted
+            // Existing details are read page by page, 20 at a time, so every id is deleted
             // before the local details are inserted again.
             requestGetAll.AddOrUpdateParameter("$filter", String.Format("FidelityRegolaId EqualTo ('{0}')", fidelityRegolaId), ParameterType.QueryString);
             requestGetAll.AddOrUpdateParameter("$pagesize", "20", ParameterType.QueryString);
-            requestGetAll.AddOrUpdateParameter("$page", "1", ParameterType.QueryString);
-            QueryResultDto<FidelityRegolaDettaglioDto> clientAgentExdataWordPaymentModes = base.SendRequestForQueryResult<FidelityRegolaDettaglioDto>(requestGetAll);
+            List<long?> idsDettagliCloud = new List<long?>();
+            int paginaDettagli = 1;
+            QueryResultDto<FidelityRegolaDettaglioDto> clientAgentExdataWordPaymentModes;
+            do
+            {
+                requestGetAll.AddOrUpdateParameter("$page", paginaDettagli.ToString(), ParameterType.QueryString);
+                clientAgentExdataWordPaymentModes = base.SendRequestForQueryResult<FidelityRegolaDettaglioDto>(requestGetAll);
+                if (clientAgentExdataWordPaymentModes?.Items != null)
+                {
+                    idsDettagliCloud.AddRange(clientAgentExdataWordPaymentModes.Items.Select(x => x.Id));
+                }
+                paginaDettagli++;
+            }
+            while (clientAgentExdataWordPaymentModes?.Items != null && clientAgentExdataWordPaymentModes.Items.Count() == 20);
 
-            // Ids are made distinct so each one appears once in the bulk delete body; a null or
+            // Ids are made distinct so each one appears once in the bulk delete body; an
             // empty result skips the DELETE and goes straight to the inserts.
-            List<long?> clientAgentExdataWordPaymentModesPrimaryKeys = clientAgentExdataWordPaymentModes?.Items?.Select(x => x.Id).Distinct().ToList();
+            List<long?> clientAgentExdataWordPaymentModesPrimaryKeys = idsDettagliCloud.Distinct().ToList();
             if (clientAgentExdataWordPaymentModesPrimaryKeys != null && clientAgentExdataWordPaymentModesPrimaryKeys.Any())
             {
                 RestRequest requestDeleteAll = new RestRequest("/api/FidelitiesRegoleDettagli", Method.DELETE)
@@ -294,16 +309,28 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 Timeout = 120000,
                 JsonSerializer = Services.Base.Rest.NewtonsoftJsonSerializer.Default
             };
-            // Only the first page of 20 existing excluded payment methods is read, so only up to
-            // 20 ids are collected and deleted before the local rows are inserted again.
+            // Existing excluded payment methods are read page by page, 20 at a time, so every id is
+            // deleted before the local rows are inserted again.
             requestGetAll.AddOrUpdateParameter("$filter", String.Format("FidelityRegolaId EqualTo ('{0}')", fidelityRegolaId), ParameterType.QueryString);
             requestGetAll.AddOrUpdateParameter("$pagesize", "20", ParameterType.QueryString);
-            requestGetAll.AddOrUpdateParameter("$page", "1", ParameterType.QueryString);
-            QueryResultDto<FidelityRegolaEscludiModalitaIncassoDto> fidelityRegolaEscludiModalitaIncassoDtos = base.SendRequestForQueryResult<FidelityRegolaEscludiModalitaIncassoDto>(requestGetAll);
+            List<long?> idsEscludiModalitaIncassoCloud = new List<long?>();
+            int paginaEscludiModalitaIncasso = 1;
+            QueryResultDto<FidelityRegolaEscludiModalitaIncassoDto> fidelityRegolaEscludiModalitaIncassoDtos;
+            do
+            {
+                requestGetAll.AddOrUpdateParameter("$page", paginaEscludiModalitaIncasso.ToString(), ParameterType.QueryString);
+                fidelityRegolaEscludiModalitaIncassoDtos = base.SendRequestForQueryResult<FidelityRegolaEscludiModalitaIncassoDto>(requestGetAll);
+                if (fidelityRegolaEscludiModalitaIncassoDtos?.Items != null)
+                {
+                    idsEscludiModalitaIncassoCloud.AddRange(fidelityRegolaEscludiModalitaIncassoDtos.Items.Select(x => x.Id));
+                }
+                paginaEscludiModalitaIncasso++;
+            }
+            while (fidelityRegolaEscludiModalitaIncassoDtos?.Items != null && fidelityRegolaEscludiModalitaIncassoDtos.Items.Count() == 20);
 
-            // Ids are made distinct so each one appears once in the bulk delete body; a null or
+            // Ids are made distinct so each one appears once in the bulk delete body; an
             // empty result skips the DELETE and goes straight to the inserts.
-            List<long?> fidelityRegolaEscludiModalitaIncassoDtosPrimaryKeys = fidelityRegolaEscludiModalitaIncassoDtos?.Items?.Select(x => x.Id).Distinct().ToList();
+            List<long?> fidelityRegolaEscludiModalitaIncassoDtosPrimaryKeys = idsEscludiModalitaIncassoCloud.Distinct().ToList();
             if (fidelityRegolaEscludiModalitaIncassoDtosPrimaryKeys != null && fidelityRegolaEscludiModalitaIncassoDtosPrimaryKeys.Any())
             {
                 RestRequest requestDeleteAll = new RestRequest("/api/FidelitiesRegoleEscludiModalitaIncassi", Method.DELETE)

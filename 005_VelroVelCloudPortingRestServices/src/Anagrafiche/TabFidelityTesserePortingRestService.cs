@@ -119,13 +119,17 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // The campaign id stays nullable. An initiative can be saved with no campaign
                     // when the campaign Codice is empty.
                     fidelityPortingSave.FidelityIniziativaDtoSave.FidelityCampagnaId = fidelityCampagnaId;
-                    // Calling .Value throws when the accrual type was skipped for an empty Codice
-                    // or returned no id. The same goes for the initiative id below, so the
+                    // When the accrual type was skipped for an empty Codice or returned no id, the
+                    // rest is skipped. The same goes for the initiative id below, so the
                     // initiative and the balance are only reached when each earlier step gave back
                     // an id.
+                    if (fidelityTipoMontanteId == null)
+                        return true;
                     fidelityPortingSave.FidelityIniziativaDtoSave.FidelityTipoMontanteId = fidelityTipoMontanteId.Value;
 
                     long? fidelityIniziativaId = PortingFidelityIniziativa(dueKeyWrapper, fidelityPortingSave?.FidelityIniziativaDtoSave);
+                    if (fidelityIniziativaId == null)
+                        return true;
 
                     // The balance is tied to the cloud id that the insert just returned, not to
                     // the local key.
@@ -185,9 +189,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             long? fidelityCampagnaId = PortingFidelityCampagna(dueKeyWrapper, fidelityPortingSave?.FidelityCampagnaDtoSave);
 
             fidelityPortingSave.FidelityIniziativaDtoSave.FidelityCampagnaId = fidelityCampagnaId;
+            if (fidelityTipoMontanteId == null)
+                return true;
             fidelityPortingSave.FidelityIniziativaDtoSave.FidelityTipoMontanteId = fidelityTipoMontanteId.Value;
 
             long? fidelityIniziativaId = PortingFidelityIniziativa(dueKeyWrapper, fidelityPortingSave?.FidelityIniziativaDtoSave);
+            if (fidelityIniziativaId == null)
+                return true;
 
             // Here idCloud comes from the local mapping, not from the PUT response. The balance is
             // therefore linked even when the PUT returns no body.

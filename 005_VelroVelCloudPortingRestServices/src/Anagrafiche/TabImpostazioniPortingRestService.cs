@@ -64,67 +64,70 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
         public override bool ExecutePut(DueKeyWrapper dueKeyWrapper)
         {
-            // Unlocking comes first. The early returns below skip the relock at the end, so after
-            // a discarded setting the warehouse stays unlocked. Only a fallback insert still
-            // relocks it.
+            // Unlocking comes first. The warehouse is relocked on every exit from this method,
+            // including discarded settings and failed requests.
             _tabImpostazioniPortingService.DisattivaCurrentWarehouseIsLocked();
-
-            var idCloud = _tabImpostazioniPortingService?.GetIdCloudFromChiaveTabellaDue(dueKeyWrapper);
-            var idRicercatoPerChiaveRaccordo = RecuperaIdCloudOpzioneOnlineDaChiaveRaccordo(dueKeyWrapper);
-            // When the stored cloud ID differs from the one found online by join key, the stored
-            // ID is dropped and the online one is used.
-            if (idCloud.HasValue && idRicercatoPerChiaveRaccordo.HasValue && idCloud != idRicercatoPerChiaveRaccordo)
+            try
             {
-                idCloud = null;
-            }
-
-            if (idCloud == null)
-            {
-                // This repeats the online lookup already done above, so it costs a second GET
-                // request.
-                idCloud = RecuperaIdCloudOpzioneOnlineDaChiaveRaccordo(dueKeyWrapper);
-                if (idCloud == null) //SE NON LO TROVO PROVO AD INSERIRLO!
+                var idCloud = _tabImpostazioniPortingService?.GetIdCloudFromChiaveTabellaDue(dueKeyWrapper);
+                var idRicercatoPerChiaveRaccordo = RecuperaIdCloudOpzioneOnlineDaChiaveRaccordo(dueKeyWrapper);
+                // When the stored cloud ID differs from the one found online by join key, the stored
+                // ID is dropped and the online one is used.
+                if (idCloud.HasValue && idRicercatoPerChiaveRaccordo.HasValue && idCloud != idRicercatoPerChiaveRaccordo)
                 {
-                    return ExecutePost(dueKeyWrapper);
+                    idCloud = null;
                 }
-                _tabImpostazioniPortingService?.AggiornaIdCloudDue(dueKeyWrapper);
+
+                if (idCloud == null)
+                {
+                    // This repeats the online lookup already done above, so it costs a second GET
+                    // request.
+                    idCloud = RecuperaIdCloudOpzioneOnlineDaChiaveRaccordo(dueKeyWrapper);
+                    if (idCloud == null) //SE NON LO TROVO PROVO AD INSERIRLO!
+                    {
+                        return ExecutePost(dueKeyWrapper);
+                    }
+                    _tabImpostazioniPortingService?.AggiornaIdCloudDue(dueKeyWrapper);
+                }
+                // This is checked before the remote GET, so a discarded setting makes no further
+                // requests. FromDbToDtoUpdate is then called again below, with the remote record.
+                if (_tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper) == null)
+                {
+                    WriteDoubleLogInfo("IMPOSTAZIONE SCARTATA.");
+                    return true;
+                }
+
+                var requestSingle = new RestRequest($"/api/Opzioni/{idCloud}", Method.GET)
+                {
+                    RequestFormat = DataFormat.Json,
+                    Timeout = 120000,
+                    JsonSerializer = NewtonsoftJsonSerializer.Default,
+                };
+
+                var userRemote = SendRequest<OpzioneDto>(requestSingle, dueKeyWrapper);
+
+                var requestObject = _tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, userRemote);
+                if (requestObject == null)
+                {
+                    WriteDoubleLogInfo("IMPOSTAZIONE SCARTATA.");
+                    return true;
+                }
+
+                // Unlike images, the cloud ID goes in the path and the body is sent as JSON.
+                var request = new RestRequest($"/api/Opzioni/{idCloud}", Method.PUT)
+                {
+                    RequestFormat = DataFormat.Json,
+                    Timeout = 120000,
+                    JsonSerializer = NewtonsoftJsonSerializer.Default,
+                };
+                request.AddJsonBody(requestObject);
+                var risultatoPatch = SendRequest<OpzioneDto>(request, dueKeyWrapper);
             }
-            // This is checked before the remote GET, so a discarded setting makes no further
-            // requests. FromDbToDtoUpdate is then called again below, with the remote record.
-            if (_tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper) == null)
+            finally
             {
-                WriteDoubleLogInfo("IMPOSTAZIONE SCARTATA.");
-                return true;
+                // The warehouse is relocked on every path out of the update.
+                _tabImpostazioniPortingService.AttivaCurrentWarehouseIsLocked();
             }
-
-            var requestSingle = new RestRequest($"/api/Opzioni/{idCloud}", Method.GET)
-            {
-                RequestFormat = DataFormat.Json,
-                Timeout = 120000,
-                JsonSerializer = NewtonsoftJsonSerializer.Default,
-            };
-
-            var userRemote = SendRequest<OpzioneDto>(requestSingle, dueKeyWrapper);
-
-            var requestObject = _tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, userRemote);
-            if (requestObject == null)
-            {
-                WriteDoubleLogInfo("IMPOSTAZIONE SCARTATA.");
-                return true;
-            }
-
-            // Unlike images, the cloud ID goes in the path and the body is sent as JSON.
-            var request = new RestRequest($"/api/Opzioni/{idCloud}", Method.PUT)
-            {
-                RequestFormat = DataFormat.Json,
-                Timeout = 120000,
-                JsonSerializer = NewtonsoftJsonSerializer.Default,
-            };
-            request.AddJsonBody(requestObject);
-            var risultatoPatch = SendRequest<OpzioneDto>(request, dueKeyWrapper);
-
-            // The warehouse is relocked only when the PUT path runs to the end.
-            _tabImpostazioniPortingService.AttivaCurrentWarehouseIsLocked();
             return true;
         }
 

@@ -124,7 +124,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             var dataToSave = _tabMagazziniCaratteristichePortingService.FromDbToDtoUpdate(dueKeyWrapper, booking);
 
-            RestRequest restRequest = new RestRequest("/api/CaratteristicheMagazzini", Method.PUT) {
+            RestRequest restRequest = new RestRequest("/api/CaratteristicheMagazzini/{id}", Method.PUT) {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default
             };
@@ -145,7 +145,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default
             };
-            restRequest.AddParameter("chiaveRaccordo", String.Format(_tabMagazziniCaratteristichePortingService.ChiaveRaccordo, id), ParameterType.UrlSegment);
+            restRequest.AddParameter("chiaveRaccordo", String.Format(_tabMagazziniCaratteristichePortingService.ChiaveRaccordo, id), ParameterType.QueryString);
 
             base.SendRequest(restRequest, dueKeyWrapper);
         }

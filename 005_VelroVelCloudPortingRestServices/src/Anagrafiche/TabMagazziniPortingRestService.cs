@@ -92,7 +92,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             var dataToSave = _tabMagazziniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, booking);
 
-            RestRequest restRequest = new RestRequest("/api/Magazzini", Method.PUT) {
+            RestRequest restRequest = new RestRequest("/api/Magazzini/{id}", Method.PUT) {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
@@ -119,7 +119,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             };
             // A delete identifies the record by its linking key, not by its cloud id, so it works
             // even when no cloud id was ever stored locally.
-            restRequest.AddParameter("chiaveRaccordo", String.Format(_tabMagazziniPortingService.ChiaveRaccordo, id), ParameterType.UrlSegment);
+            restRequest.AddParameter("chiaveRaccordo", String.Format(_tabMagazziniPortingService.ChiaveRaccordo, id), ParameterType.QueryString);
 
             base.SendRequest(restRequest, dueKeyWrapper);
         }
@@ -197,7 +197,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             aziendaSave.CategoriaAziendaId = categoriaAziendaId;
 
-            RestRequest restRequest = new RestRequest("/api/Aziende", Method.PUT) {
+            RestRequest restRequest = new RestRequest("/api/Aziende/{id}", Method.PUT) {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default

@@ -168,19 +168,28 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
-            // The local integer key is used as the id in the GET path.
+            // The cloud record is looked up by the link key built from the local integer key.
             var codice = dueKeyWrapper.IntKeys[0];
 
-            var request = new RestRequest($"/api/Stati/{codice}", Method.GET)
+            var request = new RestRequest("/api/Stati", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            // The code is read from the cloud record because the link key is built from Codice; a
-            // null response throws at the format call.
-            var statoDto = this.SendRequest<StatoDto>(request, dueKeyWrapper);
+            request.AddOrUpdateParameter("$filter",
+                $"ChiaveRaccordo equalto ('{string.Format(_statoPortingService.ChiaveRaccordo, codice)}')",
+                ParameterType.QueryString);
+
+            // The code is read from the cloud record because the link key is built from Codice; with
+            // no matching cloud record there is nothing to delete.
+            var statoDto = this.SendRequestForQueryResult<StatoDto>(request, dueKeyWrapper)?.Items?.FirstOrDefault();
+
+            if (statoDto == null)
+            {
+                return;
+            }
 
             request = new RestRequest($"/api/Stati", Method.DELETE)
             {

@@ -51,7 +51,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var response = SendRequestForApiResponse<SospesoDettaglioDto>(apiRequest, dueKeyWrapper);
 
             // In caso di risposta IndexUnique eseguo una GET cosi da trovare il record ed aggiornare l'id del raccordo
-            if (response.result_code == "IndexUnique")
+            if (response?.result_code == "IndexUnique")
             {
                 // IndexUnique means the cloud already holds this record, and the response must
                 // carry its Id so the link can be rebuilt.

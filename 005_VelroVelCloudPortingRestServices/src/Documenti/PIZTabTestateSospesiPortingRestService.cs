@@ -57,7 +57,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             // A duplicate-key result means the record already exists in the cloud: its Id is
             // stored locally and the local data is sent with a PUT instead of creating a second
             // copy.
-            if (response.result_code == "IndexUnique")
+            if (response?.result_code == "IndexUnique")
             {
                 if (response?.data?.Id == null)
                 {
@@ -69,8 +69,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 _pizTabTestateSospesiPortingService?.AggiornaIdCloudDue(dueKeyWrapper);
                 // ExecutePut finds the Id just stored, so it goes straight to the update and does
                 // not loop back into ExecutePost.
-                ExecutePut(dueKeyWrapper);
-                return true;
+                return ExecutePut(dueKeyWrapper);
             }
             else if (!string.IsNullOrEmpty(response?.result_code))
             {

@@ -21,6 +21,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         private readonly TabDettaglioMagazzinoPortingService _tabDettaglioMagazzinoPortingService;
         private readonly TabTestateMagazzinoPortingRestService _tabTestateMagazzinoPortingRestService;
         private readonly TabArticoliPortingRestService _tabArticoliPortingRestService;
+        private bool _isRetryingDelete;
 
         public TabDettaglioMagazzinoPortingRestService(InizializzazioneService inizializzazioneServiceInstance, OptionManagerIdentifier optionManagerIdentifier) : base(inizializzazioneServiceInstance, optionManagerIdentifier)
         {
@@ -254,7 +255,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     // The delete can fail because a unit conversion is missing. The conversion is
                     // created and the delete retried; the product and article are fetched to learn
                     // the article's local key.
-                    if (response.result_code == "NotFoundUnitaMisuraConversione")
+                    if (response.result_code == "NotFoundUnitaMisuraConversione" && !_isRetryingDelete)
                     {
                         var requestProd = new RestRequest($"/api/Prodotti/{response_get.Items?.FirstOrDefault().ProdottoId}", Method.GET)
                         {
@@ -324,9 +325,16 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             IntKeys = new int[] { chiaveRaccordo },
                             IdCloud = articoloId
                         }, model);
-                        // The delete is retried after the conversion is created. If the same error
-                        // keeps coming back, the recursion continues.
-                        ExecuteDelete(dueKeyWrapper);
+                        // The delete is retried once after the conversion is created.
+                        _isRetryingDelete = true;
+                        try
+                        {
+                            ExecuteDelete(dueKeyWrapper);
+                        }
+                        finally
+                        {
+                            _isRetryingDelete = false;
+                        }
                     }
                 }
             }

@@ -146,10 +146,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             restRequest.AddParameter("id", idCloud, RestSharp.ParameterType.QueryString);
             restRequest.AddJsonBody(ordineClienteDettaglioDtoSave);
 
-            // The PUT response is not inspected, so this method reports true whatever the outcome.
-            SendRequestForApiResponse<OrdineClienteDettaglioDto>(restRequest, dueKeyWrapper);
+            // The PUT reports true only when the response carries no error result code.
+            var apiRestResponse = SendRequestForApiResponse<OrdineClienteDettaglioDto>(restRequest, dueKeyWrapper);
 
-            return true;
+            return string.IsNullOrEmpty(apiRestResponse?.result_code);
         }
 
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)

@@ -125,9 +125,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             restRequest.AddParameter("id", idCloud, RestSharp.ParameterType.QueryString);
             restRequest.AddJsonBody(dtoSave);
 
-            // The put's result is ignored; this method returns true whatever the response.
-            _ = SendRequestForApiResponse<OrdineFornitoreDettaglioDto>(restRequest, dueKeyWrapper);
-            return true;
+            // A result code in the put's response means the cloud rejected the update.
+            var responsePut = SendRequestForApiResponse<OrdineFornitoreDettaglioDto>(restRequest, dueKeyWrapper);
+            return string.IsNullOrEmpty(responsePut?.result_code);
         }
 
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)

@@ -203,12 +203,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         .Cast<Match>().Select(match => match?.ToString().Replace("[", "").Replace("]", ""))
                         .ToArray();
 
-                    // The match array is indexed from 1, so a message yielding fewer than four
+                    // The match array is indexed from 0, so a message yielding fewer than three
                     // bracketed groups makes this throw IndexOutOfRangeException and
                     // Convert.ToInt64 throws on non-numeric content.
-                    var idUnitaMisuraCartonePadre = Convert.ToInt64(arrayOfIds[1]);
-                    var idUnitaMisuraCartoneFiglio = Convert.ToInt64(arrayOfIds[2]);
-                    var idArticoloCloud = Convert.ToInt64(arrayOfIds[3]);
+                    var idUnitaMisuraCartonePadre = Convert.ToInt64(arrayOfIds[0]);
+                    var idUnitaMisuraCartoneFiglio = Convert.ToInt64(arrayOfIds[1]);
+                    var idArticoloCloud = Convert.ToInt64(arrayOfIds[2]);
 
                     var conversioni = new List<UnitaMisuraConversioneDtoSave>
                     {

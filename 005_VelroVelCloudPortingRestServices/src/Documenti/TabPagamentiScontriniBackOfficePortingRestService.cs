@@ -147,17 +147,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 // update DTO from it and the database row.
                 var scontrinoPagamentoDto = SendRequest<ScontrinoPagamentoDto>(request, dueKeyWrapper);
                 var scontrinoPagamentoDtoSave = _tabPagamentiScontriniBackOfficePortingService?.FromDbToDtoUpdate(dueKeyWrapper, scontrinoPagamentoDto);
-                // The range check runs only when mapping produced a DTO; a null DTO skips it and
-                // is still sent as the PUT body.
-                if (scontrinoPagamentoDtoSave != null)
+                // When mapping produces no DTO nothing is sent and the method returns false.
+                if (scontrinoPagamentoDtoSave == null) return false;
+                if (scontrinoPagamentoDtoSave.ImportoIncassato > 99999999999999 || scontrinoPagamentoDtoSave.ImportoIncassato < -99999999999999)
                 {
-                    if (scontrinoPagamentoDtoSave.ImportoIncassato > 99999999999999 || scontrinoPagamentoDtoSave.ImportoIncassato < -99999999999999)
-                    {
-                        WriteDoubleLogInfo($"ATTENZIONE: Record scartato perchè l'importo incassato è fuori range. {scontrinoPagamentoDtoSave.ImportoIncassato}");
-                        // Unlike the create path, an out-of-range update stores no -1, so the
-                        // existing cloud id is kept.
-                        return false;
-                    }
+                    WriteDoubleLogInfo($"ATTENZIONE: Record scartato perchè l'importo incassato è fuori range. {scontrinoPagamentoDtoSave.ImportoIncassato}");
+                    // Unlike the create path, an out-of-range update stores no -1, so the
+                    // existing cloud id is kept.
+                    return false;
                 }
 
                 //Eseguo il salvataggio nel db Cloud
@@ -193,14 +190,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 // values into it.
                 var precontoPagamentoDto = SendRequest<PrecontoPagamentoDto>(request, dueKeyWrapper);
                 var precontoPagamentoDtoSave = _tabPagamentiScontriniBackOfficePortingService?.FromDbToDtoUpdatePreconto(dueKeyWrapper, precontoPagamentoDto);
-                if (precontoPagamentoDtoSave != null)
+                if (precontoPagamentoDtoSave == null) return false;
+                // Same range check as the receipt branch.
+                if (precontoPagamentoDtoSave.ImportoIncassato > 99999999999999 || precontoPagamentoDtoSave.ImportoIncassato < -99999999999999)
                 {
-                    // Same conditional range check as the receipt branch; a null DTO bypasses it.
-                    if (precontoPagamentoDtoSave.ImportoIncassato > 99999999999999 || precontoPagamentoDtoSave.ImportoIncassato < -99999999999999)
-                    {
-                        WriteDoubleLogInfo($"ATTENZIONE: Record scartato perchè l'importo incassato è fuori range. {precontoPagamentoDtoSave.ImportoIncassato}");
-                        return false;
-                    }
+                    WriteDoubleLogInfo($"ATTENZIONE: Record scartato perchè l'importo incassato è fuori range. {precontoPagamentoDtoSave.ImportoIncassato}");
+                    return false;
                 }
 
                 //Eseguo il salvataggio nel db Cloud

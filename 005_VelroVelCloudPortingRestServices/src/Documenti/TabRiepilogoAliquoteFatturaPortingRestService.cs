@@ -101,6 +101,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 _tabRiepilogoAliquoteFatturaPortingService?.AggiornaIdCloudDue(new DueKeyWrapper
                 {
                     IntKeys = dueKeyWrapper.IntKeys,
+                    StringKey = dueKeyWrapper.StringKey,
                     IdCloud = -1
                 });
                 return false;

@@ -72,8 +72,7 @@ public class TabTestatePreventiviPortingRestService : PortingUploadRestService
             dueKeyWrapper.IdCloud= dtoApiResponse?.data?.Id;
             _tabTestatePreventiviPortingService?.AggiornaIdCloudDue(dueKeyWrapper); ;
             //eseguo put
-            ExecutePut(dueKeyWrapper); 
-            return true;
+            return ExecutePut(dueKeyWrapper);
         }
         else
         {

@@ -79,6 +79,8 @@ namespace VelroVel.Cloud.Porting.Init
                             cmd.Parameters["@causale"].Value = (object)causaleRigaDto.Codice ?? string.Empty;
                             cmd.CommandType = CommandType.Text;
 
+                            bool aggiorna = false;
+
                             using (SqlDataReader dr = cmd.ExecuteReader())
                             {
                                 while (dr.Read())
@@ -98,32 +100,34 @@ namespace VelroVel.Cloud.Porting.Init
                                         {
                                             continue;
                                         }
-                                        // The update runs on the same connection while the reader
-                                        // above is still open.
-                                        using (SqlCommand cmdUpdate = (SqlCommand)con.CreateCommand())
-                                        {
-                                            // The WHERE clause matches on Causale only, so every
-                                            // row with that code gets the new id. When several
-                                            // rows share a code, the first differing row updates
-                                            // them all, and each later row read by the same reader
-                                            // triggers the same update again.
-                                            cmdUpdate.CommandText = @" 
+                                        aggiorna = true;
+                                    }
+                                }
+                            }
+
+                            // The update runs once the reader is closed, on the same connection.
+                            if (aggiorna)
+                            {
+                                using (SqlCommand cmdUpdate = (SqlCommand)con.CreateCommand())
+                                {
+                                    // The WHERE clause matches on Causale only, so every
+                                    // row with that code gets the new id, once for all the
+                                    // rows that share the code.
+                                    cmdUpdate.CommandText = @" 
                                                             UPDATE  tabCausali
                                                             SET IdCloud = @idCloud 
                                                             WHERE Causale = @causale";
-                                            cmdUpdate.Parameters.Add("@idCloud", SqlDbType.BigInt);
-                                            cmdUpdate.Parameters["@idCloud"].Value = causaleRigaDto.Id;
+                                    cmdUpdate.Parameters.Add("@idCloud", SqlDbType.BigInt);
+                                    cmdUpdate.Parameters["@idCloud"].Value = causaleRigaDto.Id;
 
-                                            cmdUpdate.Parameters.Add("@causale", SqlDbType.NVarChar);
-                                            // As in the lookup, a null code is sent as an
-                                            // empty string.
-                                            cmdUpdate.Parameters["@causale"].Value = (object)causaleRigaDto.Codice ?? string.Empty;
+                                    cmdUpdate.Parameters.Add("@causale", SqlDbType.NVarChar);
+                                    // As in the lookup, a null code is sent as an
+                                    // empty string.
+                                    cmdUpdate.Parameters["@causale"].Value = (object)causaleRigaDto.Codice ?? string.Empty;
 
-                                            cmdUpdate.CommandType = CommandType.Text;
+                                    cmdUpdate.CommandType = CommandType.Text;
 
-                                            cmdUpdate.ExecuteNonQuery();
-                                        }
-                                    }
+                                    cmdUpdate.ExecuteNonQuery();
                                 }
                             }
                         }

@@ -9,6 +9,7 @@ using VelroVel.Cloud.Core.Entities.Base;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Upload.Anagrafiche.TabUtenti;
 using System.Linq;
+using System.Transactions;
 
 namespace VelroVel.Cloud.Porting.Init
 {
@@ -124,35 +125,37 @@ namespace VelroVel.Cloud.Porting.Init
                 new SqlParameter("@idMagazzino", System.Data.SqlDbType.Int) { Value = iddueMagazzino },
             };
 
-            // Deletes run in the order options, non-clonable keys, descriptions, each through its
-            // own ExecuteQuery call, so they are not one atomic step.
-            ExecuteQuery(query, sqlParameters.ToArray());
-
-            // No parameters are needed, yet an empty array is still passed.
-            ExecuteQuery("DELETE FROM tabOpzioniNonClonabili;", new List<SqlParameter>().ToArray());
-
-            ExecuteQuery("DELETE FROM tabOpzioniDescrizione;", new List<SqlParameter>().ToArray());
-
-            if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
+            using (var transactionScope = new TransactionScope())
             {
-                foreach (TabOpzioni tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
-                {
-                    // A cloud identifier that is null, or has no entry in its list, yields a null
-                    // local key and is written as DBNull. Every non-null identifier was resolved
-                    // above, so null here only ever means the option has no such scope.
-                    int? iddueLocalMagazzino = iddueMagazzini.FirstOrDefault(x => x.Item1 == tabOpzioni.MagazzinoId)?.Item2;
-                    int? iddueLocalCassa = iddueCasse.FirstOrDefault(x => x.Item1 == tabOpzioni.CassaId)?.Item2;
-                    int? iddueLocalPostazione = iddueMPostazioni.FirstOrDefault(x => x.Item1 == tabOpzioni.PostazioneId)?.Item2;
-                    int? iddueLocalUtente = iddueUtenti.FirstOrDefault(x => x.Item1 == tabOpzioni.UtenteId)?.Item2;
+                // Deletes run in the order options, non-clonable keys, descriptions, each through its
+                // own ExecuteQuery call, inside the transaction that also holds the inserts.
+                ExecuteQuery(query, sqlParameters.ToArray());
 
-                    // Each option row is inserted in its own transaction, so a failure part way
-                    // leaves the earlier rows committed and the deleted rows gone; the deletes
-                    // above are not rolled back. The change tracking context marks these writes as
-                    // coming from the download, so they can be told apart from local edits.
-                    // GetNewId supplies the local ID, while the cloud identifier is kept in
-                    // IdCloud.
-                    query =
-                        @" 
+                // No parameters are needed, yet an empty array is still passed.
+                ExecuteQuery("DELETE FROM tabOpzioniNonClonabili;", new List<SqlParameter>().ToArray());
+
+                ExecuteQuery("DELETE FROM tabOpzioniDescrizione;", new List<SqlParameter>().ToArray());
+
+                if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
+                {
+                    foreach (TabOpzioni tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
+                    {
+                        // A cloud identifier that is null, or has no entry in its list, yields a null
+                        // local key and is written as DBNull. Every non-null identifier was resolved
+                        // above, so null here only ever means the option has no such scope.
+                        int? iddueLocalMagazzino = iddueMagazzini.FirstOrDefault(x => x.Item1 == tabOpzioni.MagazzinoId)?.Item2;
+                        int? iddueLocalCassa = iddueCasse.FirstOrDefault(x => x.Item1 == tabOpzioni.CassaId)?.Item2;
+                        int? iddueLocalPostazione = iddueMPostazioni.FirstOrDefault(x => x.Item1 == tabOpzioni.PostazioneId)?.Item2;
+                        int? iddueLocalUtente = iddueUtenti.FirstOrDefault(x => x.Item1 == tabOpzioni.UtenteId)?.Item2;
+
+                        // Each option row is inserted inside the restore's transaction, so a failure
+                        // part way rolls back the earlier rows and the deletes above. The change
+                        // tracking context marks these writes as
+                        // coming from the download, so they can be told apart from local edits.
+                        // GetNewId supplies the local ID, while the cloud identifier is kept in
+                        // IdCloud.
+                        query =
+                            @" 
 
                             BEGIN TRAN SyncToolICT
                                 DECLARE @idTabTipologiaPagamenti INT;
@@ -186,33 +189,33 @@ namespace VelroVel.Cloud.Porting.Init
 
                             COMMIT TRAN SyncToolICT";
 
-                    // @idCloud takes the cloud Id directly as BigInt, with no null fallback,
-                    // unlike the nullable columns that fall back to DBNull.
-                    sqlParameters = new List<SqlParameter>
-                    {
-                        new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioni.ChiaveOpzione ?? (object)DBNull.Value },
-                        new SqlParameter("@idMagazzino", System.Data.SqlDbType.Int) { Value = iddueLocalMagazzino ?? (object)DBNull.Value },
-                        new SqlParameter("@idCassa", System.Data.SqlDbType.Int) { Value = iddueLocalCassa ?? (object)DBNull.Value },
-                        new SqlParameter("@idUtente", System.Data.SqlDbType.Int) { Value = iddueLocalUtente ?? (object)DBNull.Value },
-                        new SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioni.ValoreOpzione ?? (object)DBNull.Value },
-                        new SqlParameter("@idPostazione", System.Data.SqlDbType.Int) { Value = iddueLocalPostazione ?? (object)DBNull.Value },
-                        new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioni.Id }
-                    };
+                        // @idCloud takes the cloud Id directly as BigInt, with no null fallback,
+                        // unlike the nullable columns that fall back to DBNull.
+                        sqlParameters = new List<SqlParameter>
+                        {
+                            new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioni.ChiaveOpzione ?? (object)DBNull.Value },
+                            new SqlParameter("@idMagazzino", System.Data.SqlDbType.Int) { Value = iddueLocalMagazzino ?? (object)DBNull.Value },
+                            new SqlParameter("@idCassa", System.Data.SqlDbType.Int) { Value = iddueLocalCassa ?? (object)DBNull.Value },
+                            new SqlParameter("@idUtente", System.Data.SqlDbType.Int) { Value = iddueLocalUtente ?? (object)DBNull.Value },
+                            new SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioni.ValoreOpzione ?? (object)DBNull.Value },
+                            new SqlParameter("@idPostazione", System.Data.SqlDbType.Int) { Value = iddueLocalPostazione ?? (object)DBNull.Value },
+                            new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioni.Id }
+                        };
 
-                    ExecuteQueryClean(query, sqlParameters.ToArray());
+                        ExecuteQueryClean(query, sqlParameters.ToArray());
+                    }
                 }
-            }
 
-            // Descriptions are keyed by ChiaveOpzione and carry no warehouse, workstation, user or
-            // till, so they are inserted with no identifier mapping.
-            if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
-            {
-                foreach (TabOpzioniDescrizione tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                // Descriptions are keyed by ChiaveOpzione and carry no warehouse, workstation, user or
+                // till, so they are inserted with no identifier mapping.
+                if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
                 {
-                    // This insert supplies no ID column, unlike the tabOpzioni insert, which draws
-                    // one from GetNewId.
-                    query =
-                            @" 
+                    foreach (TabOpzioniDescrizione tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                    {
+                        // This insert supplies no ID column, unlike the tabOpzioni insert, which draws
+                        // one from GetNewId.
+                        query =
+                                @" 
 
                             BEGIN TRAN SyncToolICT
 
@@ -242,29 +245,29 @@ namespace VelroVel.Cloud.Porting.Init
 
                             COMMIT TRAN SyncToolICT";
 
-                    sqlParameters = new List<SqlParameter>
-                    {
-                        new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.ChiaveOpzione ?? (object)DBNull.Value },
-                        new SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int) { Value = tabOpzioniDescrizione.DataTypeOpzione ?? (object)DBNull.Value },
-                        new SqlParameter("@area", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Area ?? (object)DBNull.Value },
-                        new SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Gruppo ?? (object)DBNull.Value },
-                        new SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.SottoGruppo ?? (object)DBNull.Value },
-                        new SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Descrizione ?? (object)DBNull.Value },
-                        new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioniDescrizione.Id }
-                    };
+                        sqlParameters = new List<SqlParameter>
+                        {
+                            new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.ChiaveOpzione ?? (object)DBNull.Value },
+                            new SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int) { Value = tabOpzioniDescrizione.DataTypeOpzione ?? (object)DBNull.Value },
+                            new SqlParameter("@area", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Area ?? (object)DBNull.Value },
+                            new SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Gruppo ?? (object)DBNull.Value },
+                            new SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.SottoGruppo ?? (object)DBNull.Value },
+                            new SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniDescrizione.Descrizione ?? (object)DBNull.Value },
+                            new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioniDescrizione.Id }
+                        };
 
-                    ExecuteQueryClean(query, sqlParameters.ToArray());
+                        ExecuteQueryClean(query, sqlParameters.ToArray());
+                    }
                 }
-            }
 
-            // Non-clonable keys are stored only as option keys with their cloud identifier; an
-            // empty or null list leaves the table empty after the delete above.
-            if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
-            {
-                foreach (TabOpzioniNonClonabili tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                // Non-clonable keys are stored only as option keys with their cloud identifier; an
+                // empty or null list leaves the table empty after the delete above.
+                if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
                 {
-                    query =
-                            @" 
+                    foreach (TabOpzioniNonClonabili tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                    {
+                        query =
+                                @" 
 
                             BEGIN TRAN SyncToolICT
 
@@ -284,14 +287,16 @@ namespace VelroVel.Cloud.Porting.Init
 
                             COMMIT TRAN SyncToolICT";
 
-                    sqlParameters = new List<SqlParameter>
-                    {
-                        new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniNonClonabili.ChiaveOpzione ?? (object)DBNull.Value },
-                        new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioniNonClonabili.Id }
-                    };
+                        sqlParameters = new List<SqlParameter>
+                        {
+                            new SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar) { Value = tabOpzioniNonClonabili.ChiaveOpzione ?? (object)DBNull.Value },
+                            new SqlParameter("@idCloud", System.Data.SqlDbType.BigInt) { Value = tabOpzioniNonClonabili.Id }
+                        };
 
-                    ExecuteQueryClean(query, sqlParameters.ToArray());
+                        ExecuteQueryClean(query, sqlParameters.ToArray());
+                    }
                 }
+                transactionScope.Complete();
             }
 
             // The service is notified only after every insert has succeeded; any exception above

@@ -15,8 +15,8 @@ namespace VelroVel.Cloud.Porting.Init
         /// <summary>
         /// Clones the options of the store being read into the local store given by
         /// MagazzinoIdScrittura. The local rows are deleted first, then rebuilt from the service
-        /// response, then the service is notified. Each statement runs on its own call, so a
-        /// failure partway leaves the deletes already applied.
+        /// response, then the service is notified. The deletes and inserts run in one transaction,
+        /// so a failure partway leaves the local options as they were.
         /// </summary>
         public void ClonaNegozio(TabOpzioniChangeTrackingInputObject tabOpzioniChangeTrackingInputObject)
         {
@@ -37,6 +37,15 @@ namespace VelroVel.Cloud.Porting.Init
 
             int? idMagazzinoScrittura = chiaveDueMagazzino?.IntKeys[0];
 
+            // The read side, AziendaLetturaId and MagazzinoIdLettura, may be a different store
+            // from the write side. That is what makes this a clone.
+            TabOpzioniResponseObject tabOpzioniResponseObject = this._bootstrapPortingUploadRestService.GetTabOpzioniClonaNegozio(
+                new TabOpzioniClonaNegozioInputObject()
+                {
+                    AziendaLetturaId = tabOpzioniChangeTrackingInputObject.AziendaLetturaId,
+                    MagazzinoIdLettura = tabOpzioniChangeTrackingInputObject.MagazzinoIdLettura
+                });
+
             // Only store-level rows are removed; rows tied to a till, a user or a workstation in
             // the same store stay. This is the same filter the inserts below write, so a rerun
             // replaces rows rather than piling up copies.
@@ -50,118 +59,113 @@ namespace VelroVel.Cloud.Porting.Init
                                 Value = idMagazzinoScrittura
                             }
                         };
-            this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
 
-            // These two tables are emptied whole, not filtered by store. Cloning any store or
-            // workstation rewrites the descriptions and the non-clonable keys for the entire local
-            // database.
-            this.ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
-            this.ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
-
-
-            // The read side, AziendaLetturaId and MagazzinoIdLettura, may be a different store
-            // from the write side. That is what makes this a clone.
-            TabOpzioniResponseObject tabOpzioniResponseObject = this._bootstrapPortingUploadRestService.GetTabOpzioniClonaNegozio(
-                new TabOpzioniClonaNegozioInputObject()
-                {
-                    AziendaLetturaId = tabOpzioniChangeTrackingInputObject.AziendaLetturaId,
-                    MagazzinoIdLettura = tabOpzioniChangeTrackingInputObject.MagazzinoIdLettura
-                });
-
-            // If the service returns nothing for a list, that table stays empty after the deletes
-            // above. A missing response leaves no options for the store.
-            if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
+            using (var transactionScope = new System.Transactions.TransactionScope())
             {
-                foreach (var tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
+                this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
+
+                // These two tables are emptied whole, not filtered by store. Cloning any store or
+                // workstation rewrites the descriptions and the non-clonable keys for the entire local
+                // database.
+                this.ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
+                this.ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
+
+                // If the service returns nothing for a list, that table stays empty after the deletes
+                // above. A missing response leaves no options for the store.
+                if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
                 {
-                    // GetNewId supplies the ID for each row, one call per insert. The scope is the
-                    // store only: idCassa, idUtente and idPostazione are NULL, matching the rows
-                    // the clean-up delete removed.
-                    string query = " \r\n                                DECLARE @idTabTipologiaPagamenti INT;\r\n                                EXEC [dbo].[GetNewId] 'dbo', 'tabOpzioni', 'ID',  1, @idTabTipologiaPagamenti OUTPUT;\r\n\r\n                                INSERT INTO tabOpzioni\r\n                                           (ID\r\n                                           ,ChiaveOpzione\r\n                                           ,idMagazzino\r\n                                           ,idCassa\r\n                                           ,idUtente\r\n                                           ,ValoreOpzione\r\n                                           ,DataCreaz\r\n                                           ,utenteUltimoAccesso\r\n                                           ,idPostazione\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@idTabTipologiaPagamenti\r\n                                           ,@chiaveOpzione\r\n                                           ,@idMagazzino\r\n                                           ,NULL\r\n                                           ,NULL\r\n                                           ,@valoreOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL\r\n                                           ,NULL);";
+                    foreach (var tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
+                    {
+                        // GetNewId supplies the ID for each row, one call per insert. The scope is the
+                        // store only: idCassa, idUtente and idPostazione are NULL, matching the rows
+                        // the clean-up delete removed.
+                        string query = " \r\n                                DECLARE @idTabTipologiaPagamenti INT;\r\n                                EXEC [dbo].[GetNewId] 'dbo', 'tabOpzioni', 'ID',  1, @idTabTipologiaPagamenti OUTPUT;\r\n\r\n                                INSERT INTO tabOpzioni\r\n                                           (ID\r\n                                           ,ChiaveOpzione\r\n                                           ,idMagazzino\r\n                                           ,idCassa\r\n                                           ,idUtente\r\n                                           ,ValoreOpzione\r\n                                           ,DataCreaz\r\n                                           ,utenteUltimoAccesso\r\n                                           ,idPostazione\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@idTabTipologiaPagamenti\r\n                                           ,@chiaveOpzione\r\n                                           ,@idMagazzino\r\n                                           ,NULL\r\n                                           ,NULL\r\n                                           ,@valoreOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                // A null key or value is stored as SQL NULL instead of making the
-                                // parameter fail.
-                                Value = (object)tabOpzioni.ChiaveOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
-                            {
-                                Value = (object)idMagazzinoScrittura ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioni.ValoreOpzione ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    // A null key or value is stored as SQL NULL instead of making the
+                                    // parameter fail.
+                                    Value = (object)tabOpzioni.ChiaveOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
+                                {
+                                    Value = (object)idMagazzinoScrittura ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioni.ValoreOpzione ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
-            }
 
-            if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
-            {
-                foreach (var tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
                 {
-                    // Descriptions are inserted without a store id, so they are global to the
-                    // database, in line with the unfiltered delete.
-                    string query = " \r\n                                INSERT INTO tabOpzioniDescrizione\r\n                                           (ChiaveOpzione\r\n                                           ,DataTypeOpzione\r\n                                           ,Area\r\n                                           ,Gruppo\r\n                                           ,SottoGruppo\r\n                                           ,Descrizione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,@dataTypeOpzione\r\n                                           ,@area\r\n                                           ,@gruppo\r\n                                           ,@sottoGruppo\r\n                                           ,@descrizione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
+                    foreach (var tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                    {
+                        // Descriptions are inserted without a store id, so they are global to the
+                        // database, in line with the unfiltered delete.
+                        string query = " \r\n                                INSERT INTO tabOpzioniDescrizione\r\n                                           (ChiaveOpzione\r\n                                           ,DataTypeOpzione\r\n                                           ,Area\r\n                                           ,Gruppo\r\n                                           ,SottoGruppo\r\n                                           ,Descrizione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,@dataTypeOpzione\r\n                                           ,@area\r\n                                           ,@gruppo\r\n                                           ,@sottoGruppo\r\n                                           ,@descrizione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                Value = (object)tabOpzioniDescrizione.ChiaveOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int)
-                            {
-                                Value = (object)tabOpzioniDescrizione.DataTypeOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@area", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Area ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Gruppo ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.SottoGruppo ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Descrizione ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.ChiaveOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.DataTypeOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@area", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Area ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Gruppo ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.SottoGruppo ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Descrizione ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
-            }
 
-            if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
-            {
-                foreach (var tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
                 {
-                    // Only the key is stored; DataCreaz comes from the server clock through
-                    // GETDATE().
-                    string query = " \r\n                                INSERT INTO tabOpzioniNonClonabili\r\n                                           (ChiaveOpzione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
+                    foreach (var tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                    {
+                        // Only the key is stored; DataCreaz comes from the server clock through
+                        // GETDATE().
+                        string query = " \r\n                                INSERT INTO tabOpzioniNonClonabili\r\n                                           (ChiaveOpzione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                Value = (object)tabOpzioniNonClonabili.ChiaveOpzione ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniNonClonabili.ChiaveOpzione ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
+                transactionScope.Complete();
             }
 
             // Sent only after every delete and insert has finished; an exception in any earlier
@@ -203,6 +207,16 @@ namespace VelroVel.Cloud.Porting.Init
 
             int? idPostazioneScrittura = chiavePostazioneDueMagazzino?.IntKeys[0];
 
+            // The call is null-conditional here. If the service is absent the response is null, so
+            // after the deletes nothing is inserted and the final notify call will throw.
+            TabOpzioniResponseObject tabOpzioniResponseObject = this._bootstrapPortingUploadRestService?.GetTabOpzioniClonaPostazione(
+                new TabOpzioniClonaPostazioneInputObject()
+                {
+                    AziendaLetturaId = tabOpzioniChangeTrackingInputObject.AziendaLetturaId,
+                    MagazzinoIdLettura = tabOpzioniChangeTrackingInputObject.MagazzinoIdLettura,
+                    PostazioneIdLettura = tabOpzioniChangeTrackingInputObject.PostazioneIdLettura
+                });
+
             // Only rows for this store and workstation with no till and no user are removed.
             // Store-level rows, where idPostazione IS NULL, are left in place, because NULL does
             // not satisfy equality.
@@ -218,113 +232,107 @@ namespace VelroVel.Cloud.Porting.Init
                                 Value = idPostazioneScrittura
                             }
                         };
-            this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
 
-            // As in the store clone, these tables are cleared for the whole database regardless of
-            // workstation.
-            this.ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
-            this.ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
-
-
-            // The call is null-conditional here. If the service is absent the response is null, so
-            // after the deletes nothing is inserted and the final notify call will throw.
-            TabOpzioniResponseObject tabOpzioniResponseObject = this._bootstrapPortingUploadRestService?.GetTabOpzioniClonaPostazione(
-                new TabOpzioniClonaPostazioneInputObject()
-                {
-                    AziendaLetturaId = tabOpzioniChangeTrackingInputObject.AziendaLetturaId,
-                    MagazzinoIdLettura = tabOpzioniChangeTrackingInputObject.MagazzinoIdLettura,
-                    PostazioneIdLettura = tabOpzioniChangeTrackingInputObject.PostazioneIdLettura
-                });
-
-            if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
+            using (var transactionScope = new System.Transactions.TransactionScope())
             {
-                foreach (var tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
+                this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
+
+                // As in the store clone, these tables are cleared for the whole database regardless of
+                // workstation.
+                this.ExecuteQueryClean("DELETE FROM tabOpzioniNonClonabili;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
+                this.ExecuteQueryClean("DELETE FROM tabOpzioniDescrizione;", new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>().ToArray());
+
+                if (tabOpzioniResponseObject?.TabOpzioni != null && tabOpzioniResponseObject.TabOpzioni.Any())
                 {
-                    // Each row gets a fresh ID from GetNewId and carries both the store and the
-                    // workstation ids, matching the clean-up filter.
-                    string query = " \r\n\r\n                                DECLARE @idTabTipologiaPagamenti INT;\r\n                                EXEC [dbo].[GetNewId] 'dbo', 'tabOpzioni', 'ID',  1, @idTabTipologiaPagamenti OUTPUT;\r\n\r\n                                INSERT INTO tabOpzioni\r\n                                           (ID\r\n                                           ,ChiaveOpzione\r\n                                           ,idMagazzino\r\n                                           ,idCassa\r\n                                           ,idUtente\r\n                                           ,ValoreOpzione\r\n                                           ,DataCreaz\r\n                                           ,utenteUltimoAccesso\r\n                                           ,idPostazione\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@idTabTipologiaPagamenti\r\n                                           ,@chiaveOpzione\r\n                                           ,@idMagazzino\r\n                                           ,NULL\r\n                                           ,NULL\r\n                                           ,@valoreOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,@idPostazione\r\n                                           ,NULL);";
+                    foreach (var tabOpzioni in tabOpzioniResponseObject.TabOpzioni)
+                    {
+                        // Each row gets a fresh ID from GetNewId and carries both the store and the
+                        // workstation ids, matching the clean-up filter.
+                        string query = " \r\n\r\n                                DECLARE @idTabTipologiaPagamenti INT;\r\n                                EXEC [dbo].[GetNewId] 'dbo', 'tabOpzioni', 'ID',  1, @idTabTipologiaPagamenti OUTPUT;\r\n\r\n                                INSERT INTO tabOpzioni\r\n                                           (ID\r\n                                           ,ChiaveOpzione\r\n                                           ,idMagazzino\r\n                                           ,idCassa\r\n                                           ,idUtente\r\n                                           ,ValoreOpzione\r\n                                           ,DataCreaz\r\n                                           ,utenteUltimoAccesso\r\n                                           ,idPostazione\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@idTabTipologiaPagamenti\r\n                                           ,@chiaveOpzione\r\n                                           ,@idMagazzino\r\n                                           ,NULL\r\n                                           ,NULL\r\n                                           ,@valoreOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,@idPostazione\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                Value = (object)tabOpzioni.ChiaveOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
-                            {
-                                Value = (object)idMagazzinoScrittura ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioni.ValoreOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@idPostazione", System.Data.SqlDbType.Int)
-                            {
-                                Value = (object)idPostazioneScrittura ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioni.ChiaveOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
+                                {
+                                    Value = (object)idMagazzinoScrittura ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@valoreOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioni.ValoreOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@idPostazione", System.Data.SqlDbType.Int)
+                                {
+                                    Value = (object)idPostazioneScrittura ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
-            }
 
-            if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
-            {
-                foreach (var tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                if (tabOpzioniResponseObject?.TabOpzioniDescrizione != null && tabOpzioniResponseObject.TabOpzioniDescrizione.Any())
                 {
-                    string query = " \r\n\r\n                                INSERT INTO tabOpzioniDescrizione\r\n                                           (ChiaveOpzione\r\n                                           ,DataTypeOpzione\r\n                                           ,Area\r\n                                           ,Gruppo\r\n                                           ,SottoGruppo\r\n                                           ,Descrizione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,@dataTypeOpzione\r\n                                           ,@area\r\n                                           ,@gruppo\r\n                                           ,@sottoGruppo\r\n                                           ,@descrizione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
+                    foreach (var tabOpzioniDescrizione in tabOpzioniResponseObject.TabOpzioniDescrizione)
+                    {
+                        string query = " \r\n\r\n                                INSERT INTO tabOpzioniDescrizione\r\n                                           (ChiaveOpzione\r\n                                           ,DataTypeOpzione\r\n                                           ,Area\r\n                                           ,Gruppo\r\n                                           ,SottoGruppo\r\n                                           ,Descrizione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,@dataTypeOpzione\r\n                                           ,@area\r\n                                           ,@gruppo\r\n                                           ,@sottoGruppo\r\n                                           ,@descrizione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                Value = (object)tabOpzioniDescrizione.ChiaveOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int)
-                            {
-                                Value = (object)tabOpzioniDescrizione.DataTypeOpzione ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@area", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Area ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Gruppo ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.SottoGruppo ?? DBNull.Value
-                            },
-                            new System.Data.SqlClient.SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar)
-                            {
-                                Value = (object)tabOpzioniDescrizione.Descrizione ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.ChiaveOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@dataTypeOpzione", System.Data.SqlDbType.Int)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.DataTypeOpzione ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@area", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Area ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@gruppo", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Gruppo ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@sottoGruppo", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.SottoGruppo ?? DBNull.Value
+                                },
+                                new System.Data.SqlClient.SqlParameter("@descrizione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniDescrizione.Descrizione ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
-            }
 
-            if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
-            {
-                foreach (var tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                if (tabOpzioniResponseObject?.TabOpzioniNonClonabili != null && tabOpzioniResponseObject.TabOpzioniNonClonabili.Any())
                 {
-                    string query = " \r\n\r\n                                INSERT INTO tabOpzioniNonClonabili\r\n                                           (ChiaveOpzione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
+                    foreach (var tabOpzioniNonClonabili in tabOpzioniResponseObject.TabOpzioniNonClonabili)
+                    {
+                        string query = " \r\n\r\n                                INSERT INTO tabOpzioniNonClonabili\r\n                                           (ChiaveOpzione\r\n                                           ,DataCreaz\r\n                                           ,UtenteUltimoAccesso\r\n                                           ,IdCloud)\r\n                                     VALUES\r\n                                           (@chiaveOpzione\r\n                                           ,GETDATE()\r\n                                           ,'VelroVel.Cloud.Porting.RestClient'\r\n                                           ,NULL);";
 
-                    var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
-                        {
-                            new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                        var parameters = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                             {
-                                Value = (object)tabOpzioniNonClonabili.ChiaveOpzione ?? DBNull.Value
-                            }
-                        };
+                                new System.Data.SqlClient.SqlParameter("@chiaveOpzione", System.Data.SqlDbType.NVarChar)
+                                {
+                                    Value = (object)tabOpzioniNonClonabili.ChiaveOpzione ?? DBNull.Value
+                                }
+                            };
 
 
-                    this.ExecuteQueryClean(query, parameters.ToArray());
+                        this.ExecuteQueryClean(query, parameters.ToArray());
+                    }
                 }
+                transactionScope.Complete();
             }
 
             // The same notification as the store clone, sent with a null payload.

@@ -296,9 +296,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             .Cast<Match>()
                             .Select(match => match?.ToString().Replace("[", "").Replace("]", ""))
                             .ToArray();
-                        var unitaMisuraDaId = System.Convert.ToInt64(parts[1]);
-                        var unitaMisuraAId = System.Convert.ToInt64(parts[2]);
-                        var articoloId = System.Convert.ToInt64(parts[3]);
+                        var unitaMisuraDaId = System.Convert.ToInt64(parts[0]);
+                        var unitaMisuraAId = System.Convert.ToInt64(parts[1]);
+                        var articoloId = System.Convert.ToInt64(parts[2]);
 
 
                         // Both directions are created with coefficient 1, so the conversion exists
@@ -385,9 +385,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                        .Select(match => match?.ToString().Replace("[", "").Replace("]", ""))
                        .ToArray();
 
-                    var unitaMisuraDaId = System.Convert.ToInt64(parts[1]);
-                    var unitaMisuraAId = System.Convert.ToInt64(parts[2]);
-                    var articoloId = System.Convert.ToInt64(parts[3]);
+                    var unitaMisuraDaId = System.Convert.ToInt64(parts[0]);
+                    var unitaMisuraAId = System.Convert.ToInt64(parts[1]);
+                    var articoloId = System.Convert.ToInt64(parts[2]);
 
                     var model = new List<Core.Dto.Anagrafiche.UnitaMisuraConversione.UnitaMisuraConversioneDtoSave>()
                     {

@@ -441,8 +441,8 @@ namespace VelroVel.Cloud.Porting.Init
 				}
 			}
 
-			// The shared flag is cleared on both exit paths; an exception from the scripts leaves
-			// it set and blocks later runs.
+			// The shared flag is cleared on both exit paths; an exception from the scripts reaches
+			// the caller's GestioneErrore, which resets every shared guard.
 			CommonContext.IsExecutingScriptDatabaseDueScripts = false;
 			IsScriptLaunched = true;
 			return true;

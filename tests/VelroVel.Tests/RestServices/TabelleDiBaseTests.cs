@@ -27,6 +27,24 @@ namespace VelroVel.Tests.RestServices
             }
         }
 
+        [Fact]
+        public void WarehouseDelete_SendsItsChiaveRaccordo()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                new TabMagazziniPortingRestService(cloud.Inizializzazione, cloud.OptionManagerIdentifier).ExecuteAction("tabMagazzini",
+                    new BaseChangeTracking { SYS_CHANGE_OPERATION = "D" }, new DueKeyWrapper { IntKeys = new[] { 2 } });
+                new TabMagazziniCaratteristichePortingRestService(cloud.Inizializzazione, cloud.OptionManagerIdentifier).ExecuteAction("tabMagazziniCaratteristiche",
+                    new BaseChangeTracking { SYS_CHANGE_OPERATION = "D" }, new DueKeyWrapper { IntKeys = new[] { 9 } });
+
+                Assert.Equal(new[]
+                {
+                    "DELETE /api/Magazzini?chiaveRaccordo=tabMagazzini.IdMagazzino:2",
+                    "DELETE /api/CaratteristicheMagazzini?chiaveRaccordo=tabMagazziniCaratteristiche.id:9"
+                }, cloud.Richieste);
+            }
+        }
+
         [Theory]
         [InlineData("{\"data\":{\"Items\":[{\"Id\":42,\"Codice\":\"H501\"}]}}", 42L)]
         [InlineData("{\"data\":{\"Items\":[]}}", null)]

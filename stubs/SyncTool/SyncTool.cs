@@ -1,5 +1,5 @@
 // Stand-in for the SyncTool SOAP web service (Modules/SyncTool/WebServices/Due_SyncToolWS.asmx), listening on
-// 127.0.0.1. Written from the generated client in 003_VelroVelCloudPortingInit/src/VelroVelSyncToolWS: SOAP 1.1,
+// 127.0.0.1. Written from the generated client in VelroVel.Cloud.Porting.Init/VelroVelSyncToolWS: SOAP 1.1,
 // operations in the namespace http://synctool.example/. It answers only the operations Init calls:
 // - Login(username, password): checked against users.txt beside the exe; a success opens a session, kept by the
 //   ASP.NET_SessionId cookie (the client's binding has allowCookies="true").

@@ -1,6 +1,0 @@
-namespace VelroVel.Cloud.Porting.Init
-{
-    public partial class InizializzazioneService
-    {
-    }
-}

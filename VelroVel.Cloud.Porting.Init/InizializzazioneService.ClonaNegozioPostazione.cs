@@ -50,7 +50,7 @@ namespace VelroVel.Cloud.Porting.Init
             // the same store stay. This is the same filter the inserts below write, so a rerun
             // replaces rows rather than piling up copies.
             string queryClean = " \r\n                            DELETE FROM tabOpzioni\r\n                            WHERE idMagazzino = @idMagazzino AND\r\n                                  idCassa IS NULL AND\r\n                                  idUtente IS NULL AND\r\n                                  idPostazione IS NULL;";
-            var paramatersClean = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
+            var parametersClean = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                         {
                             new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
                             {
@@ -62,7 +62,7 @@ namespace VelroVel.Cloud.Porting.Init
 
             using (var transactionScope = new System.Transactions.TransactionScope())
             {
-                this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
+                this.ExecuteQueryClean(queryClean, parametersClean.ToArray());
 
                 // These two tables are emptied whole, not filtered by store. Cloning any store or
                 // workstation rewrites the descriptions and the non-clonable keys for the entire local
@@ -200,12 +200,12 @@ namespace VelroVel.Cloud.Porting.Init
             TabPostazioniPortingService tabPostazioniPortingService = new TabPostazioniPortingService(OptionManagerIdentifier);
 
             // The workstation cloud id goes through its own porting service, not the store one.
-            DueKeyWrapper chiavePostazioneDueMagazzino = tabPostazioniPortingService.GetChiaveTabellaDueFromIdCloud((long)tabOpzioniChangeTrackingInputObject.PostazioneIdScrittura);
+            DueKeyWrapper chiaveDuePostazione = tabPostazioniPortingService.GetChiaveTabellaDueFromIdCloud((long)tabOpzioniChangeTrackingInputObject.PostazioneIdScrittura);
             // An empty or null key array is rejected, as for the store.
-            if (chiavePostazioneDueMagazzino?.IntKeys == null || chiavePostazioneDueMagazzino?.IntKeys != null && chiavePostazioneDueMagazzino.IntKeys.Length < 1)
+            if (chiaveDuePostazione?.IntKeys == null || chiaveDuePostazione?.IntKeys != null && chiaveDuePostazione.IntKeys.Length < 1)
                 throw new Core.Exception.FwkException("ErroreGenerico", string.Format("Postazione non trovata per l'IdCloud {0}", tabOpzioniChangeTrackingInputObject?.PostazioneIdScrittura));
 
-            int? idPostazioneScrittura = chiavePostazioneDueMagazzino?.IntKeys[0];
+            int? idPostazioneScrittura = chiaveDuePostazione?.IntKeys[0];
 
             // The call is null-conditional here. If the service is absent the response is null, so
             // after the deletes nothing is inserted and the final notify call will throw.
@@ -221,7 +221,7 @@ namespace VelroVel.Cloud.Porting.Init
             // Store-level rows, where idPostazione IS NULL, are left in place, because NULL does
             // not satisfy equality.
             string queryClean = " \r\n                            DELETE FROM tabOpzioni\r\n                            WHERE idMagazzino = @idMagazzino AND\r\n                                  idCassa IS NULL AND\r\n                                  idUtente IS NULL AND\r\n                                  idPostazione = @idPostazione;";
-            var paramatersClean = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
+            var parametersClean = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>
                         {
                             new System.Data.SqlClient.SqlParameter("@idMagazzino", System.Data.SqlDbType.Int)
                             {
@@ -235,7 +235,7 @@ namespace VelroVel.Cloud.Porting.Init
 
             using (var transactionScope = new System.Transactions.TransactionScope())
             {
-                this.ExecuteQueryClean(queryClean, paramatersClean.ToArray());
+                this.ExecuteQueryClean(queryClean, parametersClean.ToArray());
 
                 // As in the store clone, these tables are cleared for the whole database regardless of
                 // workstation.

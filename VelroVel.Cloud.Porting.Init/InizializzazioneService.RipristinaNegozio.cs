@@ -31,7 +31,7 @@ namespace VelroVel.Cloud.Porting.Init
             // Each tuple pairs a cloud identifier (Item1, long) with its local key (Item2, int).
             // For example, cloud id 5001 resolved to local key 3 is stored as (5001, 3).
             List<Tuple<long, int>> iddueMagazzini = new List<Tuple<long, int>>();
-            List<Tuple<long, int>> iddueMPostazioni = new List<Tuple<long, int>>();
+            List<Tuple<long, int>> idduePostazioni = new List<Tuple<long, int>>();
             List<Tuple<long, int>> iddueUtenti = new List<Tuple<long, int>>();
             List<Tuple<long, int>> iddueCasse = new List<Tuple<long, int>>();
 
@@ -72,7 +72,7 @@ namespace VelroVel.Cloud.Porting.Init
                         {
                             throw new Core.Exception.FwkException("ErroreGenerico", $"Postazione non trovata per l'IdCloud {idCloudPostazione}");
                         }
-                        iddueMPostazioni.Add(new Tuple<long, int>(idCloudPostazione.Value, dueKeyWrapper.IntKeys[0]));
+                        idduePostazioni.Add(new Tuple<long, int>(idCloudPostazione.Value, dueKeyWrapper.IntKeys[0]));
                     }
                 }
 
@@ -145,7 +145,7 @@ namespace VelroVel.Cloud.Porting.Init
                         // above, so null here only ever means the option has no such scope.
                         int? iddueLocalMagazzino = iddueMagazzini.FirstOrDefault(x => x.Item1 == tabOpzioni.MagazzinoId)?.Item2;
                         int? iddueLocalCassa = iddueCasse.FirstOrDefault(x => x.Item1 == tabOpzioni.CassaId)?.Item2;
-                        int? iddueLocalPostazione = iddueMPostazioni.FirstOrDefault(x => x.Item1 == tabOpzioni.PostazioneId)?.Item2;
+                        int? iddueLocalPostazione = idduePostazioni.FirstOrDefault(x => x.Item1 == tabOpzioni.PostazioneId)?.Item2;
                         int? iddueLocalUtente = iddueUtenti.FirstOrDefault(x => x.Item1 == tabOpzioni.UtenteId)?.Item2;
 
                         // Each option row is inserted inside the restore's transaction, so a failure

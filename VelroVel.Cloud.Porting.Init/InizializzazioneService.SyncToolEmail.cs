@@ -127,7 +127,7 @@ namespace VelroVel.Cloud.Porting.Init
             // Access info is read first, because the endpoint must be written to the config before
             // the SOAP client below is built from it.
             var synctoolAccessInfo = GetSynctoolAccessInfo();
-            SetEnpointAddressSuAppConfig(synctoolAccessInfo);
+            SetEndpointAddressSuAppConfig(synctoolAccessInfo);
             RunUpgradeSuSynctool(synctoolAccessInfo);
 
             // The server-side restart request is cleared only after the upgrade succeeded. A
@@ -287,7 +287,7 @@ namespace VelroVel.Cloud.Porting.Init
             OnWriteLogInfo(new Tuple<string, bool>("LANCIATI CON SUCCESSO GLI SCRIPT SUL SYNCTOOL!!", AbilitaDownloadMassivo));
         }
 
-        private void SetEnpointAddressSuAppConfig(WebServiceObject webServiceObject)
+        private void SetEndpointAddressSuAppConfig(WebServiceObject webServiceObject)
         {
             OnWriteLogInfo(new Tuple<string, bool>("+++ Impostazione del'endpoint sul file .config VelroVel.Cloud.Porting.RestClient.", AbilitaDownloadMassivo));
             OnWriteLogInfo(new Tuple<string, bool>("L'endpoint indica l'url del Synctool a cui VelroVel.Cloud.Porting.RestClient si collega per lanciare lo script.", AbilitaDownloadMassivo));
@@ -521,13 +521,13 @@ namespace VelroVel.Cloud.Porting.Init
         /// Failures are logged and recorded as the last error on the service for the current mode,
         /// then rethrown to the caller.
         /// </summary>
-        private void SendEmailWithLog(string oggetto, string messagge, string nomeFileHtmlMessage = null)
+        private void SendEmailWithLog(string oggetto, string messaggio, string nomeFileHtmlMessage = null)
         {
             try
             {
                 var messageLog = RecuperaLog();
 
-                SendEmail(oggetto, messagge, messageLog, nomeFileHtmlMessage);
+                SendEmail(oggetto, messaggio, messageLog, nomeFileHtmlMessage);
             }
             catch (Exception exception)
             {

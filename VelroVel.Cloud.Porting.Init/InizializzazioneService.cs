@@ -58,11 +58,11 @@ namespace VelroVel.Cloud.Porting.Init
 
         public InizializzazioneService()
         {
-            ConfigReader confgReader = new ConfigReader();
-            confgReader.Load();
+            ConfigReader configReader = new ConfigReader();
+            configReader.Load();
             // The bulk-download flag is read once, at construction. It is passed with every log
             // message and does not change with later config reloads.
-            this.AbilitaDownloadMassivo = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownloadMassivo.GetValueOrDefault() ?? false;
+            this.AbilitaDownloadMassivo = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownloadMassivo.GetValueOrDefault() ?? false;
             // Removing the handler before adding it keeps the handler from being attached twice to
             // the static AutoUpdater event if this runs more than once.
             AutoUpdater.AutoUpdater.AutoUpdaterLog -= this.AutoUpdaterOnAutoUpdaterLog;
@@ -143,17 +143,17 @@ namespace VelroVel.Cloud.Porting.Init
             OnWriteLogInfo(new Tuple<string, bool>($"System.Reflection.Assembly.GetExecutingAssembly().Location: {PathDll}", AbilitaDownloadMassivo));
             OnWriteLogInfo(new Tuple<string, bool>(IsProgramRestarted ? ">>>>> IsProgramRestarted -> TRUE <<<<<" : ">>>>> IsProgramRestarted -> FALSE <<<<<", AbilitaDownloadMassivo));
 
-            ConfigReader confgReader = new ConfigReader();
-            confgReader.Load();
+            ConfigReader configReader = new ConfigReader();
+            configReader.Load();
 
             if (IsProgramRestarted)
             {
-                OptionManagerIdentifier = new OptionManagerIdentifier() { Config = confgReader.Config, IsUpload = IsUpload, IsUploadDocumenti = IsUploadDocumenti };
+                OptionManagerIdentifier = new OptionManagerIdentifier() { Config = configReader.Config, IsUpload = IsUpload, IsUploadDocumenti = IsUploadDocumenti };
             }
 
-            var isAbilitaUpload = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUpload ?? true;
-            var isAbilitaDownload = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownload ?? false;
-            var isAbilitaUploadDocumenti = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUploadDocumenti ?? false;
+            var isAbilitaUpload = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUpload ?? true;
+            var isAbilitaDownload = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownload ?? false;
+            var isAbilitaUploadDocumenti = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUploadDocumenti ?? false;
 
             // A fast document-upload run exits early when the config does not enable it. This is
             // checked before the fallback that forces upload on.
@@ -295,12 +295,12 @@ namespace VelroVel.Cloud.Porting.Init
             OnWriteLogInfo(new Tuple<string, bool>($"System.Reflection.Assembly.GetExecutingAssembly().Location: {PathDll}", AbilitaDownloadMassivo));
             OnWriteLogInfo(new Tuple<string, bool>(IsProgramRestarted ? ">>>>> IsProgramRestarted -> TRUE <<<<<" : ">>>>> IsProgramRestarted -> FALSE <<<<<", AbilitaDownloadMassivo));
 
-            ConfigReader confgReader = new ConfigReader();
-            confgReader.Load();
+            ConfigReader configReader = new ConfigReader();
+            configReader.Load();
 
             // This reads the first-run flag from the config just loaded, before the identifier may
             // be rebuilt below.
-            IsFirstRun = confgReader.Config?.VelroVelCloudPorting?.Configuration?.FirstRun?.IsFirstRun ?? false;
+            IsFirstRun = configReader.Config?.VelroVelCloudPorting?.Configuration?.FirstRun?.IsFirstRun ?? false;
             if (IsFirstRun)
             {
                 OnWriteLogInfo(new Tuple<string, bool>("", AbilitaDownloadMassivo));
@@ -320,11 +320,11 @@ namespace VelroVel.Cloud.Porting.Init
             {
                 // The download identifier also starts with an empty list of schema columns, which
                 // the upload path does not set.
-                OptionManagerIdentifier = new OptionManagerIdentifier() { Config = confgReader.Config, InformationSchemaColumnObjects = new List<InformationSchemaColumnObject>(), IsUpload = this.IsUpload, IsUploadDocumenti = this.IsUploadDocumenti };
+                OptionManagerIdentifier = new OptionManagerIdentifier() { Config = configReader.Config, InformationSchemaColumnObjects = new List<InformationSchemaColumnObject>(), IsUpload = this.IsUpload, IsUploadDocumenti = this.IsUploadDocumenti };
             }
 
-            var isAbilitaUpload = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUpload ?? true;
-            var isAbilitaDownload = confgReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownload ?? false;
+            var isAbilitaUpload = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaUpload ?? true;
+            var isAbilitaDownload = configReader.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaDownload ?? false;
 
             if (!isAbilitaDownload && !isAbilitaUpload)
             {
@@ -475,8 +475,8 @@ namespace VelroVel.Cloud.Porting.Init
             if (IsAttivoRibaltatoreEasyPos())
             {
                 tabelleDaEscludere = new List<string>() { "PIZ_tabPietanze", "PIZ_tabVariazioni", "PIZ_tabVariazioniPrezziExtra", "PIZ_tabTipoVariazioni", "PIZ_tabCategorie" };
-                var tabelloeDaEscludereString = String.Join(", ", tabelleDaEscludere);
-                this.OnWriteLogInfo(new Tuple<string, bool>("RIBALTATORE ABILITATO non gestisco in UPLOAD le seguenti tabelle: " + tabelloeDaEscludereString, AbilitaDownloadMassivo));
+                var tabelleDaEscludereString = String.Join(", ", tabelleDaEscludere);
+                this.OnWriteLogInfo(new Tuple<string, bool>("RIBALTATORE ABILITATO non gestisco in UPLOAD le seguenti tabelle: " + tabelleDaEscludereString, AbilitaDownloadMassivo));
             }
 
             List<string> changedTables = null;

@@ -49,7 +49,7 @@ namespace VelroVel.Cloud.Porting.RestClient {
 			long? changeTrackingUploadDocumentiLastVersion = _changeTrackingPortingService?.GetChangeTrackingUploadDocumentiLastVersion();
 
 			WriteDoubleLogInfo($"CHANGE_TRACKING_UPLOADDOCUMENTI_ENTITA_LAST_PROCESSED_VERSIONS [tabImpostazioni]: {_changeTrackingPortingService?.GetChangeTrackingUploadDocumentiEntitaLastProcessedVersions()}.");
-			Dictionary<string, long?> changeTrackingDownloadDocumentiEntitaLastProcessedVersions = JsonConvert.DeserializeObject<Dictionary<string, long?>>(_changeTrackingPortingService?.GetChangeTrackingUploadDocumentiEntitaLastProcessedVersions());
+			Dictionary<string, long?> changeTrackingUploadDocumentiEntitaLastProcessedVersions = JsonConvert.DeserializeObject<Dictionary<string, long?>>(_changeTrackingPortingService?.GetChangeTrackingUploadDocumentiEntitaLastProcessedVersions());
 
 			// A stored version of 0 means no baseline yet. Nothing is uploaded; the current
 			// version is stored so the next run only sees later changes.
@@ -60,8 +60,8 @@ namespace VelroVel.Cloud.Porting.RestClient {
 
 			// Saved per-entity progress replaces the shared values only when it exists; otherwise
 			// whatever the identifier already holds is kept.
-			if (changeTrackingDownloadDocumentiEntitaLastProcessedVersions != null) {
-				_optionManagerIdentifier.ChangeTrackingUploadEntitaLastProcessedVersions = changeTrackingDownloadDocumentiEntitaLastProcessedVersions;
+			if (changeTrackingUploadDocumentiEntitaLastProcessedVersions != null) {
+				_optionManagerIdentifier.ChangeTrackingUploadEntitaLastProcessedVersions = changeTrackingUploadDocumentiEntitaLastProcessedVersions;
 			}
 
 			// Only the header tables of the six document types drive a porting. Distinct matters
@@ -78,7 +78,7 @@ namespace VelroVel.Cloud.Porting.RestClient {
 				InizializzazioneService.LoadAllCache(_optionManagerIdentifier, _bootstrapPortingUploadRestService);
 			}
 
-			var dictionarydoneEntities = new Dictionary<string, object>();
+			var entitaProcessate = new Dictionary<string, object>();
 
 			foreach (string item in entitiesToProcess) {
 
@@ -93,27 +93,27 @@ namespace VelroVel.Cloud.Porting.RestClient {
                 switch (item) {
 					case "tabTestateScontrini":
 						Object tabTestateScontriniResult = new TabTestateScontriniPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("tabTestateScontrini", tabTestateScontriniResult);
+						entitaProcessate.Add("tabTestateScontrini", tabTestateScontriniResult);
 						break;
 					case "tabTestateFatture":
 						Object tabTestateFattureResult = new TabTestateFatturePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("tabTestateFatture", tabTestateFattureResult);
+						entitaProcessate.Add("tabTestateFatture", tabTestateFattureResult);
 						break;
 					case "tabTestateRicevute":
 						Object tabTestateRicevuteResult = new TabTestateRicevutePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("tabTestateRicevute", tabTestateRicevuteResult);
+						entitaProcessate.Add("tabTestateRicevute", tabTestateRicevuteResult);
 						break;
 					case "tabTestatePreconti":
 						Object tabTestatePrecontiResult = new TabTestatePrecontiPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("tabTestatePreconti", tabTestatePrecontiResult);
+						entitaProcessate.Add("tabTestatePreconti", tabTestatePrecontiResult);
 						break;
 					case "PIZ_tabMiniComande":
 						Object pizTabMiniComandaResult = new PIZTabMiniComandePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("PIZ_tabMiniComande", pizTabMiniComandaResult);
+						entitaProcessate.Add("PIZ_tabMiniComande", pizTabMiniComandaResult);
 						break;
 					case "tabTestateScontriniDigitali":
 						Object tabTestateScontriniDigitaliResult = new TabTestateScontriniDigitaliPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier).ExecutePorting(item, _cloudPortingType);
-						dictionarydoneEntities.Add("tabTestateScontriniDigitali", tabTestateScontriniDigitaliResult);
+						entitaProcessate.Add("tabTestateScontriniDigitali", tabTestateScontriniDigitaliResult);
 						break;
 				}
 			}

@@ -18,8 +18,8 @@ namespace VelroVel.Cloud.Porting.RestClient
             try
             {
                 InizializzazioneServiceInstance.InizializzaLog4Net(null);
-                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLoginfo;
-                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLoginfo;
+                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLogInfo;
+                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLogInfo;
                 InizializzazioneServiceInstance.WriteLogError -= InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogError += InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogInfoDoppio -= InizializzazioneServiceOnWriteLogInfoDoppio;
@@ -54,7 +54,7 @@ namespace VelroVel.Cloud.Porting.RestClient
         }
 
         private static void
-            InizializzazioneServiceOnWriteLoginfo(object sender,
+            InizializzazioneServiceOnWriteLogInfo(object sender,
                 Tuple<string, bool> message) => WriteDoubleLogInfo(message?.Item1);
 
         private static void

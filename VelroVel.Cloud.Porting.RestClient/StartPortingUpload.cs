@@ -18,8 +18,8 @@ namespace VelroVel.Cloud.Porting.RestClient
             try
             {
                 InizializzazioneServiceInstance.InizializzaLog4Net(null);
-                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLoginfo;
-                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLoginfo;
+                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLogInfo;
+                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLogInfo;
                 InizializzazioneServiceInstance.WriteLogError -= InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogError += InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogInfoDoppio -= InizializzazioneServiceOnWriteLogInfoDoppio;
@@ -148,7 +148,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                 CommonContext.IsBootstrapping = false;
 
                 // Salva l'ultima versione su Option per "ChangeTracking" su DB locale.
-                var WhatTheFuck = Newtonsoft.Json.JsonConvert.SerializeObject(
+                var versioniElaborateJson = Newtonsoft.Json.JsonConvert.SerializeObject(
                     InizializzazioneServiceInstance.OptionManagerIdentifier.ChangeTrackingUploadEntitaLastProcessedVersions,
                     Newtonsoft.Json.Formatting.Indented);
                 if (InizializzazioneServiceInstance.OptionManagerService == null)
@@ -160,14 +160,14 @@ namespace VelroVel.Cloud.Porting.RestClient
                 // This key is for the general upload, separate from the one used by
                 // StartPortingUploadDocumenti.
                 InizializzazioneServiceInstance.OptionManagerService.CHANGE_TRACKING_UPLOAD_ENTITA_LAST_PROCESSED_VERSIONS
-                    .SetDbValue(WhatTheFuck, null);
+                    .SetDbValue(versioniElaborateJson, null);
 
                 InizializzazioneServiceInstance.GestioneErrore(ex);
             }
         }
 
         private static void
-            InizializzazioneServiceOnWriteLoginfo(object sender,
+            InizializzazioneServiceOnWriteLogInfo(object sender,
                 Tuple<string, bool> message) => WriteDoubleLogInfo(message?.Item1);
 
         private static void

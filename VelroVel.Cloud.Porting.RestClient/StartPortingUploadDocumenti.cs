@@ -16,8 +16,8 @@ namespace VelroVel.Cloud.Porting.RestClient
                 InizializzazioneServiceInstance.InizializzaLog4Net(null);
                 // Removing before adding keeps exactly one subscription per handler, so calling
                 // Execute again on the same static instance does not log each message twice.
-                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLoginfo;
-                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLoginfo;
+                InizializzazioneServiceInstance.WriteLogInfo -= InizializzazioneServiceOnWriteLogInfo;
+                InizializzazioneServiceInstance.WriteLogInfo += InizializzazioneServiceOnWriteLogInfo;
                 InizializzazioneServiceInstance.WriteLogError -= InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogError += InizializzazioneServiceOnWriteLogError;
                 InizializzazioneServiceInstance.WriteLogInfoDoppio -= InizializzazioneServiceOnWriteLogInfoDoppio;
@@ -55,7 +55,7 @@ namespace VelroVel.Cloud.Porting.RestClient
                 CommonContext.IsBootstrapping = false;
 
                 // Salva l'ultima versione su Option per "ChangeTracking" su DB locale.
-                var WhatTheFuck = Newtonsoft.Json.JsonConvert.SerializeObject(
+                var versioniElaborateJson = Newtonsoft.Json.JsonConvert.SerializeObject(
                     InizializzazioneServiceInstance.OptionManagerIdentifier.ChangeTrackingUploadEntitaLastProcessedVersions,
                     Newtonsoft.Json.Formatting.Indented);
                 // Initialisation may have thrown before the option service was built, so it is
@@ -70,14 +70,14 @@ namespace VelroVel.Cloud.Porting.RestClient
                 // keeps them apart from the versions saved by StartPortingUpload.
                 InizializzazioneServiceInstance.OptionManagerService
                     .CHANGE_TRACKING_UPLOADDOCUMENTI_ENTITA_LAST_PROCESSED_VERSIONS
-                    .SetDbValue(WhatTheFuck, null);
+                    .SetDbValue(versioniElaborateJson, null);
 
                 InizializzazioneServiceInstance.GestioneErrore(ex);
             }
         }
 
         private static void
-            InizializzazioneServiceOnWriteLoginfo(object sender,
+            InizializzazioneServiceOnWriteLogInfo(object sender,
                 Tuple<string, bool> message) => WriteDoubleLogInfo(message?.Item1);
 
         private static void

@@ -412,9 +412,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                 return null;
                             oggettiGraficiDtoSave.RecordId = idCloudArticolo.Value;
                             oggettiGraficiDtoSave.EntitaId = entitaOggettoGrafico.Id.Value;
-                            var idGrafics = oggettiGraficiItems.FirstOrDefault(x =>
+                            var idOggettoGrafico = oggettiGraficiItems.FirstOrDefault(x =>
                                 x.DispositivoType == oggettiGraficiDtoSave.DispositivoType)?.Id;
-                            request = new RestRequest($"/api/OggettiGrafici/{idGrafics}",
+                            request = new RestRequest($"/api/OggettiGrafici/{idOggettoGrafico}",
                                 Method.PUT)
                             {
                                 RequestFormat = DataFormat.Json,
@@ -632,12 +632,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 }
                 case (CloudPortingType.AllTables):
                 {
-                    var pizTabPietanzeDefaUpdate = new PIZTabPietanzePortingService(_optionManagerIdentifier);
+                    var pizTabPietanzePortingService = new PIZTabPietanzePortingService(_optionManagerIdentifier);
                     // When there is no configured query for the table, a null query is passed to
                     // GetAllId.
                     var queryUpdate = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables
                         .FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
-                    foreach (var item in pizTabPietanzeDefaUpdate.GetAllId(queryUpdate))
+                    foreach (var item in pizTabPietanzePortingService.GetAllId(queryUpdate))
                     {
                         ExecuteAction(tabellaDue, new BaseChangeTracking{SYS_CHANGE_OPERATION = "U"}, item);
                     }
@@ -678,9 +678,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // A category id of 0 means no category and is skipped.
             if (pizTabPietanzeDb.IdCategoria != null && pizTabPietanzeDb.IdCategoria != 0)
             {
-                var pizPwCategorieRest = new PIZTabCategoriePortingRestService(_inizializzazioneServiceInstance,
+                var pizTabCategoriePortingRestService = new PIZTabCategoriePortingRestService(_inizializzazioneServiceInstance,
                     _optionManagerIdentifier);
-                pizPwCategorieRest.ExecuteImportEntity(new DueKeyWrapper
+                pizTabCategoriePortingRestService.ExecuteImportEntity(new DueKeyWrapper
                     {IntKeys = new[] {pizTabPietanzeDb.IdCategoria.Value}, CloudPortingType = dueKeyWrapper.CloudPortingType});
             }
 

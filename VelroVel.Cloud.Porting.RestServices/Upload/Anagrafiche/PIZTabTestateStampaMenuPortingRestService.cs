@@ -37,17 +37,17 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 case CloudPortingType.ChangeTracking:
                     // Only the changed records are sent. The returned list is also the method's
                     // result, and its count becomes the total of modified entities.
-                    var changededTableIDL = ChangeTrackingPortingService.GetChangededTable<PIZTabTestateStampaMenuChangeTracking>(tabellaDue);
-                    ChangeTrackingTotaleModificheEntita = changededTableIDL.Count;
+                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabTestateStampaMenuChangeTracking>(tabellaDue);
+                    ChangeTrackingTotaleModificheEntita = changeTrackingList.Count;
 
-                    foreach (var item in changededTableIDL)
+                    foreach (var item in changeTrackingList)
                     {
                         // se non ha nelle config dell'ottica il codice voluto non prenderle
                         if (!_optionManagerIdentifier.MenuPagineTestateIds.Contains(item.idTestata))
                             ExecuteAction(tabellaDue, item, new DueKeyWrapper { IntKeys = new[] { item.idTestata } });
                     }
 
-                    return changededTableIDL;
+                    return changeTrackingList;
                 case CloudPortingType.AllTables:
                     var pizTabTestateStampaMenuPortingService = new PIZTabTestateStampaMenuPortingService(_optionManagerIdentifier);
 
@@ -55,8 +55,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     // matches; when there is no match, null is passed to GetAllId.
                     var queryID = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue)?.Query;
 
-                    var allIdIDL = pizTabTestateStampaMenuPortingService.GetAllId(queryID);
-                    foreach (var id in allIdIDL)
+                    var ids = pizTabTestateStampaMenuPortingService.GetAllId(queryID);
+                    foreach (var id in ids)
                     {
                         // In a full upload every record is handled as an update ("U"), so
                         // ExecutePut decides per record whether to update or insert.
@@ -139,9 +139,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            var dtoIID = SendRequest<MenuRistorazioneDto>(restRequestIID, dueKeyWrapper);
+            var menuCloud = SendRequest<MenuRistorazioneDto>(restRequestIID, dueKeyWrapper);
             var savePorting = this._pizTabTestateStampaMenuPortingService.FromDbToDtoUpdateAlternative(dueKeyWrapper,
-                new MenuRistorazionePorting { MenuRistorazioneDto = dtoIID });
+                new MenuRistorazionePorting { MenuRistorazioneDto = menuCloud });
 
             var restRequest = new RestRequest($"/api/MenusRistorazione/MenusDelGiorno/{idCloud}", Method.PUT)
             {
@@ -208,11 +208,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             oggettoGraficoGET.AddOrUpdateParameter("$page", "1", ParameterType.QueryString);
 
             var query = SendRequestForQueryResult<OggettoGraficoDto>(oggettoGraficoGET);
-            var oggettoGraficiios = query?.Items?.ToList();
+            var oggettiGraficiCloud = query?.Items?.ToList();
 
-            if (oggettoGraficiios != null)
+            if (oggettiGraficiCloud != null)
             {
-                var savePorting = _pizTabTestateStampaMenuPortingService?.FromDbToDtoUpdateAlternative(dueKeyWrapper, new MenuRistorazionePorting { OggettiGraficiDto = oggettoGraficiios });
+                var savePorting = _pizTabTestateStampaMenuPortingService?.FromDbToDtoUpdateAlternative(dueKeyWrapper, new MenuRistorazionePorting { OggettiGraficiDto = oggettiGraficiCloud });
 
                 if (savePorting != null)
                 {
@@ -220,7 +220,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     {
                         // An object already online for the same device type is updated in place
                         // with a PUT; otherwise a new one is created with a POST.
-                        if (oggettoGraficiios.Any(x => x.DispositivoType == oggettiGraficiDtoSave?.DispositivoType))
+                        if (oggettiGraficiCloud.Any(x => x.DispositivoType == oggettiGraficiDtoSave?.DispositivoType))
                         {
                             // An empty Descrizione returns from the whole method, so every device
                             // object after this one in the list is left unsent, not just this one.
@@ -233,7 +233,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                             // Takes the first online object with this device type, so if several
                             // share a device type only that one is updated.
-                            var id = oggettoGraficiios.FirstOrDefault(x => x.DispositivoType == oggettiGraficiDtoSave.DispositivoType)?.Id;
+                            var id = oggettiGraficiCloud.FirstOrDefault(x => x.DispositivoType == oggettiGraficiDtoSave.DispositivoType)?.Id;
 
                             oggettoGraficoGET = new RestRequest($"/api/OggettiGrafici/{id}", Method.PUT)
                             {

@@ -534,13 +534,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     }
                     return lstChangeTracking;
                 case CloudPortingType.AllTables:
-                    var maxBrowse = new PIZTabTipoVariazioniPortingService(_optionManagerIdentifier);
+                    var portingService = new PIZTabTipoVariazioniPortingService(_optionManagerIdentifier);
 
                     // FirstOrDefault is followed by .Query, so the table must be present in the
                     // porting configuration, or this throws.
                     string query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables
                         .FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
-                    var lstId = maxBrowse.GetAllId(query);
+                    var lstId = portingService.GetAllId(query);
 
                     foreach (var keyWrapper in lstId)
                     {
@@ -566,17 +566,17 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             var idTipoVariazioni = dueKeyWrapper.IntKeys[0];
 
-            var listMaxBrowse = ChangeTrackingPortingService
+            var changeTrackingList = ChangeTrackingPortingService
                 .GetChangededTable<PIZTabTipoVariazioniChangeTracking>("PIZ_tabTipoVariazioni",
                     $"idTipoVariazione = {idTipoVariazioni}");
 
 
-            if (listMaxBrowse != null && listMaxBrowse.Any())
+            if (changeTrackingList != null && changeTrackingList.Any())
             {
                 // Only the first tracked change for the id is applied.
-                var firstBrowse = listMaxBrowse.FirstOrDefault();
-                ExecuteAction("PIZ_tabTipoVariazioni", firstBrowse, new DueKeyWrapper()
-                { IntKeys = new int[] { firstBrowse.idTipoVariazione }, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                var modifica = changeTrackingList.FirstOrDefault();
+                ExecuteAction("PIZ_tabTipoVariazioni", modifica, new DueKeyWrapper()
+                { IntKeys = new int[] { modifica.idTipoVariazione }, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
             return true;

@@ -35,7 +35,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             // The null-conditional yields a null body if the service is missing, though the
             // constructor always assigns it.
-            var sezionalidave = _bollettarioPortingService?.FromDbToDtoInsert(dueKeyWrapper, null);
+            var sezionaleDtoSave = _bollettarioPortingService?.FromDbToDtoInsert(dueKeyWrapper, null);
 
             var request = new RestRequest("/api/Sezionali", Method.POST)
             {
@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            request.AddJsonBody(sezionalidave);
+            request.AddJsonBody(sezionaleDtoSave);
 
             // The response is deserialized as the created series. Its Id, when present, becomes
             // the stored cloud id.

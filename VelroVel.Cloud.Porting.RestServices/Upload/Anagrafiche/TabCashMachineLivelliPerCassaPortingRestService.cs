@@ -147,12 +147,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 case Core.FwkEnumeratori.CloudPortingType.AllTables:
                     // Migration builds a fresh service instead of the field, and returns null
                     // instead of the processed list.
-                    var logic2 = new TabCashMachineLivelliPerCassaPortingService(_optionManagerIdentifier);
+                    var portingService = new TabCashMachineLivelliPerCassaPortingService(_optionManagerIdentifier);
                     // If no porting table matches tabellaDue, FirstOrDefault yields null and
                     // reading Query throws.
                     string querySoggettoIndirizzo = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
 
-                    var listaId2 = logic2.GetAllId(querySoggettoIndirizzo);
+                    var listaId2 = portingService.GetAllId(querySoggettoIndirizzo);
 
                     foreach (var id in listaId2)
                     {

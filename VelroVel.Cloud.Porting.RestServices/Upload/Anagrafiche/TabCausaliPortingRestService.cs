@@ -151,23 +151,23 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
 
         // The three customer-related properties are checked and sent independently, so a code
         // missing from the property table skips only that one.
-        var movimentoCluente = GetCliente(causaleDue);
-        if(movimentoCluente?.Item1 != null)
+        var movimentoCliente = GetCliente(causaleDue);
+        if(movimentoCliente?.Item1 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
-            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCluente.Item1.Value });
+            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCliente.Item1.Value });
             SendRequest(causaleDocumentoDettaglio, dueKeyWrapper);
         }
-        if (movimentoCluente?.Item2 != null)
+        if (movimentoCliente?.Item2 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
-            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCluente.Item2.Value });
+            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCliente.Item2.Value });
             SendRequest(causaleDocumentoDettaglio, dueKeyWrapper);
         }
-        if (movimentoCluente?.Item3 != null)
+        if (movimentoCliente?.Item3 != null)
         {
             var causaleDocumentoDettaglio = new RestRequest("/api/CausaliDocumentiDettagli/ChangeTracking/InsertOrUpdate", Method.POST, DataFormat.Json) { Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default }
-            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCluente.Item3.Value });
+            .AddJsonBody(new CausaleDocumentoDettaglioDtoSave { CausaleDocumentoId = tipoDocumentoCausaleDocumento.CausaleDocumentoId, ProprietaCausaleDocumentoDettaglioId = movimentoCliente.Item3.Value });
             SendRequest(causaleDocumentoDettaglio, dueKeyWrapper);
         }
         var flagVendita = GetFlagVendita(causaleDue);
@@ -470,9 +470,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche{
         private Tuple<long?, long?> GetIdMagazzinoPartenza(tabCausali causaleDue)
         {
             if (causaleDue == null) return null;
-            var magazzinoSorcente = _optionManagerIdentifier.TabMagazziniDue.FirstOrDefault(x => x.IdMagazzino == causaleDue.IdMagazzinoPartenza)?.IdCloud; 
-            var proprietaMagazzinoSorcente = _optionManagerIdentifier.ProprietaCausaliDocumentiDettagliDto.FirstOrDefault(x => x.Codice == "1bc4f837-ca89-49a7-b917-9658a43eb527")?.Id; 
-            return new Tuple<long?, long?>(magazzinoSorcente, proprietaMagazzinoSorcente);
+            var magazzinoSorgente = _optionManagerIdentifier.TabMagazziniDue.FirstOrDefault(x => x.IdMagazzino == causaleDue.IdMagazzinoPartenza)?.IdCloud; 
+            var proprietaMagazzinoSorgente = _optionManagerIdentifier.ProprietaCausaliDocumentiDettagliDto.FirstOrDefault(x => x.Codice == "1bc4f837-ca89-49a7-b917-9658a43eb527")?.Id; 
+            return new Tuple<long?, long?>(magazzinoSorgente, proprietaMagazzinoSorgente);
         }
 
         private Tuple<long?, long?> GetIdMagazzinoDestinazione(tabCausali causaleDue)

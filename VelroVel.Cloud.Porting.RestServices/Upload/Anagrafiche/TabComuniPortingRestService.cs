@@ -135,9 +135,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = VelroVel.Cloud.Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default
             };
 
-            var fromClould = SendRequest<ComuneDto>(request, dueKeyWrapper);
+            var comuneCloud = SendRequest<ComuneDto>(request, dueKeyWrapper);
 
-            var daSalvare = _comunePortingService.FromDbToDtoUpdate(dueKeyWrapper, fromClould);
+            var daSalvare = _comunePortingService.FromDbToDtoUpdate(dueKeyWrapper, comuneCloud);
 
             request = new RestRequest("/api/Comuni", Method.PUT)
             {
@@ -171,7 +171,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 JsonSerializer = VelroVel.Cloud.Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default
             };
 
-            var fromClould = SendRequest<ComuneDto>(request, dueKeyWrapper);
+            var comuneCloud = SendRequest<ComuneDto>(request, dueKeyWrapper);
 
             request = new RestRequest("/api/Comuni", Method.DELETE)
             {
@@ -182,7 +182,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The delete is keyed by ChiaveRaccordo formatted with the code read from the cloud;
             // if the GET returns nothing, the code is formatted as empty.
-            request.AddParameter("chiaveRaccordo", string.Format(_comunePortingService.ChiaveRaccordo, fromClould?.Codice), ParameterType.QueryString);
+            request.AddParameter("chiaveRaccordo", string.Format(_comunePortingService.ChiaveRaccordo, comuneCloud?.Codice), ParameterType.QueryString);
 
 
             SendRequest(request, dueKeyWrapper);

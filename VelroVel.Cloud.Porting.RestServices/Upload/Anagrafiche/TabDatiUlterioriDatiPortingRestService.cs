@@ -129,9 +129,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             };
 
             // Reads the cloud record so the update merges into its current state.
-            var fromClould = SendRequest<DatoUlterioreValoreDto>(request, dueKeyWrapper);
+            var datoUlterioreCloud = SendRequest<DatoUlterioreValoreDto>(request, dueKeyWrapper);
 
-            var daSalvare = _tabDatiUlterioriDatiPortingService.FromDbToDtoUpdate(dueKeyWrapper, fromClould);
+            var daSalvare = _tabDatiUlterioriDatiPortingService.FromDbToDtoUpdate(dueKeyWrapper, datoUlterioreCloud);
             // The same unlinkable-record check as the POST, applied after merging, so nothing is
             // sent for it.
             if (daSalvare.DatoUlterioreId == 0 &&

@@ -246,23 +246,23 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             requestGetAll.AddOrUpdateParameter("$pagesize", "20", ParameterType.QueryString);
             List<long?> idsDettagliCloud = new List<long?>();
             int paginaDettagli = 1;
-            QueryResultDto<FidelityRegolaDettaglioDto> clientAgentExdataWordPaymentModes;
+            QueryResultDto<FidelityRegolaDettaglioDto> paginaDettagliRegola;
             do
             {
                 requestGetAll.AddOrUpdateParameter("$page", paginaDettagli.ToString(), ParameterType.QueryString);
-                clientAgentExdataWordPaymentModes = base.SendRequestForQueryResult<FidelityRegolaDettaglioDto>(requestGetAll);
-                if (clientAgentExdataWordPaymentModes?.Items != null)
+                paginaDettagliRegola = base.SendRequestForQueryResult<FidelityRegolaDettaglioDto>(requestGetAll);
+                if (paginaDettagliRegola?.Items != null)
                 {
-                    idsDettagliCloud.AddRange(clientAgentExdataWordPaymentModes.Items.Select(x => x.Id));
+                    idsDettagliCloud.AddRange(paginaDettagliRegola.Items.Select(x => x.Id));
                 }
                 paginaDettagli++;
             }
-            while (clientAgentExdataWordPaymentModes?.Items != null && clientAgentExdataWordPaymentModes.Items.Count() == 20);
+            while (paginaDettagliRegola?.Items != null && paginaDettagliRegola.Items.Count() == 20);
 
             // Ids are made distinct so each one appears once in the bulk delete body; an
             // empty result skips the DELETE and goes straight to the inserts.
-            List<long?> clientAgentExdataWordPaymentModesPrimaryKeys = idsDettagliCloud.Distinct().ToList();
-            if (clientAgentExdataWordPaymentModesPrimaryKeys != null && clientAgentExdataWordPaymentModesPrimaryKeys.Any())
+            List<long?> fidelityRegolaDettagliDtosPrimaryKeys = idsDettagliCloud.Distinct().ToList();
+            if (fidelityRegolaDettagliDtosPrimaryKeys != null && fidelityRegolaDettagliDtosPrimaryKeys.Any())
             {
                 RestRequest requestDeleteAll = new RestRequest("/api/FidelitiesRegoleDettagli", Method.DELETE)
                 {
@@ -271,7 +271,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     JsonSerializer = Services.Base.Rest.NewtonsoftJsonSerializer.Default
                 };
 
-                requestDeleteAll.AddJsonBody(clientAgentExdataWordPaymentModesPrimaryKeys);
+                requestDeleteAll.AddJsonBody(fidelityRegolaDettagliDtosPrimaryKeys);
                 base.SendRequest(requestDeleteAll, dueKeyWrapper);
             }
             #endregion

@@ -141,10 +141,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The current cloud version is read first and handed to the mapping, so the update is
             // built on top of the existing cloud record.
-            var ffrom = SendRequest<FidelityTransazioneDto>(request, dueKeyWrapper);
+            var fidelityTransazioneCloud = SendRequest<FidelityTransazioneDto>(request, dueKeyWrapper);
 
             var fidelity = _tabFidelityTransazioniPortingService?.FromDbToDtoUpdateAlternative(dueKeyWrapper, new FidelityPorting()
-            { FidelityTransazioneDto = ffrom });
+            { FidelityTransazioneDto = fidelityTransazioneCloud });
 
             if (!fidelity.IsEsisteTessera)
             {

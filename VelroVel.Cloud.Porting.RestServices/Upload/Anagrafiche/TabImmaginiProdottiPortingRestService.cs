@@ -127,9 +127,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The current remote record is read first so FromDbToDtoUpdate can build the update
             // from it.
-            var userRemote = SendRequest<ImmagineDto>(requestSingle, dueKeyWrapper);
+            var immagineCloud = SendRequest<ImmagineDto>(requestSingle, dueKeyWrapper);
 
-            var requestObject = _tabImmaginiProdottiPortingService.FromDbToDtoUpdate(dueKeyWrapper, userRemote);
+            var requestObject = _tabImmaginiProdottiPortingService.FromDbToDtoUpdate(dueKeyWrapper, immagineCloud);
             // Same rejection rule as the insert path, checked after the remote read.
             if (string.IsNullOrEmpty(requestObject?.NomeOriginaleImmagine) || requestObject.RecordId == 0 || requestObject.EntitaId == 0)
             {

@@ -104,9 +104,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
 
-                var userRemote = SendRequest<OpzioneDto>(requestSingle, dueKeyWrapper);
+                var opzioneCloud = SendRequest<OpzioneDto>(requestSingle, dueKeyWrapper);
 
-                var requestObject = _tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, userRemote);
+                var requestObject = _tabImpostazioniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, opzioneCloud);
                 if (requestObject == null)
                 {
                     WriteDoubleLogInfo("IMPOSTAZIONE SCARTATA.");

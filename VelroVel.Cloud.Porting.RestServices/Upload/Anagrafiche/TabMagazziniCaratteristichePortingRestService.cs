@@ -120,9 +120,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 Timeout = 120000, JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
-            var booking = base.SendRequest<CaratteristicaMagazzinoDto>(getRequest, dueKeyWrapper);
+            var caratteristicaMagazzinoCloud = base.SendRequest<CaratteristicaMagazzinoDto>(getRequest, dueKeyWrapper);
 
-            var dataToSave = _tabMagazziniCaratteristichePortingService.FromDbToDtoUpdate(dueKeyWrapper, booking);
+            var dataToSave = _tabMagazziniCaratteristichePortingService.FromDbToDtoUpdate(dueKeyWrapper, caratteristicaMagazzinoCloud);
 
             RestRequest restRequest = new RestRequest("/api/CaratteristicheMagazzini/{id}", Method.PUT) {
                 RequestFormat = DataFormat.Json,

@@ -88,9 +88,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The current cloud warehouse is read first so the update DTO can be built on top of
             // it.
-            var booking = base.SendRequest<MagazzinoDto>(getRequest, dueKeyWrapper);
+            var magazzinoCloud = base.SendRequest<MagazzinoDto>(getRequest, dueKeyWrapper);
 
-            var dataToSave = _tabMagazziniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, booking);
+            var dataToSave = _tabMagazziniPortingService?.FromDbToDtoUpdate(dueKeyWrapper, magazzinoCloud);
 
             RestRequest restRequest = new RestRequest("/api/Magazzini/{id}", Method.PUT) {
                 RequestFormat = DataFormat.Json,

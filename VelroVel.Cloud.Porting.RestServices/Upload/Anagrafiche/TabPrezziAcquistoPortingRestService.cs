@@ -209,12 +209,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
                                             result = SendRequestForQueryResult<PrezzoAcquistoDto>(resultRequest, dueKeyWrapper);
 
-                                            List<PrezzoAcquistoDto> popspecs = result?.Items?.ToList();
+                                            List<PrezzoAcquistoDto> prezziAcquistoCloud = result?.Items?.ToList();
                                             // Among companies with more than one such price, takes
                                             // the lowest id of the first group. If no company has
                                             // duplicates, the result is null, nothing is deleted
                                             // and the original error is rethrown.
-                                            var popToDeleteId = popspecs
+                                            var idPrezzoAcquistoDaEliminare = prezziAcquistoCloud
                                                                 .GroupBy(x => x.AziendaId)
                                                                 .Where(x => x.Count() > 1)
                                                                 .Select(x => x.OrderBy(y => y.Id)
@@ -223,9 +223,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                                                 .Select(x => x)
                                                                 .FirstOrDefault();
 
-                                            if (popToDeleteId != null)
+                                            if (idPrezzoAcquistoDaEliminare != null)
                                             {
-                                                RestRequest deleteRequest = new RestRequest($"/api/PrezziAcquisto/{popToDeleteId}", Method.DELETE)
+                                                RestRequest deleteRequest = new RestRequest($"/api/PrezziAcquisto/{idPrezzoAcquistoDaEliminare}", Method.DELETE)
                                                 {
                                                     RequestFormat = DataFormat.Json,
                                                     Timeout = 120000,

@@ -126,7 +126,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             request.AddParameter("id", idCloud, ParameterType.QueryString);
             request.AddBody(zonaDtoSave);
 
-            var restReponse = SendRequest<ZonaDto>(request, dueKeyWrapper);
+            var restResponse = SendRequest<ZonaDto>(request, dueKeyWrapper);
 
             return true;
         }

@@ -81,19 +81,19 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         public override bool ExecutePut(DueKeyWrapper dueKeyWrapper)
         {
             // recupero idCloud dalla tabella raccordo
-            var idCLoud =
+            var idCloud =
                 _pizTabMiniComandeDettaglioPortingService?.GetIdCloudFromChiaveTabellaDue(dueKeyWrapper);
 
             // No link to a cloud record yet, so the line is created instead. ExecutePost can call
             // back into ExecutePut only after storing an Id, which ends the back-and-forth.
-            if (!idCLoud.HasValue)
+            if (!idCloud.HasValue)
             {
                 return ExecutePost(dueKeyWrapper);
             }
 
             // The current cloud record is read first so that FromDbToDtoUpdate can build the
             // update from both the local row and the cloud values.
-            var request = new RestRequest(string.Format("/api/MiniComandeDettagli/{0}", idCLoud), Method.GET)
+            var request = new RestRequest(string.Format("/api/MiniComandeDettagli/{0}", idCloud), Method.GET)
                           {
                               RequestFormat = DataFormat.Json, Timeout = 120000,
                               JsonSerializer = NewtonsoftJsonSerializer.Default
@@ -118,7 +118,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                       };
             // The cloud record is addressed by its cloud Id in the query string, not by the local
             // key.
-            request.AddParameter("id", idCLoud, ParameterType.QueryString);
+            request.AddParameter("id", idCloud, ParameterType.QueryString);
             request.AddJsonBody(dto);
             SendRequest<MiniComandaDettaglioDto>(request, dueKeyWrapper);
             return true;

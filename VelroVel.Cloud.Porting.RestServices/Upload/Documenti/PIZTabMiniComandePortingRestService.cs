@@ -140,11 +140,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             switch (cloudPortingType)
             {
                 case CloudPortingType.AllTables:
-                    var calibratura = new PIZTabMiniComandePortingService(_optionManagerIdentifier);
+                    var pizTabMiniComandePortingService = new PIZTabMiniComandePortingService(_optionManagerIdentifier);
                     // If the configuration has no entry for tabellaDue, FirstOrDefault returns
                     // null and reading Query throws.
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables?.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
-                    foreach (var id in calibratura.GetAllId(query))
+                    foreach (var id in pizTabMiniComandePortingService.GetAllId(query))
                     {
                         ExecuteAction(tabellaDue, new BaseChangeTracking() { SYS_CHANGE_OPERATION = "U" }, id);
                     }

@@ -158,9 +158,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     // Each tracked change is sent through the base ExecuteAction with only the
                     // header id as key. The list is returned and its size is saved in
                     // ChangeTrackingTotaleModificheEntita.
-                    var changevettore = ChangeTrackingPortingService.GetChangededTable<PIZTabTestateSospesiChangeTracking>(tabellaDue,CloudPortingType.ChangeTracking);
-                    ChangeTrackingTotaleModificheEntita = changevettore.Count;
-                    foreach (var change in changevettore)
+                    var changeTrackingList = ChangeTrackingPortingService.GetChangededTable<PIZTabTestateSospesiChangeTracking>(tabellaDue,CloudPortingType.ChangeTracking);
+                    ChangeTrackingTotaleModificheEntita = changeTrackingList.Count;
+                    foreach (var change in changeTrackingList)
                     {
                         base.ExecuteAction(tabellaDue, change, new DueKeyWrapper
                         {
@@ -168,15 +168,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                             CloudPortingType = CloudPortingType.ChangeTracking
                         });
                     }
-                    return changevettore;
+                    return changeTrackingList;
                 case CloudPortingType.AllTables:
                     // A full porting sends every id from the configured query as an update ("U").
                     // ExecutePut falls back to a POST for ids that have no cloud Id yet.
-                    var serv = new PIZTabTestateSospesiPortingService(_optionManagerIdentifier);
+                    var pizTabTestateSospesiPortingService = new PIZTabTestateSospesiPortingService(_optionManagerIdentifier);
                     // FirstOrDefault returns null when no configuration matches tabellaDue, and
                     // reading Query on it then throws.
                     var query = _optionManagerIdentifier?.TableConfig?.AllTables_PortingTables.FirstOrDefault(x => x.TabellaDUE == tabellaDue).Query;
-                    foreach (var id in serv.GetAllId(query))
+                    foreach (var id in pizTabTestateSospesiPortingService.GetAllId(query))
                     {
                         this.ExecuteAction(tabellaDue, new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, id);
                     }

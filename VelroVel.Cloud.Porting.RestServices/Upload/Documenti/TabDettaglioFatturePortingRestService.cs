@@ -297,48 +297,48 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// </summary>
         public override bool ExecuteImportRelatedEntity(Services.Base.DueKeyWrapper dueKeyWrapper)
         {
-            var sqlCeRecord = _tabDettaglioFatturePortingService.GetRecordDue(dueKeyWrapper);
+            var dettaglioFatturaDue = _tabDettaglioFatturePortingService.GetRecordDue(dueKeyWrapper);
             // If the local row no longer exists, there is nothing to upload, so nothing is
             // imported.
-            if (sqlCeRecord == null)
+            if (dettaglioFatturaDue == null)
                 return false;
 
             // A value of 0 or an empty string is treated the same as null, meaning no reference,
             // so no upload is made for it.
-            if (sqlCeRecord.IdArticolo != null && sqlCeRecord.IdArticolo != 0)
+            if (dettaglioFatturaDue.IdArticolo != null && dettaglioFatturaDue.IdArticolo != 0)
             {
                 var restTabArticoli = new TabArticoliPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restTabArticoli.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)sqlCeRecord.IdArticolo }, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restTabArticoli.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)dettaglioFatturaDue.IdArticolo }, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
-            if (sqlCeRecord.IdPietanza != null && sqlCeRecord.IdPietanza != 0)
+            if (dettaglioFatturaDue.IdPietanza != null && dettaglioFatturaDue.IdPietanza != 0)
             {
                 var restPIZTabPietanze = new PIZTabPietanzePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restPIZTabPietanze.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)sqlCeRecord.IdPietanza }, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restPIZTabPietanze.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)dettaglioFatturaDue.IdPietanza }, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
-            if (sqlCeRecord.BarCode != null && sqlCeRecord.BarCode != "")
+            if (dettaglioFatturaDue.BarCode != null && dettaglioFatturaDue.BarCode != "")
             {
                 var restTabBarCode = new TabBarcodePortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restTabBarCode.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = sqlCeRecord.BarCode, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restTabBarCode.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = dettaglioFatturaDue.BarCode, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
-            if (sqlCeRecord.CodiceIva != null && sqlCeRecord.CodiceIva != "")
+            if (dettaglioFatturaDue.CodiceIva != null && dettaglioFatturaDue.CodiceIva != "")
             {
                 var restTabAliquote = new TabAliquoteIvaPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restTabAliquote.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = sqlCeRecord.CodiceIva, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restTabAliquote.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = dettaglioFatturaDue.CodiceIva, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
-            if (sqlCeRecord.UM != null && sqlCeRecord.UM != "")
+            if (dettaglioFatturaDue.UM != null && dettaglioFatturaDue.UM != "")
             {
                 var restTabUm = new TabUMPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restTabUm.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = sqlCeRecord.UM, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restTabUm.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { StringKey = dettaglioFatturaDue.UM, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
-            if (sqlCeRecord.IdUtenteComanda != null && sqlCeRecord.IdUtenteComanda != 0)
+            if (dettaglioFatturaDue.IdUtenteComanda != null && dettaglioFatturaDue.IdUtenteComanda != 0)
             {
                 var restTabUtenti = new TabUtentiPortingRestService(_inizializzazioneServiceInstance, _optionManagerIdentifier);
-                restTabUtenti.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)sqlCeRecord.IdUtenteComanda }, CloudPortingType = dueKeyWrapper.CloudPortingType });
+                restTabUtenti.ExecuteImportEntity(new Services.Base.DueKeyWrapper() { IntKeys = new int[] { (int)dettaglioFatturaDue.IdUtenteComanda }, CloudPortingType = dueKeyWrapper.CloudPortingType });
             }
 
             // The line is sent last, after all of its references exist. The result of ExecutePut

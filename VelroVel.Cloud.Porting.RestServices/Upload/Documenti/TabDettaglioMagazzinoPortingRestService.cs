@@ -108,19 +108,19 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
         public override bool ExecutePut(DueKeyWrapper dueKeyWrapper)
         {
-            var id_Cloud = _tabDettaglioMagazzinoPortingService?.GetIdCloudFromChiaveTabellaDue(dueKeyWrapper);
-            if (id_Cloud == null)
+            var idCloud = _tabDettaglioMagazzinoPortingService?.GetIdCloudFromChiaveTabellaDue(dueKeyWrapper);
+            if (idCloud == null)
             {
                 // When enabled, the cloud is searched by ChiaveRaccordo before falling back to
                 // POST. This avoids creating a duplicate of a record whose local IdCloud was lost.
                 if (_optionManagerIdentifier?.Config?.VelroVelCloudPorting?.Configuration?.IsAbilitaCheckChiaveRaccordoMovimentiMagazzino == true)
                 {
-                    id_Cloud = RecuperaIdCloudOnline<MovimentoMagazzinoDettaglioDto>(
+                    idCloud = RecuperaIdCloudOnline<MovimentoMagazzinoDettaglioDto>(
                         dueKeyWrapper,
                         "MovimentiMagazzinoDettagli",
                         string.Format(_tabDettaglioMagazzinoPortingService?.ChiaveRaccordo, dueKeyWrapper.IntKeys[0])
                     );
-                    if (id_Cloud == null)
+                    if (idCloud == null)
                     {
                         return ExecutePost(dueKeyWrapper);
                     }
@@ -134,7 +134,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 }
             }
 
-            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli/{id_Cloud}", Method.GET)
+            var request_get = new RestRequest($"/api/MovimentiMagazzinoDettagli/{idCloud}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
@@ -151,7 +151,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
-            request_put.AddParameter("id", id_Cloud, ParameterType.QueryString);
+            request_put.AddParameter("id", idCloud, ParameterType.QueryString);
             request_put.AddJsonBody(model);
             var response = SendRequestForApiResponse<MovimentoMagazzinoDettaglioDto>(request_put, dueKeyWrapper);
 

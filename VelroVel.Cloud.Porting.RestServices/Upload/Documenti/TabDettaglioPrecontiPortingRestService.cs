@@ -145,15 +145,15 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             {
                 // Unlike the pre-bill branch, there is no check here for a discarded (-1) parent.
                 var save = _tabDettaglioPrecontiPortingService?.FromDbToDtoInsertScontrinoNonFiscale(dueKeyWrapper, null);
-                var reqeuest = new RestRequest("/api/ScontriniNonFiscaliDettagli", Method.POST)
+                var request = new RestRequest("/api/ScontriniNonFiscaliDettagli", Method.POST)
                 {
                     RequestFormat = DataFormat.Json,
                     Timeout = 120000,
                     JsonSerializer = NewtonsoftJsonSerializer.Default
                 };
 
-                reqeuest.AddBody(save);
-                var response = SendRequestForApiResponse<ScontrinoNonFiscaleDettaglioDto>(reqeuest, dueKeyWrapper);
+                request.AddBody(save);
+                var response = SendRequestForApiResponse<ScontrinoNonFiscaleDettaglioDto>(request, dueKeyWrapper);
                 if (!string.IsNullOrEmpty(response?.result_code))
                 {
                     if (response.result_code == "IndexUnique")

@@ -42,11 +42,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
         public override bool ExecutePost(DueKeyWrapper dueKeyWrapper)
         {
-            var _mtTabDettaglioRicevutePortingDtoSave = _tabDettaglioRicevutePortingService?.FromDbToDtoInsert(dueKeyWrapper);
+            var dtoSave = _tabDettaglioRicevutePortingService?.FromDbToDtoInsert(dueKeyWrapper);
 
             // A RicevutaId of -1 means the receipt header is marked as unresolvable. The line is
             // skipped and its own cloud id is also set to -1, which keeps it out of later uploads.
-            if (_mtTabDettaglioRicevutePortingDtoSave != null && _mtTabDettaglioRicevutePortingDtoSave.RicevutaId == -1)
+            if (dtoSave != null && dtoSave.RicevutaId == -1)
             {
                 WriteDoubleLogInfo(FwkUserMessage.PortingModificaScartata + " Record testata a -1.");
                 _tabDettaglioRicevutePortingService?.AggiornaIdCloudDue(new DueKeyWrapper
@@ -63,7 +63,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
-            request.AddJsonBody(_mtTabDettaglioRicevutePortingDtoSave);
+            request.AddJsonBody(dtoSave);
             var result = SendRequestForApiResponse<RicevutaDettaglioDto>(request, dueKeyWrapper);
             if (!string.IsNullOrEmpty(result?.result_code))
             {

@@ -159,8 +159,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
             // The current cloud copy is read first and passed to FromDbToDtoUpdate, so the update
             // is built on top of what the cloud already holds.
-            var exist = SendRequest<FatturaDto>(restRequest, dueKeyWrapper);
-            var fatturaSave = _tabTestateFatturePortingService?.FromDbToDtoUpdate(dueKeyWrapper, exist);
+            var fatturaCloud = SendRequest<FatturaDto>(restRequest, dueKeyWrapper);
+            var fatturaSave = _tabTestateFatturePortingService?.FromDbToDtoUpdate(dueKeyWrapper, fatturaCloud);
 
             if (fatturaSave == null)
             {
@@ -258,7 +258,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
 
         /// <summary>
         /// Sends every linked record first, then the header, then its changed lines, fidelity and
-        /// coupon operations, and changed payment schedules. The header must exist in the cloud
+        /// coupon operations, and changed payment schedules. The header must fatturaCloud in the cloud
         /// before its lines and transactions can refer to it. Returns false only when the local
         /// invoice is missing.
         /// </summary>

@@ -282,7 +282,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// </summary>
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
-            int chiaveRaccordoTgf = dueKeyWrapper.IntKeys[0];
+            int intKey = dueKeyWrapper.IntKeys[0];
 
             RestRequest requestPreconto = new RestRequest("/api/Preconti", Method.DELETE)
             {
@@ -290,7 +290,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 Timeout = 120000,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
-            requestPreconto.AddParameter("chiaveRaccordo", string.Format(_tabTestatePrecontiPortingService.ChiaveRaccordo, chiaveRaccordoTgf), ParameterType.QueryString);
+            requestPreconto.AddParameter("chiaveRaccordo", string.Format(_tabTestatePrecontiPortingService.ChiaveRaccordo, intKey), ParameterType.QueryString);
             base.SendRequest(requestPreconto, dueKeyWrapper);
 
             int chiaveRaccordoScontrinoNonFiscale = dueKeyWrapper.IntKeys[0];

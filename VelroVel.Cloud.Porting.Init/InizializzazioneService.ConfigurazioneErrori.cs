@@ -173,7 +173,7 @@ namespace VelroVel.Cloud.Porting.Init
                 // In idle mode a token failure carrying the code -60 is treated as transient: it
                 // is logged and the method returns before the error is stored, mailed or reported
                 // to the cloud.
-                if (e.Message.Contains((-60).ToString()) && e.Message.Contains("Non sono riuscito a recuperare il token"))
+                if (e.Message.Contains(RestSharpBaseService.CodiceTokenNonRecuperato) && e.Message.Contains("Non sono riuscito a recuperare il token"))
                 {
                     OnWriteLogError(new Tuple<string, bool, Exception>("ERRORE: ", AbilitaDownloadMassivo, e));
                     OnWriteLogError(new Tuple<string, bool, Exception>("Riprovo a recuperare il token. ", AbilitaDownloadMassivo, null));

@@ -71,7 +71,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Indirizzari", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 
@@ -118,7 +118,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest($"/api/Indirizzari/{id}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 
@@ -131,7 +131,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             request = new RestRequest("/api/Indirizzari", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 
@@ -154,7 +154,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Indirizzari", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 

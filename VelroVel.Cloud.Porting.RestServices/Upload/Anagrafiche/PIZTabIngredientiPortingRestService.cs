@@ -72,7 +72,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 var request2 = new RestRequest("/api/DistinteBase/ImpostaRicetta/ChangeTracking", Method.POST)
                 {
                     RequestFormat = DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
                 };
                 request2.AddJsonBody(dto);
@@ -98,7 +98,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/DistinteBaseDettagli", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 
@@ -116,7 +116,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             request = new RestRequest("/api/DistinteBaseDettagli", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
             };
 
@@ -132,7 +132,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 request = new RestRequest("/api/DistinteBaseDettagli", Method.GET)
                 {
                     RequestFormat = DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
                 };
 
@@ -148,7 +148,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     request = new RestRequest($"/api/DistinteBase/{distintaBase.DistintaBaseId}", Method.DELETE)
                     {
                         RequestFormat = DataFormat.Json,
-                        Timeout = 120 * 1000,
+                        Timeout = 120 * ParamTimeoutWrapper,
                         JsonSerializer = Porting.Services.Base.Rest.NewtonsoftJsonSerializer.Default,
                     };
 

@@ -40,7 +40,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Sezionali", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -90,7 +90,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var requestGet = new RestRequest($"/api/Sezionali/{localId}")
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -105,7 +105,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var requestPut = new RestRequest("/api/Sezionali", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -126,7 +126,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var requestDelete = new RestRequest("/api/Sezionali", Method.DELETE)
                 {
                     RequestFormat = DataFormat.Json,
-                    Timeout = 2 * 60 * 1000,
+                    Timeout = 2 * 60 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default
                 };
 

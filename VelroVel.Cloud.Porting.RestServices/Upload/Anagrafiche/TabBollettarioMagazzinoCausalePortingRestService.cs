@@ -89,7 +89,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/TipiDocumentiCausaliDocumentiMagazziniSezionali", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
             request.AddJsonBody(tipicausaliSave);
@@ -138,7 +138,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var requestGet = new RestRequest($"/api/TipiDocumentiCausaliDocumentiMagazziniSezionali/{localId}")
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -153,7 +153,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var requestPut = new RestRequest("/api/TipiDocumentiCausaliDocumentiMagazziniSezionali", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -177,7 +177,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                                                 Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 

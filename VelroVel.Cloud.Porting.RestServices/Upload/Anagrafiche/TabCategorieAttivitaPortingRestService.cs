@@ -62,7 +62,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         {
             var body = _tabCategorieAttivitaPortingService.FromDbToDtoInsert(dueKeyWrapper);
 
-            var request = new RestRequest("/api/CategorieAttivita", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest("/api/CategorieAttivita", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             request.AddBody(body);
 
             var categorieAttivita = SendRequest<Core.Dto.Anagrafiche.CategoriaAttivita.CategoriaAttivitaDto>(request, dueKeyWrapper);
@@ -107,10 +107,10 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The current cloud record is read first and passed to FromDbToDtoUpdate together with
             // the local row, so the update body is built on top of it.
-            var request = new RestRequest($"/api/CategorieAttivita/{idCloud}", Method.GET) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest($"/api/CategorieAttivita/{idCloud}", Method.GET) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             var vecchiCaricamenti = SendRequest<Core.Dto.Anagrafiche.CategoriaAttivita.CategoriaAttivitaDto>(request, dueKeyWrapper);
             var body = _tabCategorieAttivitaPortingService.FromDbToDtoUpdate(dueKeyWrapper, vecchiCaricamenti);
-            request = new RestRequest($"/api/CategorieAttivita", Method.PUT) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            request = new RestRequest($"/api/CategorieAttivita", Method.PUT) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             // This endpoint takes the cloud id as an "id" query parameter, not in the path.
             request.AddParameter("id", idCloud, ParameterType.QueryString);
             request.AddBody(body);
@@ -121,7 +121,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
             var idDb = dueKeyWrapper.IntKeys[0];
-            var request = new RestRequest($"/api/CategorieAttivita", Method.DELETE) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest($"/api/CategorieAttivita", Method.DELETE) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             // Deletion goes by link key rather than cloud id, so it never needs a stored cloud id
             // for a row that has already been removed locally.
             request.AddParameter("chiaveRaccordo", string.Format(_tabCategorieAttivitaPortingService.ChiaveRaccordo, idDb), ParameterType.QueryString);

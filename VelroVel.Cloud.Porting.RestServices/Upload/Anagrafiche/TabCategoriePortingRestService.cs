@@ -38,7 +38,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // always reaches the service.
             var body = _tabCategoriePortingService?.FromDbToDtoInsert(dueKeyWrapper);
 
-            var request = new RestRequest("/api/Categorie/Retail", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest("/api/Categorie/Retail", Method.POST) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             request.AddBody(body);
 
             var categoriaDto = SendRequest<CategoriaDto>(request, dueKeyWrapper);
@@ -78,12 +78,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
             // The existing cloud record is fetched so FromDbToDtoUpdate can merge the local row
             // into it.
-            var request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.GET) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.GET) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             var vecchiCaricamenti = SendRequest<CategoriaDto>(request, dueKeyWrapper);
             var body = _tabCategoriePortingService?.FromDbToDtoUpdate(dueKeyWrapper, vecchiCaricamenti);
 
             // Unlike activity categories, this endpoint takes the cloud id in the path.
-            request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.PUT) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            request = new RestRequest($"/api/Categorie/Retail/{idCloud}", Method.PUT) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             request.AddBody(body);
             SendRequest<CategoriaDto>(request, dueKeyWrapper);
 
@@ -93,7 +93,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         public override void ExecuteDelete(DueKeyWrapper dueKeyWrapper)
         {
             var idDb = dueKeyWrapper.IntKeys[0];
-            var request = new RestRequest("/api/Categorie/Retail", Method.DELETE) { RequestFormat = DataFormat.Json, Timeout = 120 * 1000, JsonSerializer = NewtonsoftJsonSerializer.Default };
+            var request = new RestRequest("/api/Categorie/Retail", Method.DELETE) { RequestFormat = DataFormat.Json, Timeout = 120 * ParamTimeoutWrapper, JsonSerializer = NewtonsoftJsonSerializer.Default };
             // The record is deleted by link key, so the request does not depend on a locally
             // stored cloud id.
             request.AddParameter("chiaveRaccordo", string.Format(_tabCategoriePortingService.ChiaveRaccordo, idDb), ParameterType.QueryString);

@@ -38,7 +38,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Reparti", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -70,7 +70,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var getRequest = new RestRequest($"/api/Reparti/{id}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -83,7 +83,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Reparti", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -107,7 +107,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/Reparti", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 

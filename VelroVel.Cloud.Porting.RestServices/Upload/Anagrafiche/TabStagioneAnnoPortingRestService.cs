@@ -69,7 +69,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/StagioniAnni", Method.POST)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -115,7 +115,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var getRequest = new RestRequest($"/api/StagioniAnni/{id}", Method.GET)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -139,7 +139,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/StagioniAnni", Method.PUT)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 
@@ -158,7 +158,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             var request = new RestRequest("/api/StagioniAnni", Method.DELETE)
             {
                 RequestFormat = DataFormat.Json,
-                Timeout = 2 * 60 * 1000,
+                Timeout = 2 * 60 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default
             };
 

@@ -44,7 +44,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var apiRequest = new RestSharp.RestRequest("/api/SospesiDettagli", RestSharp.Method.POST)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Rest.NewtonsoftJsonSerializer.Default
             };
             apiRequest.AddJsonBody(dtoSave);
@@ -91,7 +91,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var apiRequest = new RestSharp.RestRequest(string.Format("/api/SospesiDettagli/{0}", idCloud), RestSharp.Method.GET)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Rest.NewtonsoftJsonSerializer.Default
             };
 
@@ -109,7 +109,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             apiRequest = new RestSharp.RestRequest(string.Format("/api/SospesiDettagli/{0}", idCloud), RestSharp.Method.PUT)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Rest.NewtonsoftJsonSerializer.Default
             };
             apiRequest.AddJsonBody(dtoSave);
@@ -129,7 +129,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var apiRequest = new RestSharp.RestRequest("/api/SospesiDettagli", RestSharp.Method.DELETE)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = Rest.NewtonsoftJsonSerializer.Default
             };
 

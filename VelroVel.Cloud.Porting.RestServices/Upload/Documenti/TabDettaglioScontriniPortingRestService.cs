@@ -65,7 +65,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequest = new RestRequest("/api/ScontriniDettagli", Method.POST)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
                 restRequest.AddJsonBody(postDto);
@@ -132,7 +132,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequest = new RestRequest("/api/PrecontiDettagli", Method.POST)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
                 restRequest.AddJsonBody(postDto);
@@ -193,7 +193,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequestGet = new RestRequest($"/api/ScontriniDettagli/{idCloud}", Method.GET)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
 
@@ -208,7 +208,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequestPut = new RestRequest("/api/ScontriniDettagli", Method.PUT)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
                 restRequestPut.AddParameter("id", idCloud, ParameterType.QueryString);
@@ -243,7 +243,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequestGet = new RestRequest($"/api/PrecontiDettagli/{idCloud}", Method.GET)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
 
@@ -256,7 +256,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 var restRequestPut = new RestRequest("/api/PrecontiDettagli", Method.PUT)
                 {
                     RequestFormat = RestSharp.DataFormat.Json,
-                    Timeout = 120 * 1000,
+                    Timeout = 120 * ParamTimeoutWrapper,
                     JsonSerializer = NewtonsoftJsonSerializer.Default,
                 };
                 restRequestPut.AddParameter("id", idCloud, ParameterType.QueryString);
@@ -294,7 +294,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestScontrini = new RestRequest($"/api/ScontriniDettagli", Method.DELETE)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
 
@@ -309,7 +309,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestPrecontoDettaglio = new RestRequest($"/api/PrecontiDettagli", Method.DELETE)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 120 * 1000,
+                Timeout = 120 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
 
@@ -404,7 +404,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestGetList = new RestRequest($"/api/ScontriniDettagli", Method.GET)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 320 * 1000,
+                Timeout = 320 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
             restRequestGetList.AddOrUpdateParameter("$filter", $"ChiaveRaccordo EqualTo ('{string.Format(_tabDettaglioScontriniPortingService.ChiaveRaccordo, intKey)}')", ParameterType.QueryString);
@@ -431,7 +431,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestPutById = new RestRequest("/api/ScontriniDettagli", Method.PUT)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 320 * 1000,
+                Timeout = 320 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
             restRequestPutById.AddParameter("id", dtoLoad.Id, ParameterType.QueryString);
@@ -467,7 +467,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestGetList = new RestRequest($"/api/PrecontiDettagli", Method.GET)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 320 * 1000,
+                Timeout = 320 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
             restRequestGetList.AddOrUpdateParameter("$filter", $"ChiaveRaccordo EqualTo ('{string.Format(_tabDettaglioScontriniPortingService.ChiaveRaccordo, intKey)}')", ParameterType.QueryString);
@@ -490,7 +490,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             var restRequestPutById = new RestRequest("/api/PrecontiDettagli", Method.PUT)
             {
                 RequestFormat = RestSharp.DataFormat.Json,
-                Timeout = 320 * 1000,
+                Timeout = 320 * ParamTimeoutWrapper,
                 JsonSerializer = NewtonsoftJsonSerializer.Default,
             };
             restRequestPutById.AddParameter("id", dtoLoad.Id, ParameterType.QueryString);

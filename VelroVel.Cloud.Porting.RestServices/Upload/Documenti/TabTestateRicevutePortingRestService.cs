@@ -55,11 +55,11 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       // id even though nothing was sent.
       if (recordPosting == null)
       {
-        this.WriteDoubleLogInfo(string.Format("{0} {1}", (object) FwkUserMessage.PortingModificaScartata, (object) string.Format(FwkUserMessage.PortingRecordNotFound, (object) dueKeyWrapper.IntKeys[0], (object) "TabTestateRicevute")));
+        this.WriteDoubleLogInfo(string.Format("{0} {1}", FwkUserMessage.PortingModificaScartata, string.Format(FwkUserMessage.PortingRecordNotFound, dueKeyWrapper.IntKeys[0], "TabTestateRicevute")));
         this._tabTestateRicevutePortingService?.AggiornaIdCloudDue(new DueKeyWrapper()
         {
           IntKeys = dueKeyWrapper.IntKeys,
-          IdCloud = new long?(-1L)
+          IdCloud = -1L
         });
         return false;
       }
@@ -68,9 +68,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       {
         RequestFormat = DataFormat.Json,
         Timeout = 120000,
-        JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+        JsonSerializer = NewtonsoftJsonSerializer.Default
       };
-      request.AddJsonBody((object) recordPosting);
+      request.AddJsonBody(recordPosting);
       VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<RicevutaDto> detailResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
       // "IndexUnique" means the cloud already holds this receipt. Its existing id is adopted, and
       // the local data is then sent with a PUT so the cloud copy matches.
@@ -78,9 +78,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       {
         // Without the existing id in the response, there is nothing to link or update, so the
         // duplicate cannot be resolved here.
-        if (detailResponse?.data?.Id == new long?())
+        if (detailResponse?.data?.Id == null)
           throw new FwkException("IdRecordDuplicatoNonPresente", FwkUserMessage.IdRecordDuplicatoNonPresente);
-        dueKeyWrapper.IdCloud = new long?(detailResponse?.data?.Id ?? 0L);
+        dueKeyWrapper.IdCloud = detailResponse?.data?.Id ?? 0L;
         // The id must be stored before ExecutePut runs. ExecutePut reads it back, and with no
         // stored id it would call ExecutePost again.
         this._tabTestateRicevutePortingService?.AggiornaIdCloudDue(dueKeyWrapper);
@@ -95,9 +95,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         return this.ManageErrorsSezionale(detailResponse.result_code, detailResponse.error_message, recordDue?.Bollettario, this._tabBollettariPortingService);
       }
       // A successful response without an id leaves the local cloud id unchanged.
-      if (detailResponse?.data?.Id != new long?())
+      if (detailResponse?.data?.Id != null)
       {
-        dueKeyWrapper.IdCloud = new long?(detailResponse.data.Id ?? 0L);
+        dueKeyWrapper.IdCloud = detailResponse.data.Id ?? 0L;
         this._tabTestateRicevutePortingService?.AggiornaIdCloudDue(dueKeyWrapper);
       }
       return true;
@@ -116,17 +116,17 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       RicevutaDtoSave recordPosting = this._tabTestateRicevutePortingService.FromDbToDtoUpdate(dueKeyWrapper);
       if (recordPosting == null)
       {
-        this.WriteDoubleLogInfo(FwkUserMessage.PortingModificaScartata + " " + string.Format(FwkUserMessage.PortingRecordNotFound, (object) dueKeyWrapper.IntKeys[0], (object) "TabTestateRicevute"));
+        this.WriteDoubleLogInfo(FwkUserMessage.PortingModificaScartata + " " + string.Format(FwkUserMessage.PortingRecordNotFound, dueKeyWrapper.IntKeys[0], "TabTestateRicevute"));
         return false;
       }
       // The URL carries the cloud id, not the local key.
-      RestRequest request = new RestRequest(string.Format("/api/Ricevute/{0}", (object) nullable), Method.PUT)
+      RestRequest request = new RestRequest(string.Format("/api/Ricevute/{0}", nullable), Method.PUT)
       {
         RequestFormat = DataFormat.Json,
         Timeout = 120000,
-        JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+        JsonSerializer = NewtonsoftJsonSerializer.Default
       };
-      request.AddJsonBody((object) recordPosting);
+      request.AddJsonBody(recordPosting);
       VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<RicevutaDto> dtoApiResponse = this.SendRequestForApiResponse<RicevutaDto>(request, dueKeyWrapper);
       // An empty result code means success. Otherwise the same receipt-book error handling as in
       // ExecutePost decides the return value.
@@ -147,9 +147,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
       {
         RequestFormat = DataFormat.Json,
         Timeout = 120000,
-        JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+        JsonSerializer = NewtonsoftJsonSerializer.Default
       };
-      request.AddParameter("chiaveRaccordo", (object) string.Format(this._tabTestateRicevutePortingService.ChiaveRaccordo, (object) intKey), ParameterType.QueryString);
+      request.AddParameter("chiaveRaccordo", string.Format(this._tabTestateRicevutePortingService.ChiaveRaccordo, intKey), ParameterType.QueryString);
       this.SendRequest(request, dueKeyWrapper);
     }
 
@@ -170,14 +170,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
           List<TabTestataRicevuteChangeTracking> testataRicevuteChangeTrackingList = this.ChangeTrackingPortingService.GetChangededTable<TabTestataRicevuteChangeTracking>(tabellaDue, cloudPortingType);
           // The total is recorded before processing starts, so progress can be reported against
           // it.
-          this.ChangeTrackingTotaleModificheEntita = new long?((long) testataRicevuteChangeTrackingList.Count);
+          this.ChangeTrackingTotaleModificheEntita = testataRicevuteChangeTrackingList.Count;
           foreach (TabTestataRicevuteChangeTracking trackingListItem in testataRicevuteChangeTrackingList)
-            this.ExecuteAction(tabellaDue, (BaseChangeTracking) trackingListItem, new DueKeyWrapper()
+            this.ExecuteAction(tabellaDue, trackingListItem, new DueKeyWrapper()
             {
               IntKeys = new int[1]{ trackingListItem.idTestata },
               CloudPortingType = cloudPortingType
             });
-          return (object) testataRicevuteChangeTrackingList;
+          return testataRicevuteChangeTrackingList;
         // Per-site porting has no change tracking. Every id selected by the table's configured
         // query is treated as an update, so each receipt goes through ExecutePut, which falls back
         // to a POST when needed.
@@ -189,7 +189,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             }, allId);
           break;
       }
-      return (object) null;
+      return null;
     }
 
     /// <summary>
@@ -352,7 +352,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         if (changededTable != null && changededTable.Any())
         {
           foreach (TabDettaglioRicevuteChangeTracking trackingListItem in changededTable)
-            detailPortingRestService.ExecuteAction("tabDettaglioRicevute", (BaseChangeTracking) trackingListItem, new DueKeyWrapper()
+            detailPortingRestService.ExecuteAction("tabDettaglioRicevute", trackingListItem, new DueKeyWrapper()
             {
               IntKeys = new int[1]
               {
@@ -375,7 +375,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         // TabValuteDue gives a valutaId of 1.
         if (string.IsNullOrEmpty(tabTestateRicevute.Valuta))
           tabTestateRicevute.Valuta = "€";
-        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where<tabValute>((Func<tabValute, bool>) (x => x.Valuta == tabTestateRicevute.Valuta)).Select<tabValute, long?>((Func<tabValute, long?>) (x => x.IdCloud)).FirstOrDefault<long?>();
+        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where(x => x.Valuta == tabTestateRicevute.Valuta).Select(x => x.IdCloud).FirstOrDefault();
         long valutaId = nullable1.GetValueOrDefault(1L);
         ConfermaTransazioneFidelityConRicevutaDtoSave recordZefiroFidelity = new ConfermaTransazioneFidelityConRicevutaDtoSave();
         recordZefiroFidelity.GuidDocumento = tabTestateRicevute.GuidDocumento.ToString();
@@ -387,7 +387,6 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
           ValutaId = valutaId,
           DocumentoDettagliDtoSave = new List<DocumentoDettaglioSaldoFidelityDtoSave>()
         };
-        ConfermaTransazioneFidelityConRicevutaDtoSave recordZefiroFidelity1 = recordZefiroFidelity;
         CouponEmettibiliSpesaObject couponEmettibiliObject = new CouponEmettibiliSpesaObject()
         {
           PiattaformaEmissioneCouponType = new PiattaformaEmissioneCouponType?(PiattaformaEmissioneCouponType.PuntoCassa),
@@ -400,10 +399,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             DocumentoDettagli = new List<DocumentoDettaglioCouponObject>()
           }
         };
-        // list1 holds manual coupons, list2 gift cards and list3 fidelity reward coupons.
-        List<CouponEmettibiliManualeObject> list1 = new List<CouponEmettibiliManualeObject>();
-        List<CouponEmettibiliGiftCardObject> list2 = new List<CouponEmettibiliGiftCardObject>();
-        List<CouponEmettibiliManualeObject> list3 = new List<CouponEmettibiliManualeObject>();
+        List<CouponEmettibiliManualeObject> couponEmettibiliManualeObjectList = new List<CouponEmettibiliManualeObject>();
+        List<CouponEmettibiliGiftCardObject> couponEmettibiliGiftCardObjectList = new List<CouponEmettibiliGiftCardObject>();
+        List<CouponEmettibiliManualeObject> couponEmettibiliManualeRegolaPremioList = new List<CouponEmettibiliManualeObject>();
         arrayOfIdTabDettaglioRicevute = this._tabTestateRicevutePortingService.GetIdTabDettaglioRicevuteFromIdTestata(dueKeyWrapper);
         List<Tuple<int, CouponRiscossioneObject>> tupleList = new List<Tuple<int, CouponRiscossioneObject>>();
         if (arrayOfIdTabDettaglioRicevute != null && arrayOfIdTabDettaglioRicevute.Any())
@@ -422,34 +420,34 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
               nullable1 = recordPosting.CouponRegolaId;
               if (nullable1.HasValue && nullable1.GetValueOrDefault() > 0L)
               {
-                list3.Add(new CouponEmettibiliManualeObject()
+                couponEmettibiliManualeRegolaPremioList.Add(new CouponEmettibiliManualeObject()
                 {
                   CouponRegolaId = recordPosting.CouponRegolaId,
                   MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
                   SoggettoId = tabTestateRicevute.IdCloudSoggetto,
                   NumeroCouponDaGenerare = 1
                 });
-                recordZefiroFidelity1.CouponRegolePremioIds.Add(recordPosting.CouponRegolaId.Value);
+                recordZefiroFidelity.CouponRegolePremioIds.Add(recordPosting.CouponRegolaId.Value);
                 continue;
               }
               RestRequest request1 = new RestRequest("/api/Prodotti", Method.GET)
               {
                 RequestFormat = DataFormat.Json,
                 Timeout = 120000,
-                JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+                JsonSerializer = NewtonsoftJsonSerializer.Default
               };
               // Reward articles are reported by ArticoloId. The local ProdottoId is therefore
               // looked up in the cloud product list first.
-              request1.AddOrUpdateParameter("$filter", (object) string.Format("Id EqualTo ('{0}')", (object) recordPosting.ProdottoId.Value), ParameterType.QueryString);
-              ProdottoDto prodottoDto = this.SendRequestForQueryResult<ProdottoDto>(request1, dueKeyWrapper).Items.FirstOrDefault<ProdottoDto>();
+              request1.AddOrUpdateParameter("$filter", string.Format("Id EqualTo ('{0}')", recordPosting.ProdottoId.Value), ParameterType.QueryString);
+              ProdottoDto prodottoDto = this.SendRequestForQueryResult<ProdottoDto>(request1, dueKeyWrapper).Items.FirstOrDefault();
               // An unknown product aborts the whole receipt with code -999, before any
               // confirmation or emission has run.
               if (prodottoDto == null)
               {
                 int errorCode = -999;
-                throw new FwkException(errorCode.ToString(), string.Format("Prodotto non trovato in Zefiro. Id: {0}", (object) recordPosting.ProdottoId.Value));
+                throw new FwkException(errorCode.ToString(), string.Format("Prodotto non trovato in Zefiro. Id: {0}", recordPosting.ProdottoId.Value));
               }
-              recordZefiroFidelity1.ArticoliPremioIds.Add(prodottoDto.ArticoloId);
+              recordZefiroFidelity.ArticoliPremioIds.Add(prodottoDto.ArticoloId);
             }
             else
             {
@@ -467,7 +465,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                   {
                     if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                     {
-                      list2.Add(new CouponEmettibiliGiftCardObject()
+                      couponEmettibiliGiftCardObjectList.Add(new CouponEmettibiliGiftCardObject()
                       {
                         CouponRegolaId = recordPosting.CouponRegolaId,
                         MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
@@ -478,7 +476,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                     else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                     {
-                      list1.Add(new CouponEmettibiliManualeObject()
+                      couponEmettibiliManualeObjectList.Add(new CouponEmettibiliManualeObject()
                       {
                         CouponRegolaId = recordPosting.CouponRegolaId,
                         MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
@@ -488,7 +486,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                       });
                     }
                   }
-                  recordZefiroFidelity1.RicevutaDtoSave.DocumentoDettagliDtoSave.Add(new DocumentoDettaglioSaldoFidelityDtoSave()
+                  recordZefiroFidelity.RicevutaDtoSave.DocumentoDettagliDtoSave.Add(new DocumentoDettaglioSaldoFidelityDtoSave()
                   {
                     ProdottoId = recordPosting.ProdottoId,
                     Quantita = recordPosting.Quantita,
@@ -521,7 +519,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
               {
                 // Ordinary lines count toward both the fidelity balance and the spend-based coupon
                 // document.
-                recordZefiroFidelity1.RicevutaDtoSave.DocumentoDettagliDtoSave.Add(new DocumentoDettaglioSaldoFidelityDtoSave()
+                recordZefiroFidelity.RicevutaDtoSave.DocumentoDettagliDtoSave.Add(new DocumentoDettaglioSaldoFidelityDtoSave()
                 {
                   ProdottoId = recordPosting.ProdottoId,
                   Quantita = recordPosting.Quantita,
@@ -546,16 +544,16 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
           {
             RequestFormat = DataFormat.Json,
             Timeout = 120000,
-            JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+            JsonSerializer = NewtonsoftJsonSerializer.Default
           };
-          request2.AddJsonBody((object) recordZefiroFidelity1);
+          request2.AddJsonBody(recordZefiroFidelity);
           VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request2);
           if (!string.IsNullOrEmpty(dtoApiResponse.result_code))
           {
             int errorCode = -999;
             throw new FwkException(errorCode.ToString(), dtoApiResponse.error_message);
           }
-          this.WriteDoubleLogInfo(JsonConvert.SerializeObject((object) dtoApiResponse.data));
+          this.WriteDoubleLogInfo(JsonConvert.SerializeObject(dtoApiResponse.data));
           this._tabTestateRicevutePortingService.AggiornaIsTransazioneFidelityEseguitaDue(tabTestateRicevute.IdTestata, true);
         }
         // Spend-based coupons are issued first, then reward, manual and gift-card coupons. The
@@ -563,19 +561,19 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         if (!tabTestateRicevute.Zefiro_IsTransazioneCouponEseguita)
         {
           this.EmettiCouponSpesa(couponEmettibiliObject);
-          if (list3.Any<CouponEmettibiliManualeObject>())
+          if (couponEmettibiliManualeRegolaPremioList.Any<CouponEmettibiliManualeObject>())
           {
-            foreach (CouponEmettibiliManualeObject emettibiliManualeObject in list3)
+            foreach (CouponEmettibiliManualeObject emettibiliManualeObject in couponEmettibiliManualeRegolaPremioList)
               this.EmettiCouponFidelity(emettibiliManualeObject);
           }
-          if (list1.Any<CouponEmettibiliManualeObject>())
+          if (couponEmettibiliManualeObjectList.Any<CouponEmettibiliManualeObject>())
           {
-            foreach (CouponEmettibiliManualeObject manualeObject in list1)
+            foreach (CouponEmettibiliManualeObject manualeObject in couponEmettibiliManualeObjectList)
               this.EmettiCouponManualeFidelity(manualeObject);
           }
-          if (list2.Any<CouponEmettibiliGiftCardObject>())
+          if (couponEmettibiliGiftCardObjectList.Any<CouponEmettibiliGiftCardObject>())
           {
-            foreach (CouponEmettibiliGiftCardObject giftCardObject in list2)
+            foreach (CouponEmettibiliGiftCardObject giftCardObject in couponEmettibiliGiftCardObjectList)
               this.EmettiCouponGiftCardFidelity(giftCardObject);
           }
           this._tabTestateRicevutePortingService.AggiornaIsTransazioneCouponEseguitaDue(tabTestateRicevute.IdTestata, true);
@@ -598,7 +596,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         tabTestateRicevute = this._tabTestateRicevutePortingService.GetRecordDue(dueKeyWrapper);
         if (string.IsNullOrEmpty(tabTestateRicevute.Valuta))
           tabTestateRicevute.Valuta = "€";
-        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where<tabValute>((Func<tabValute, bool>) (x => x.Valuta == tabTestateRicevute.Valuta)).Select<tabValute, long?>((Func<tabValute, long?>) (x => x.IdCloud)).FirstOrDefault<long?>();
+        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where(x => x.Valuta == tabTestateRicevute.Valuta).Select(x => x.IdCloud).FirstOrDefault();
         long valutaId = nullable1.GetValueOrDefault(1L);
         ConfermaTransazioneFidelityConRicevutaDtoSave recordZefiro = new ConfermaTransazioneFidelityConRicevutaDtoSave();
         recordZefiro.GuidDocumento = tabTestateRicevute.GuidDocumento.ToString();
@@ -630,24 +628,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                 {
                   RequestFormat = DataFormat.Json,
                   Timeout = 120000,
-                  JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+                  JsonSerializer = NewtonsoftJsonSerializer.Default
                 };
-                RestRequest restRequest = request;
-                string name = "$filter";
-                string str1 = "Id EqualTo ('{0}')";
-                nullable1 = recordPosting.ProdottoId;
-                long num1 = nullable1.Value;
-                string str2 = string.Format(str1, (object) num1);
-                restRequest.AddOrUpdateParameter(name, (object) str2, ParameterType.QueryString);
-                ProdottoDto prodottoDto = this.SendRequestForQueryResult<ProdottoDto>(request, dueKeyWrapper).Items.FirstOrDefault<ProdottoDto>();
+                request.AddOrUpdateParameter("$filter", string.Format("Id EqualTo ('{0}')", recordPosting.ProdottoId.Value), ParameterType.QueryString);
+                ProdottoDto prodottoDto = this.SendRequestForQueryResult<ProdottoDto>(request, dueKeyWrapper).Items.FirstOrDefault();
                 if (prodottoDto == null)
                 {
-                  int num2 = -999;
-                  string code = num2.ToString();
-                  string message = "Prodotto non trovato in Zefiro. Id: {0}";
-                  nullable1 = recordPosting.ProdottoId;
-                  long num3 = nullable1.Value;
-                  throw new FwkException(code, string.Format(message, (object) num3));
+                  int errorCode = -999;
+                  throw new FwkException(errorCode.ToString(), string.Format("Prodotto non trovato in Zefiro. Id: {0}", recordPosting.ProdottoId.Value));
                 }
                 recordZefiro.ArticoliPremioIds.Add(prodottoDto.ArticoloId);
               }
@@ -667,16 +655,16 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
           {
             RequestFormat = DataFormat.Json,
             Timeout = 120000,
-            JsonSerializer = (ISerializer) NewtonsoftJsonSerializer.Default
+            JsonSerializer = NewtonsoftJsonSerializer.Default
           };
-          request.AddJsonBody((object) recordZefiro);
+          request.AddJsonBody(recordZefiro);
           VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<ConfermaTransazioneFidelityOutputObjectDto> dtoApiResponse = this.SendRequest<ConfermaTransazioneFidelityOutputObjectDto>(request);
           if (!string.IsNullOrEmpty(dtoApiResponse.result_code))
           {
             int errorCode = -999;
             throw new FwkException(errorCode.ToString(), dtoApiResponse.error_message);
           }
-          this.WriteDoubleLogInfo(JsonConvert.SerializeObject((object) dtoApiResponse.data));
+          this.WriteDoubleLogInfo(JsonConvert.SerializeObject(dtoApiResponse.data));
           this._tabTestateRicevutePortingService.AggiornaIsTransazioneFidelityEseguitaDue(tabTestateRicevute.IdTestata, true);
         }
       }
@@ -687,7 +675,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         tabTestateRicevute = this._tabTestateRicevutePortingService.GetRecordDue(dueKeyWrapper);
         if (string.IsNullOrEmpty(tabTestateRicevute.Valuta))
           tabTestateRicevute.Valuta = "€";
-        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where<tabValute>((Func<tabValute, bool>) (x => x.Valuta == tabTestateRicevute.Valuta)).Select<tabValute, long?>((Func<tabValute, long?>) (x => x.IdCloud)).FirstOrDefault<long?>();
+        long? nullable1 = this._optionManagerIdentifier.TabValuteDue.Where(x => x.Valuta == tabTestateRicevute.Valuta).Select(x => x.IdCloud).FirstOrDefault();
         long valutaId = nullable1.GetValueOrDefault(1L);
         CouponEmettibiliSpesaObject couponEmettibiliObject = new CouponEmettibiliSpesaObject()
         {
@@ -701,9 +689,9 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
             DocumentoDettagli = new List<DocumentoDettaglioCouponObject>()
           }
         };
-        List<CouponEmettibiliManualeObject> list4 = new List<CouponEmettibiliManualeObject>();
-        List<CouponEmettibiliGiftCardObject> list5 = new List<CouponEmettibiliGiftCardObject>();
-        List<CouponEmettibiliManualeObject> list6 = new List<CouponEmettibiliManualeObject>();
+        List<CouponEmettibiliManualeObject> couponEmettibiliManualeObjectList = new List<CouponEmettibiliManualeObject>();
+        List<CouponEmettibiliGiftCardObject> couponEmettibiliGiftCardObjectList = new List<CouponEmettibiliGiftCardObject>();
+        List<CouponEmettibiliManualeObject> couponEmettibiliManualeRegolaPremioList = new List<CouponEmettibiliManualeObject>();
         arrayOfIdTabDettaglioRicevute = this._tabTestateRicevutePortingService.GetIdTabDettaglioRicevuteFromIdTestata(dueKeyWrapper);
         List<Tuple<int, CouponRiscossioneObject>> tupleList = new List<Tuple<int, CouponRiscossioneObject>>();
         if (arrayOfIdTabDettaglioRicevute != null && arrayOfIdTabDettaglioRicevute.Any())
@@ -732,7 +720,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                   {
                     if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponGiftCard)
                     {
-                      list5.Add(new CouponEmettibiliGiftCardObject()
+                      couponEmettibiliGiftCardObjectList.Add(new CouponEmettibiliGiftCardObject()
                       {
                         CouponRegolaId = recordPosting.CouponRegolaId,
                         MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
@@ -744,7 +732,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     }
                     else if (couponRegolaDto.TipoCouponType == TipoCouponType.CouponManuale)
                     {
-                      list4.Add(new CouponEmettibiliManualeObject()
+                      couponEmettibiliManualeObjectList.Add(new CouponEmettibiliManualeObject()
                       {
                         CouponRegolaId = recordPosting.CouponRegolaId,
                         MagazzinoId = tabTestateRicevute.IdCloudMagazzino,
@@ -792,19 +780,19 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         if (!tabTestateRicevute.Zefiro_IsTransazioneCouponEseguita)
         {
           this.EmettiCouponSpesa(couponEmettibiliObject);
-          if (list6.Any<CouponEmettibiliManualeObject>())
+          if (couponEmettibiliManualeRegolaPremioList.Any<CouponEmettibiliManualeObject>())
           {
-            foreach (CouponEmettibiliManualeObject emettibiliManualeObject in list6)
+            foreach (CouponEmettibiliManualeObject emettibiliManualeObject in couponEmettibiliManualeRegolaPremioList)
               this.EmettiCouponFidelity(emettibiliManualeObject);
           }
-          if (list4.Any<CouponEmettibiliManualeObject>())
+          if (couponEmettibiliManualeObjectList.Any<CouponEmettibiliManualeObject>())
           {
-            foreach (CouponEmettibiliManualeObject manualeObject in list4)
+            foreach (CouponEmettibiliManualeObject manualeObject in couponEmettibiliManualeObjectList)
               this.EmettiCouponManualeFidelity(manualeObject);
           }
-          if (list5.Any<CouponEmettibiliGiftCardObject>())
+          if (couponEmettibiliGiftCardObjectList.Any<CouponEmettibiliGiftCardObject>())
           {
-            foreach (CouponEmettibiliGiftCardObject giftCardObject in list5)
+            foreach (CouponEmettibiliGiftCardObject giftCardObject in couponEmettibiliGiftCardObjectList)
               this.EmettiCouponGiftCardFidelity(giftCardObject);
           }
           this._tabTestateRicevutePortingService.AggiornaIsTransazioneCouponEseguitaDue(tabTestateRicevute.IdTestata, true);
@@ -826,7 +814,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         {
           TabPagamentiRicevutePortingRestService pagamentiRicevuteRestService = new TabPagamentiRicevutePortingRestService(this._inizializzazioneServiceInstance, this._optionManagerIdentifier);
           foreach (TabPagamentiRicevuteChangeTracking trackingListItem in changededTable)
-            pagamentiRicevuteRestService.ExecuteAction("tabPagamentiRicevute", (BaseChangeTracking) trackingListItem, new DueKeyWrapper()
+            pagamentiRicevuteRestService.ExecuteAction("tabPagamentiRicevute", trackingListItem, new DueKeyWrapper()
             {
               IntKeys = new int[1]{ trackingListItem.Id },
               CloudPortingType = dueKeyWrapper.CloudPortingType

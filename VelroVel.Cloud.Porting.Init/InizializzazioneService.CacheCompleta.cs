@@ -67,7 +67,7 @@ namespace VelroVel.Cloud.Porting.Init
                     using (SqlConnection con = new SqlConnection(new BaseDALService(optionManagerIdentifier).ConnectionString))
                     {
                         con.Open();
-                        using (SqlCommand cmd = (SqlCommand)con.CreateCommand())
+                        using (SqlCommand cmd = con.CreateCommand())
                         {
                             cmd.CommandText = @" 
                                                         SELECT IdCloud
@@ -108,7 +108,7 @@ namespace VelroVel.Cloud.Porting.Init
                             // The update runs once the reader is closed, on the same connection.
                             if (aggiorna)
                             {
-                                using (SqlCommand cmdUpdate = (SqlCommand)con.CreateCommand())
+                                using (SqlCommand cmdUpdate = con.CreateCommand())
                                 {
                                     // The WHERE clause matches on Causale only, so every
                                     // row with that code gets the new id, once for all the

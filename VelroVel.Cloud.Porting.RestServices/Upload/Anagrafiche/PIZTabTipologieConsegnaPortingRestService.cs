@@ -37,7 +37,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
         /// </summary>
         public override bool ExecutePost(DueKeyWrapper dueKeyWrapper)
         {
-            var dtoDto = _pizTabTipologieConsegnaPortingService?.FromDbToDtoInsert(dueKeyWrapper, (TipologiaConsegnaDto)null);
+            var dtoDto = _pizTabTipologieConsegnaPortingService?.FromDbToDtoInsert(dueKeyWrapper);
 
             var request =
                 new RestRequest("/api/TipologieConsegne", Method.POST)

@@ -70,7 +70,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
         public override Boolean ExecutePost(DueKeyWrapper dueKeyWrapper)
         {
-            SettoreAttivitaDtoSave dtoSave = (SettoreAttivitaDtoSave)this._tabAttivitaPortingService?.FromDbToDtoInsert(dueKeyWrapper);
+            SettoreAttivitaDtoSave dtoSave = this._tabAttivitaPortingService?.FromDbToDtoInsert(dueKeyWrapper);
 
             var request = new RestRequest("/api/SettoriAttivita")
             {

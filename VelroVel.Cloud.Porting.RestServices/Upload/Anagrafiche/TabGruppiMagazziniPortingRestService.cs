@@ -101,7 +101,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             {
                 if (response.Id != null)
                 {
-                    dueKeyWrapper.IdCloud = (long)response.Id.Value;
+                    dueKeyWrapper.IdCloud = response.Id.Value;
                     _tabGruppiMagazziniPortingService.AggiornaIdCloudDue(dueKeyWrapper);
                 }
             }

@@ -75,7 +75,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 
         public override Boolean ExecutePost(DueKeyWrapper dueKeyWrapper)
         {
-            RegistrazioneTestataDtoSave dtoSave = (RegistrazioneTestataDtoSave)this._tabRegistrazioneTestatePortingService?.FromDbToDtoInsert(dueKeyWrapper);
+            RegistrazioneTestataDtoSave dtoSave = this._tabRegistrazioneTestatePortingService?.FromDbToDtoInsert(dueKeyWrapper);
 
             var request = new RestRequest("/api/RegistrazioniTestate")
             {

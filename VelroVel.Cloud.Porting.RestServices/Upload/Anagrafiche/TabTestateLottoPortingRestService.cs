@@ -97,7 +97,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 {
                     // Storing the returned id links the local batch to the cloud one, letting
                     // later updates avoid the online search.
-                    dueKeyWrapper.IdCloud = (long)response.Id.Value;
+                    dueKeyWrapper.IdCloud = response.Id.Value;
                     _lottoPortingService.AggiornaIdCloudDue(dueKeyWrapper);
                 }
             }

@@ -12,8 +12,8 @@ using RestSharp;
 namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
 {
     /// <summary>
-    /// Sends tracked changes to StagioniPeriodi keyed by the string code, and can record cloud ids
-    /// for every local record.
+    /// Sends tracked changes to StagioniPeriodi keyed by the string code, and, in the full upload,
+    /// every local record.
     /// </summary>
     public class TabStagionePeriodicitaPortingRestService : PortingUploadRestService
     {
@@ -79,7 +79,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                     break;
             }
 
-            // The cloud-to-db branch always returns null, not the list it walked.
+            // The full upload branch always returns null, not the list it walked.
             return null;
         }
 

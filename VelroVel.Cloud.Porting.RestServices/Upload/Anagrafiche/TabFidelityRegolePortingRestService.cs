@@ -244,20 +244,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // before the local details are inserted again.
             requestGetAll.AddOrUpdateParameter("$filter", String.Format("FidelityRegolaId EqualTo ('{0}')", fidelityRegolaId), ParameterType.QueryString);
             requestGetAll.AddOrUpdateParameter("$pagesize", "20", ParameterType.QueryString);
-            List<long?> idsDettagliCloud = new List<long?>();
-            int paginaDettagli = 1;
-            QueryResultDto<FidelityRegolaDettaglioDto> paginaDettagliRegola;
-            do
-            {
-                requestGetAll.AddOrUpdateParameter("$page", paginaDettagli.ToString(), ParameterType.QueryString);
-                paginaDettagliRegola = base.SendRequestForQueryResult<FidelityRegolaDettaglioDto>(requestGetAll);
-                if (paginaDettagliRegola?.Items != null)
-                {
-                    idsDettagliCloud.AddRange(paginaDettagliRegola.Items.Select(x => x.Id));
-                }
-                paginaDettagli++;
-            }
-            while (paginaDettagliRegola?.Items != null && paginaDettagliRegola.Items.Count() == 20);
+            List<long?> idsDettagliCloud = IdsDiTutteLePagine<FidelityRegolaDettaglioDto>(requestGetAll);
 
             // Ids are made distinct so each one appears once in the bulk delete body; an
             // empty result skips the DELETE and goes straight to the inserts.
@@ -313,20 +300,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // deleted before the local rows are inserted again.
             requestGetAll.AddOrUpdateParameter("$filter", String.Format("FidelityRegolaId EqualTo ('{0}')", fidelityRegolaId), ParameterType.QueryString);
             requestGetAll.AddOrUpdateParameter("$pagesize", "20", ParameterType.QueryString);
-            List<long?> idsEscludiModalitaIncassoCloud = new List<long?>();
-            int paginaEscludiModalitaIncasso = 1;
-            QueryResultDto<FidelityRegolaEscludiModalitaIncassoDto> fidelityRegolaEscludiModalitaIncassoDtos;
-            do
-            {
-                requestGetAll.AddOrUpdateParameter("$page", paginaEscludiModalitaIncasso.ToString(), ParameterType.QueryString);
-                fidelityRegolaEscludiModalitaIncassoDtos = base.SendRequestForQueryResult<FidelityRegolaEscludiModalitaIncassoDto>(requestGetAll);
-                if (fidelityRegolaEscludiModalitaIncassoDtos?.Items != null)
-                {
-                    idsEscludiModalitaIncassoCloud.AddRange(fidelityRegolaEscludiModalitaIncassoDtos.Items.Select(x => x.Id));
-                }
-                paginaEscludiModalitaIncasso++;
-            }
-            while (fidelityRegolaEscludiModalitaIncassoDtos?.Items != null && fidelityRegolaEscludiModalitaIncassoDtos.Items.Count() == 20);
+            List<long?> idsEscludiModalitaIncassoCloud = IdsDiTutteLePagine<FidelityRegolaEscludiModalitaIncassoDto>(requestGetAll);
 
             // Ids are made distinct so each one appears once in the bulk delete body; an
             // empty result skips the DELETE and goes straight to the inserts.
@@ -361,6 +335,29 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
                 base.SendRequest<FidelityRegolaEscludiModalitaIncassoDto>(requestGetAll, dueKeyWrapper);
             }
             #endregion
+        }
+
+        /// <summary>
+        /// Gli Id di tutte le pagine della ricerca, lette una dopo l'altra finché una pagina non è piena ($pagesize 20).
+        /// </summary>
+        private List<long?> IdsDiTutteLePagine<TEntityDto>(RestRequest requestGetAll) where TEntityDto : BaseAziendaEntityDto
+        {
+            List<long?> ids = new List<long?>();
+            int pagina = 1;
+            QueryResultDto<TEntityDto> paginaRisultati;
+            do
+            {
+                requestGetAll.AddOrUpdateParameter("$page", pagina.ToString(), ParameterType.QueryString);
+                paginaRisultati = base.SendRequestForQueryResult<TEntityDto>(requestGetAll);
+                if (paginaRisultati?.Items != null)
+                {
+                    ids.AddRange(paginaRisultati.Items.Select(x => x.Id));
+                }
+                pagina++;
+            }
+            while (paginaRisultati?.Items != null && paginaRisultati.Items.Count() == 20);
+
+            return ids;
         }
     }
 }

@@ -250,7 +250,7 @@ namespace VelroVel.Cloud.Porting.Init
             #region Dati della risposta della web
             if (!string.IsNullOrEmpty(this._cloudPortingActionResponse.VelroVelCloudPortingSmtpTo))
             {
-                this.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.Smtp.To = _cloudPortingActionResponse.VelroVelCloudPortingSmtpTo;
+                (this.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.Smtp ??= new Smtp()).To = _cloudPortingActionResponse.VelroVelCloudPortingSmtpTo;
                 // The file is written right after each change, before the cloud is told the
                 // setting was applied. That way every acknowledgement matches what is persisted.
                 ConfigReader.Writer(this.OptionManagerIdentifier?.Config);
@@ -368,13 +368,14 @@ namespace VelroVel.Cloud.Porting.Init
             {
                 // Enabling is checked before anything is written. A refused request throws and
                 // leaves the file unchanged. Disabling skips the check.
+                // Enabling download on an independent node enables download too; disabling it
+                // leaves download as it is.
                 if (this._cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaDownloadSuNodoIndipendente.Value)
                 {
                     this.CheckIsDownloadNodiIndipendentiAbilitabile();
+                    this.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.IsAbilitaDownload = true;
                 }
 
-                // Both download settings take the same remote value here.
-                this.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.IsAbilitaDownload = _cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaDownloadSuNodoIndipendente;
                 this.OptionManagerIdentifier.Config.VelroVelCloudPorting.Configuration.IsAbilitaDownloadSuNodoIndipendente = this._cloudPortingActionResponse.VelroVelCloudPortingIsAbilitaDownloadSuNodoIndipendente;
 
                 ConfigReader.Writer(this.OptionManagerIdentifier?.Config);

@@ -572,6 +572,7 @@ namespace VelroVel.Cloud.Porting.Init
                 if (smtpSetting == null)
                 {
                     OnWriteLogError(new Tuple<string, bool, Exception>("Configurazione SMTP non presente in file Velrovel.Cloud.Porting.Config.json.", AbilitaDownloadMassivo, null));
+                    return false;
                 }
 
                 string tempPathAttachment = null;

@@ -14,10 +14,6 @@ namespace VelroVel.Cloud.Core.Object.Coupon
 
         public long? SoggettoId { get; set; }
 
-        /// <summary>
-        /// Required comes from Microsoft.Build.Framework here, not
-        /// System.ComponentModel.DataAnnotations.
-        /// </summary>
         [Required]
         public long? MagazzinoId { get; set; }
 

@@ -74,6 +74,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // The current cloud record is fetched first so the update DTO can be built on top of
             // it, keeping fields the local table does not carry.
             var response = SendRequest<VarianteProdottoGruppoDto>(restRequest, dueKeyWrapper);
+            // A stored id whose cloud record is gone is cleared and the group is created again.
+            if (response == null)
+            {
+                _anagraficaGruppiVariantiPortingService?.AggiornaIdCloudDueToNull(dueKeyWrapper);
+                return ExecutePost(dueKeyWrapper);
+            }
 
             var model = _anagraficaGruppiVariantiPortingService?.FromDbToDtoUpdate(dueKeyWrapper, response);
 

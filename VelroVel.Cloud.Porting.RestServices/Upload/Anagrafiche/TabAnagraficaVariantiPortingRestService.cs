@@ -88,6 +88,12 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // The existing cloud record is read so the update is merged onto it rather than
             // replacing it with local fields only.
             var response = SendRequest<VarianteProdottoDto>(restRequest, dueKeyWrapper);
+            // A stored id whose cloud record is gone is cleared and the variant is created again.
+            if (response == null)
+            {
+                _anagraficaVariantiPortingService?.AggiornaIdCloudDueToNull(dueKeyWrapper);
+                return ExecutePost(dueKeyWrapper);
+            }
 
             var model = _anagraficaVariantiPortingService?.FromDbToDtoUpdate(dueKeyWrapper, response);
 

@@ -134,13 +134,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche
             // in the path.
             restRequest.AddParameter("id", idCloud.Value, ParameterType.QueryString);
             restRequest.AddJsonBody(movimentiMagazzinoTrasportoDtoSave);
+            dueKeyWrapper.IdCloud = idCloud.Value;
             var risultato = SendRequest<MovimentoMagazzinoTrasportoDto>(restRequest, dueKeyWrapper);
             if (risultato != null)
             {
                 if (risultato.Id.HasValue)
                 {
                     // The id is only copied into the wrapper, not saved locally, since the record
-                    // already has a stored cloud id.
+                    // already has a stored cloud id; a response without it leaves that one.
                     dueKeyWrapper.IdCloud = risultato.Id.Value;
                 }
             }

@@ -96,8 +96,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                         return false;
                     }
                     // The retry depth is carried in the wrapper so ManageErrors can change
-                    // strategy on later attempts. The recursion ends only when ManageErrors
-                    // returns false or the POST stops returning an error code.
+                    // strategy on later attempts and discard the line past 20 attempts.
                     dueKeyWrapper.Livello++;
                     return ExecutePost(dueKeyWrapper);
                 }
@@ -214,6 +213,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         /// </summary>
         private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<OrdineClienteDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
+            // Past 20 attempts the line is discarded, as in the other detail services, so the
+            // retries through ExecutePost end.
+            if (dueKeyWrapper.Livello > 20)
+            {
+                WriteDoubleLogInfo($"{FwkUserMessage.PortingModificaScartata} {response.result_code} {dueKeyWrapper}: {response.error_message}");
+                return false;
+            }
             if (response.result_code == "NotFoundUnitaMisuraConversione")
             {
                 var idArticolo = _tabDettaglioOrdiniClientePortingService.GetIdArticoloFromChiaveTabellaDue(dueKeyWrapper);

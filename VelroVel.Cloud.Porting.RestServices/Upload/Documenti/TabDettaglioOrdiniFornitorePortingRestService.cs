@@ -194,6 +194,13 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         #region Private Methods
         private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<OrdineFornitoreDettaglioDto> response, DueKeyWrapper dueKeyWrapper)
         {
+            // Past 20 attempts the line is discarded, as in the other detail services, so the
+            // retries through ExecutePost end.
+            if (dueKeyWrapper.Livello > 20)
+            {
+                WriteDoubleLogInfo($"{FwkUserMessage.PortingModificaScartata} {response.result_code} {dueKeyWrapper}: {response.error_message}");
+                return false;
+            }
             if (response.result_code == "NotFoundUnitaMisuraConversione")
             {
                 var idArticolo = _tabDettaglioOrdiniFornitorePortingService.GetIdArticoloFromChiaveTabellaDue(dueKeyWrapper);

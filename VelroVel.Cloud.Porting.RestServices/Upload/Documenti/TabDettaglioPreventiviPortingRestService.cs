@@ -82,8 +82,8 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     return true;
                 }
 
-                // Retries the post only when ManageErrors repaired the cause; each retry can
-                // recurse again, bounded only by ManageErrors eventually returning false.
+                // Retries the post only when ManageErrors repaired the cause; each repair raises
+                // Livello, and past 20 ManageErrors gives the row up.
                 return ManageErrors(responseModel, dueKeyWrapper) && ExecutePost(dueKeyWrapper);
             }
 
@@ -172,6 +172,14 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
         private bool ManageErrors(VelroVel.Cloud.Core.Dto.Rest.ApiResponseDto<PreventivoDettaglioDto> response,
             DueKeyWrapper dueKeyWrapper)
         {
+            // Past 20 attempts the row is discarded, as in the other detail services, so the
+            // retries through ExecutePost and ExecutePut end.
+            if (dueKeyWrapper.Livello > 20)
+            {
+                WriteDoubleLogInfo($"{PortingModificaScartata} {response.result_code} {dueKeyWrapper}: {response.error_message}");
+                return false;
+            }
+
             //2.1 Se restituisce un errore perchè non è presente la Unità di misura del dettaglio preventivo 
             // -> Oltre il livello 1 crea le conversioni tra le due unità di misura con coefficiente 1, altrimenti aggiorna l'articolo
             // Successivamente reingegna il dettaglio preventivo
@@ -229,6 +237,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     };
                     // Both directions are created with coefficient 1 so either unit converts to
                     // the other unchanged; returning true lets the caller retry the post or put.
+                    dueKeyWrapper.Livello++;
                     _tabArticoliPortingRestService.PortingUnitaMisuraConversione(new DueKeyWrapper
                     {
                         IntKeys = new[] { idArticolo.Value },
@@ -267,6 +276,7 @@ namespace VelroVel.Cloud.Porting.RestServices.Upload.Documenti
                     return false;
                 }
 
+                dueKeyWrapper.Livello++;
                 return _tabTestatePreventiviPortingRestService.ExecutePut(new DueKeyWrapper
                 {
                     IntKeys = new[] { idTestataPreventivo.Value }

@@ -33,6 +33,23 @@ namespace VelroVel.Tests.Init
         }
 
         [Fact]
+        public void AnError_WithTheEmailOnAndNoSmtpSection_IsReportedToTheCloudOnce_AsItIs()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                var inizializzazione = cloud.Inizializzazione;
+                inizializzazione.OptionManagerIdentifier = cloud.OptionManagerIdentifier;
+                inizializzazione._bootstrapPortingUploadRestService = new BootstrapPortingUploadRestService(cloud.OptionManagerIdentifier);
+
+                inizializzazione.GestioneErrore(new Exception("Database DUE non raggiungibile"));
+
+                Assert.Equal(new[] { "PUT /api/VelroVelCloudPorting/UploadLastError" }, cloud.Richieste.Select(x => x.Split('?')[0]));
+                Assert.Contains("Database DUE non raggiungibile", cloud.Richieste[0] + cloud.Corpi[0]);
+                Assert.DoesNotContain("email", cloud.Richieste[0] + cloud.Corpi[0]);
+            }
+        }
+
+        [Fact]
         public void UserOptionsClone_LeavesTheLocalOptions_WhenTheCloudDoesNotGiveThem()
         {
             using (var cloud = new CloudDiTest())

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using VelroVel.Cloud.Porting.RestServices.Upload.Anagrafiche;
 using VelroVel.Cloud.Porting.Services.Base;
 using Xunit;
@@ -54,6 +55,21 @@ namespace VelroVel.Tests.RestServices
                     "DELETE /api/Prodotti?chiaveRaccordo=tabarticoli_varianti.idArticolo:5.idVariante1:-1.idVariante2:-1.idVariante3:-1",
                     "DELETE /api/Articoli/Retail?chiaveRaccordo=tabArticoli.IdArticolo:5"
                 }, cloud.Richieste);
+            }
+        }
+
+        [Fact]
+        public void VariantGroupUpdate_WhoseCloudRecordIsGone_CreatesItAgain()
+        {
+            using (var cloud = new CloudDiTest())
+            {
+                cloud.RigheDue["SELECT IdCloud FROM tabAnagraficaGruppiVarianti WHERE"] = new Dictionary<string, string> { { "IdCloud", "8" } };
+
+                new TabAnagraficaGruppiVariantiPortingRestService(cloud.Inizializzazione, cloud.OptionManagerIdentifier).ExecuteAction("tabAnagraficaGruppiVarianti",
+                    new BaseChangeTracking { SYS_CHANGE_OPERATION = "U" }, new DueKeyWrapper { IntKeys = new[] { 3 } });
+
+                Assert.Equal(new[] { "GET /api/VariantiProdottiGruppi/8", "POST /api/VariantiProdottiGruppi" }, cloud.Richieste);
+                Assert.Contains(cloud.ComandiDue, x => x.Contains("UPDATE tabAnagraficaGruppiVarianti SET IdCloud = @IdCloud"));
             }
         }
     }

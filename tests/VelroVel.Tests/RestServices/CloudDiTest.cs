@@ -49,12 +49,19 @@ namespace VelroVel.Tests.RestServices
         /// </summary>
         public List<string> Richieste { get; } = new List<string>();
 
+        /// <summary>
+        /// I corpi delle richieste, nell'ordine di Richieste.
+        /// </summary>
+        public List<string> Corpi { get; } = new List<string>();
+
         public Dictionary<string, string> Risposte { get; } = new Dictionary<string, string>();
 
         /// <summary>
         /// Il testo dei comandi ricevuti dal database DUE.
         /// </summary>
         public List<string> ComandiDue => _databaseDue.Comandi;
+
+        public Dictionary<string, Dictionary<string, string>> RigheDue => _databaseDue.Righe;
 
         public void Dispose()
         {
@@ -76,7 +83,12 @@ namespace VelroVel.Tests.RestServices
                 }
                 else
                 {
-                    lock (Richieste) Richieste.Add($"{context.Request.HttpMethod} {Uri.UnescapeDataString(url.PathAndQuery)}");
+                    var corpo = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    lock (Richieste)
+                    {
+                        Richieste.Add($"{context.Request.HttpMethod} {Uri.UnescapeDataString(url.PathAndQuery)}");
+                        Corpi.Add(corpo);
+                    }
                     risposta = Risposte.TryGetValue(url.AbsolutePath, out var data) ? data : "{\"data\":null}";
                 }
 
